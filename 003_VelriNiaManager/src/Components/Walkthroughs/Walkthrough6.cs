@@ -1,0 +1,39 @@
+using System.Windows.Forms;
+
+namespace VelriNia.Manager.Components.Walkthroughs
+{
+    public partial class Walkthrough6 : Walkthrough
+    {
+        public Walkthrough6()
+        {
+            // Must precede InitializeControls, which dereferences the panel and label created
+            // here.
+            InitializeComponent();
+            InitializeControls();
+        }
+
+        public string Title => Localization.Strings.Walkthrough6Title;
+
+        public PictureBox PictureBoxTooltip1 { get => pictureBoxTooltip1; set => pictureBoxTooltip1 = value; }
+        public Panel PanelTooltip1 { get => panelTooltip1; set => panelTooltip1 = value; }
+
+        protected override void SetTooltipBackground()
+        {
+            base.SetTooltipBackground();
+
+            panelTooltip1.BackColor = TooltipBackground;
+        }
+
+        #region Private
+
+        private void InitializeControls()
+        {
+            SetTooltipBackground();
+
+            // Localized text wraps at 300 px, and the AutoSize callout panel grows around it.
+            lblTextTooltip1.Text = Localization.Strings.Walkthrough6Tooltip1;
+        }
+
+        #endregion
+    }
+}

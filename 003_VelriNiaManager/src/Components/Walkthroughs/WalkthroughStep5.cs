@@ -1,0 +1,24 @@
+using System.Windows.Forms;
+
+namespace VelriNia.Manager.Components.Walkthroughs
+{
+    public partial class WalkthroughStep5 : WalkthroughStepBase
+    {
+        public WalkthroughStep5()
+        {
+            InitializeComponent();
+
+            InitializeControls();
+        }
+
+        #region Private
+
+        private void InitializeControls()
+        {
+            // Passes the localized demo text to the base after the components container exists.
+            InitializeDemoDescription(Localization.Strings.WalkthroughStep5DemoDescription);
+        }
+
+        #endregion
+    }
+}

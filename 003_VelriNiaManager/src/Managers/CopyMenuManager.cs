@@ -1,0 +1,402 @@
+using VelriNia.Common.Types;
+using VelriNia.Manager.Core.Actions;
+using System.Collections.Generic;
+using System.Drawing;
+using static VelriNia.Manager.Managers.CodeDomManager;
+
+namespace VelriNia.Manager.Managers
+{
+    public static partial class CopyMenuManager
+    {
+        private static CopyMenuAction CreateCopyMenuActionTextHtmlEncode(int id, bool disabled)
+        {
+            // Every label dictionary lists the same eight LanguageShortName keys. A language added
+            // elsewhere needs an entry in each dictionary of every factory here to have a label.
+            Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, "Encode HTML" },
+                { LanguageShortName.es, "Encode HTML" },
+                { LanguageShortName.fr, "Encode HTML" },
+                { LanguageShortName.li, "Encode HTML" },
+                { LanguageShortName.ms, "Encode HTML" },
+                { LanguageShortName.pl, "Encode HTML" },
+                { LanguageShortName.ru, "Кодировать HTML" },
+                { LanguageShortName.uk, "Кодувати HTML" }
+            };
+            // Search text is kept separate from display text, so a factory can give a longer
+            // searchable description. The expression and upload actions do this.
+            Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, "Encode HTML" },
+                { LanguageShortName.es, "Encode HTML" },
+                { LanguageShortName.fr, "Encode HTML" },
+                { LanguageShortName.li, "Encode HTML" },
+                { LanguageShortName.ms, "Encode HTML" },
+                { LanguageShortName.pl, "Encode HTML" },
+                { LanguageShortName.ru, "Кодировать HTML" },
+                { LanguageShortName.uk, "Кодувати HTML" }
+            };
+            string performerName = "TextHtmlEncode";
+            // One generator serves both directions. The boolean selects the direction: true here
+            // for encoding, false in the decode factory.
+            object performer = CreateCSharpPerformerObjectTextHtmlEncodeDecode(out string sourceCode, true, performerName);
+            if (performer == null)
+                return null;
+            // The action gets its own Bitmap wrapping the resource icon. It accepts only plain
+            // single-line and multiline text entries and is stamped with the creation time.
+            return new CopyMenuAction(new Bitmap(Properties.Resources.encode_icon_20x20), id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.DefaultText, EntryType.DefaultMultilineText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.Undefined);
+        }
+        private static CopyMenuAction CreateCopyMenuActionTextHtmlDecode(int id, bool disabled)
+        {
+            Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, "Decode HTML" },
+                { LanguageShortName.es, "Decode HTML" },
+                { LanguageShortName.fr, "Decode HTML" },
+                { LanguageShortName.li, "Decode HTML" },
+                { LanguageShortName.ms, "Decode HTML" },
+                { LanguageShortName.pl, "Decode HTML" },
+                { LanguageShortName.ru, "Декодировать HTML" },
+                { LanguageShortName.uk, "Декодувати HTML" }
+            };
+            Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, "Decode HTML" },
+                { LanguageShortName.es, "Decode HTML" },
+                { LanguageShortName.fr, "Decode HTML" },
+                { LanguageShortName.li, "Decode HTML" },
+                { LanguageShortName.ms, "Decode HTML" },
+                { LanguageShortName.pl, "Decode HTML" },
+                { LanguageShortName.ru, "Декодировать HTML" },
+                { LanguageShortName.uk, "Декодувати HTML" }
+            };
+            string performerName = "TextHtmlDecode";
+            // This is the false branch of the shared encode/decode generator, which produces the
+            // decoding performer.
+            object performer = CreateCSharpPerformerObjectTextHtmlEncodeDecode(out string sourceCode, false, performerName);
+            if (performer == null)
+                return null;
+            // This mirrors the encode action, so both stay interchangeable in the menu apart from
+            // icon, labels and direction.
+            return new CopyMenuAction(new Bitmap(Properties.Resources.decode_icon_20x20), id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.DefaultText, EntryType.DefaultMultilineText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.Undefined);
+        }
+        private static CopyMenuAction CreateCopyMenuActionTextCalculateMathematicalExpression(int id, bool disabled)
+        {
+            Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, "Calculate mathematical expression" },
+                { LanguageShortName.es, "Calculate mathematical expression" },
+                { LanguageShortName.fr, "Calculate mathematical expression" },
+                { LanguageShortName.li, "Calculate mathematical expression" },
+                { LanguageShortName.ms, "Calculate mathematical expression" },
+                { LanguageShortName.pl, "Calculate mathematical expression" },
+                { LanguageShortName.ru, "Рассчитать математическое выражение" },
+                { LanguageShortName.uk, "Розрахувати математичний вираз" }
+            };
+            // The searchable description states the precondition: a result comes only when the
+            // selection is a simple equation.
+            Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, "Calculates result if the selected text is a simple equation" },
+                { LanguageShortName.es, "Calculates result if the selected text is a simple equation" },
+                { LanguageShortName.fr, "Calculates result if the selected text is a simple equation" },
+                { LanguageShortName.li, "Calculates result if the selected text is a simple equation" },
+                { LanguageShortName.ms, "Calculates result if the selected text is a simple equation" },
+                { LanguageShortName.pl, "Calculates result if the selected text is a simple equation" },
+                { LanguageShortName.ru, "Вычисляет результат, если выделенный текст является простым уравнением" },
+                { LanguageShortName.uk, "Обчислює результат, якщо вибраний текст є простим рівнянням" }
+            };
+            string performerName = "CalculateMathematicalExpression";
+            // The expression generator takes no URL or flag. Only the performer name ties the
+            // compiled code to this action.
+            object performer = CreateCSharpPerformerObjectTextCalculateMathematicalExpression(out string sourceCode, performerName);
+            if (performer == null)
+                return null;
+            // GroupId places this action with the other selection-analysis actions, separate from
+            // the search and translate groups.
+            return new CopyMenuAction(new Bitmap(Properties.Resources.calculator_icon_20x20), id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.DefaultText, EntryType.DefaultMultilineText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.Undefined) { GroupId = "AnalyzeSelectionGroup" };
+        }
+        private static CopyMenuAction CreateCopyMenuActionTextSearch(int id, bool disabled, SearchProvider searchProvider)
+        {
+            // The lambda captures searchProvider and forwards the out parameter, so the code
+            // generator's source text reaches the shared overload unchanged.
+            return CreateCopyMenuActionTextSearch(id, disabled, searchProvider, (out string p) => CodeDomManager.TextSearchJScriptPerformerCode(searchProvider, out p));
+        }
+        /// <summary>
+        /// Shared builder for search actions. The caller supplies how the performer is produced,
+        /// and this method only adds labels, icon and grouping. It returns null when the supplied
+        /// provider yields no performer.
+        /// </summary>
+        private static CopyMenuAction CreateCopyMenuActionTextSearch(int id, bool disabled, SearchProvider searchProvider, SearchPerformerProvider performerProvider)
+        {
+            // Display labels are the provider name in every language, so a provider name shows
+            // untranslated.
+            Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, searchProvider.Name },
+                { LanguageShortName.es, searchProvider.Name },
+                { LanguageShortName.fr, searchProvider.Name },
+                { LanguageShortName.li, searchProvider.Name },
+                { LanguageShortName.ms, searchProvider.Name },
+                { LanguageShortName.pl, searchProvider.Name },
+                { LanguageShortName.ru, searchProvider.Name },
+                { LanguageShortName.uk, searchProvider.Name }
+            };
+            // Search text prefixes a per-language word to the provider name, for example "Search -
+            // " followed by the name.
+            Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, "Search - " + searchProvider.Name },
+                { LanguageShortName.es, "Search - " + searchProvider.Name },
+                { LanguageShortName.fr, "Buscar - " + searchProvider.Name },
+                { LanguageShortName.li, "Chercher - " + searchProvider.Name },
+                { LanguageShortName.ms, "Zoeken - " + searchProvider.Name },
+                { LanguageShortName.pl, "Procurar - " + searchProvider.Name },
+                { LanguageShortName.ru, "Поиск - " + searchProvider.Name },
+                { LanguageShortName.uk, "Пошук - " + searchProvider.Name }
+            };
+            // The provider name is appended so that two search providers yield distinct performer
+            // names, for example "TextSearch" plus a provider name.
+            string performerName = "TextSearch" + searchProvider.Name;
+            // The delegate fills sourceCode through its out parameter. That text is stored on the
+            // action beside the performer object built from it.
+            object performer = performerProvider.Invoke(out string sourceCode);
+            // A null performer means no usable action could be built. The whole action is dropped
+            // and null is returned, so callers of every factory here must accept null.
+            if (performer == null)
+                return null;
+            // All search actions share "SearchGroup" and the TextUploadService mission, so they
+            // are grouped and classified together whatever their provider.
+            return new CopyMenuAction(searchProvider.Icon, id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.DefaultText, EntryType.DefaultMultilineText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.TextUploadService) { GroupId = "SearchGroup" };
+        }
+        /// <summary>
+        /// Same shape as the search builder above, but the action is tagged
+        /// CodeDomProviderLanguages.JScript. The supplied performer provider must therefore produce
+        /// JScript source.
+        /// </summary>
+        private static CopyMenuAction CreateCopyMenuActionTextSearchJS(int id, bool disabled, SearchProvider searchProvider, SearchPerformerProvider performerProvider)
+        {
+            Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, searchProvider.Name },
+                { LanguageShortName.es, searchProvider.Name },
+                { LanguageShortName.fr, searchProvider.Name },
+                { LanguageShortName.li, searchProvider.Name },
+                { LanguageShortName.ms, searchProvider.Name },
+                { LanguageShortName.pl, searchProvider.Name },
+                { LanguageShortName.ru, searchProvider.Name },
+                { LanguageShortName.uk, searchProvider.Name }
+            };
+            Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, "Search - " + searchProvider.Name },
+                { LanguageShortName.es, "Search - " + searchProvider.Name },
+                { LanguageShortName.fr, "Buscar - " + searchProvider.Name },
+                { LanguageShortName.li, "Chercher - " + searchProvider.Name },
+                { LanguageShortName.ms, "Zoeken - " + searchProvider.Name },
+                { LanguageShortName.pl, "Procurar - " + searchProvider.Name },
+                { LanguageShortName.ru, "Поиск - " + searchProvider.Name },
+                { LanguageShortName.uk, "Пошук - " + searchProvider.Name }
+            };
+            // This uses the same naming scheme as the other search builder. The same provider
+            // passed to both builders would give equal performer names.
+            string performerName = "TextSearch" + searchProvider.Name;
+            object performer = performerProvider.Invoke(out string sourceCode);
+            if (performer == null)
+                return null;
+            // This uses the same group and mission as the C# search builder, so JScript and C#
+            // search actions sit side by side.
+            return new CopyMenuAction(searchProvider.Icon, id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.JScript, new EntryType[] { EntryType.DefaultText, EntryType.DefaultMultilineText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.TextUploadService) { GroupId = "SearchGroup" };
+        }
+        /// <summary>
+        /// The WHOIS action takes only its URL from the provider. Its labels are fixed text, unlike
+        /// the search builders, which show the provider name.
+        /// </summary>
+        private static CopyMenuAction CreateCopyMenuActionWhoisSearchDomaintools(int id, bool disabled, SearchProvider searchProvider)
+        {
+            Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, "WHOIS search: DomainTools" },
+                { LanguageShortName.es, "WHOIS search: DomainTools" },
+                { LanguageShortName.fr, "WHOIS search: DomainTools" },
+                { LanguageShortName.li, "WHOIS search: DomainTools" },
+                { LanguageShortName.ms, "WHOIS search: DomainTools" },
+                { LanguageShortName.pl, "WHOIS search: DomainTools" },
+                { LanguageShortName.ru, "WHOIS search: DomainTools" },
+                { LanguageShortName.uk, "WHOIS search: DomainTools" }
+            };
+            Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, "Look up the WHOIS information with DomainTools" },
+                { LanguageShortName.es, "Look up the WHOIS information with DomainTools" },
+                { LanguageShortName.fr, "Look up the WHOIS information with DomainTools" },
+                { LanguageShortName.li, "Look up the WHOIS information with DomainTools" },
+                { LanguageShortName.ms, "Look up the WHOIS information with DomainTools" },
+                { LanguageShortName.pl, "Look up the WHOIS information with DomainTools" },
+                { LanguageShortName.ru, "Look up the WHOIS information with DomainTools" },
+                { LanguageShortName.uk, "Look up the WHOIS information with DomainTools" }
+            };
+            string performerName = "WhoisSearchDomaintools" + searchProvider.Name;
+            // The provider URL is baked into the generated JScript, so a changed URL needs the
+            // action rebuilt.
+            object performer = CreateJScriptPerformerObjectWhoisSearchDomaintools(out string sourceCode, searchProvider.Url, performerName);
+            if (performer == null)
+                return null;
+            // Unlike the search and translate actions, this one passes true in the flag after
+            // performerName, and it sets no GroupId.
+            return new CopyMenuAction(searchProvider.Icon, id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.JScript, new EntryType[] { EntryType.DefaultText, EntryType.DefaultMultilineText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, true, CopyMenuActionMission.TextUploadService);
+        }
+        /// <summary>
+        /// Structured like the DomainTools factory above. Only the labels, the generator call and
+        /// the name prefix differ.
+        /// </summary>
+        private static CopyMenuAction CreateCopyMenuActionWhoisSearchEpik(int id, bool disabled, SearchProvider searchProvider)
+        {
+            Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, "WHOIS search: Epik" },
+                { LanguageShortName.es, "WHOIS search: Epik" },
+                { LanguageShortName.fr, "WHOIS search: Epik" },
+                { LanguageShortName.li, "WHOIS search: Epik" },
+                { LanguageShortName.ms, "WHOIS search: Epik" },
+                { LanguageShortName.pl, "WHOIS search: Epik" },
+                { LanguageShortName.ru, "WHOIS search: Epik" },
+                { LanguageShortName.uk, "WHOIS search: Epik" }
+            };
+            Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, "Look up the WHOIS information with Epik" },
+                { LanguageShortName.es, "Look up the WHOIS information with Epik" },
+                { LanguageShortName.fr, "Look up the WHOIS information with Epik" },
+                { LanguageShortName.li, "Look up the WHOIS information with Epik" },
+                { LanguageShortName.ms, "Look up the WHOIS information with Epik" },
+                { LanguageShortName.pl, "Look up the WHOIS information with Epik" },
+                { LanguageShortName.ru, "Look up the WHOIS information with Epik" },
+                { LanguageShortName.uk, "Look up the WHOIS information with Epik" }
+            };
+            string performerName = "WhoisSearchEpik" + searchProvider.Name;
+            // The provider URL is passed to the Epik-specific JScript generator, not to the shared
+            // search one.
+            object performer = CreateJScriptPerformerObjectWhoisSearchEpik(out string sourceCode, searchProvider.Url, performerName);
+            if (performer == null)
+                return null;
+            // Mirrors the DomainTools action, with the same flag set to true and no group.
+            return new CopyMenuAction(searchProvider.Icon, id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.JScript, new EntryType[] { EntryType.DefaultText, EntryType.DefaultMultilineText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, true, CopyMenuActionMission.TextUploadService);
+        }
+        /// <summary>
+        /// Translation reuses the generic C# text-search performer. The provider's URL alone
+        /// decides which service is queried.
+        /// </summary>
+        private static CopyMenuAction CreateCopyMenuActionTextTranslate(int id, bool disabled, SearchProvider searchProvider)
+        {
+            Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, searchProvider.Name },
+                { LanguageShortName.es, searchProvider.Name },
+                { LanguageShortName.fr, searchProvider.Name },
+                { LanguageShortName.li, searchProvider.Name },
+                { LanguageShortName.ms, searchProvider.Name },
+                { LanguageShortName.pl, searchProvider.Name },
+                { LanguageShortName.ru, searchProvider.Name },
+                { LanguageShortName.uk, searchProvider.Name }
+            };
+            Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, "Translate - " + searchProvider.Name },
+                { LanguageShortName.es, "Translate - " + searchProvider.Name },
+                { LanguageShortName.fr, "Translate - " + searchProvider.Name },
+                { LanguageShortName.li, "Translate - " + searchProvider.Name },
+                { LanguageShortName.ms, "Translate - " + searchProvider.Name },
+                { LanguageShortName.pl, "Translate - " + searchProvider.Name },
+                { LanguageShortName.ru, "Перевести - " + searchProvider.Name },
+                { LanguageShortName.uk, "Перекласти - " + searchProvider.Name }
+            };
+            // The provider name is appended so that several translate providers get distinct
+            // performer names.
+            string performerName = "CreateCopyMenuActionTextTranslate" + searchProvider.Name;
+            // This is the same generator the social-network action below uses. Their behaviour
+            // differs only through searchProvider.Url.
+            object performer = CreateCSharpPerformerObjectTextSearch(out string sourceCode, searchProvider.Url, performerName);
+            if (performer == null)
+                return null;
+            // "TranslateGroup" keeps translate providers together and apart from "SearchGroup",
+            // even though both use the TextUploadService mission.
+            return new CopyMenuAction(searchProvider.Icon, id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.DefaultText, EntryType.DefaultMultilineText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.TextUploadService) { GroupId = "TranslateGroup" };
+        }
+        /// <summary>
+        /// The social-network post is built as a text-search performer pointed at the provider URL.
+        /// No posting-specific generator is used.
+        /// </summary>
+        private static CopyMenuAction CreateCopyMenuActionTextTwitter(int id, bool disabled, SearchProvider searchProvider)
+        {
+            Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.es, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.fr, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.li, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.ms, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.pl, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.ru, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.uk, "Tweet it - " + searchProvider.Name }
+            };
+            Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.es, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.fr, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.li, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.ms, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.pl, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.ru, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.uk, "Tweet it - " + searchProvider.Name }
+            };
+            string performerName = ("TextTwitter") + searchProvider.Name;
+            // Again the shared C# search generator, with the URL the only thing that changes the
+            // target.
+            object performer = CreateCSharpPerformerObjectTextSearch(out string sourceCode, searchProvider.Url, performerName);
+            if (performer == null)
+                return null;
+            // No GroupId is set, so this action stays outside the search and translate groups.
+            return new CopyMenuAction(searchProvider.Icon, id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.DefaultText, EntryType.DefaultMultilineText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.TextUploadService);
+        }
+        /// <summary>
+        /// The upload action is the only one here that works on images rather than text.
+        /// </summary>
+        private static CopyMenuAction CreateCopyMenuActionTextSendToImgurAnonymous(int id, bool disabled)
+        {
+            Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, "Send to Imgur" },
+                { LanguageShortName.es, "Send to Imgur" },
+                { LanguageShortName.fr, "Send to Imgur" },
+                { LanguageShortName.li, "Send to Imgur" },
+                { LanguageShortName.ms, "Send to Imgur" },
+                { LanguageShortName.pl, "Send to Imgur" },
+                { LanguageShortName.ru, "Отправить в Imgur" },
+                { LanguageShortName.uk, "Надіслати в Imgur" }
+            };
+            Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
+            {
+                { LanguageShortName.EN, "Upload to Imgur and copy URL" },
+                { LanguageShortName.es, "Upload to Imgur and copy URL" },
+                { LanguageShortName.fr, "Upload to Imgur and copy URL" },
+                { LanguageShortName.li, "Upload to Imgur and copy URL" },
+                { LanguageShortName.ms, "Upload to Imgur and copy URL" },
+                { LanguageShortName.pl, "Upload to Imgur and copy URL" },
+                { LanguageShortName.ru, "Отправить в Imgur и скопировать URL" },
+                { LanguageShortName.uk, "Upload to Imgur and copy URL" }
+            };
+            string performerName = "TextSendToImgurAnonymous";
+            // The generator takes only the performer name. No provider or URL is passed, so the
+            // upload target lives entirely in the generated code.
+            object performer = CreateCSharpPerformerObjectTextSendToImgurAnonymous(out string sourceCode, performerName);
+            if (performer == null)
+                return null;
+            // Input is restricted to DefaultImage entries, and OutputEntryType is also set to
+            // DefaultImage. Every other action here leaves OutputEntryType at its default. The
+            // mission is ImageUploadService rather than TextUploadService.
+            return new CopyMenuAction(new Bitmap(Properties.Resources.imgur_icon_20x20), id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.DefaultImage }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.ImageUploadService) { OutputEntryType = EntryType.DefaultImage };
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using VelriNia.Manager.Reporting.Core.RequestModels;
+using VelriNia.Manager.Reporting.Core.ResponseModels;
+using System.Net.Http;
+using System.Net.Http.Headers;
+
+namespace VelriNia.Manager.Reporting.Core
+{
+    /// <summary>
+    /// Posts a ticket without returning a result. Failures are handled inside the implementation.
+    /// </summary>
+    public interface ISupportClient
+    {
+        void PostTicket(SupportTicket ticket);
+    }
+}
