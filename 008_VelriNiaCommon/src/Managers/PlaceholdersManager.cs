@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using VelriNia.Common.Log;
 using VelriNia.Common.Types;
 
-using static VelriNia.Common.Lang.Resources;
 
 #endregion
 
@@ -99,9 +98,9 @@ namespace VelriNia.Common.Managers
         {
             try
             {
-                // Placeholders typed Default or Ignored are left as written in the text.
+                // Placeholders typed Undefined or Ignored are left as written in the text.
                 List<Placeholder> orderedPlaceholders = placeholders
-                    .Where(p => p.Type != PlaceholderType.Default && p.Type != PlaceholderType.Ignored)
+                    .Where(p => p.Type != PlaceholderType.Undefined && p.Type != PlaceholderType.Ignored)
                     .OrderByDescending(i => i.Position)
                     .ToList();
 

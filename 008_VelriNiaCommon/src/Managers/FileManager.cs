@@ -1,0 +1,102 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.IO;
+
+using VelriNia.Common.Types;
+
+namespace VelriNia.Common.Managers
+{
+    /// <summary>
+    /// Files, paths and the conversions between clip data and what is stored on disk.
+    /// </summary>
+    public static class FileManager
+    {
+        public static bool FileExists(string filePath) => !string.IsNullOrWhiteSpace(filePath) && File.Exists(filePath);
+
+        public static byte[] ReadAllBytes(string filePath) => File.ReadAllBytes(filePath);
+
+        /// <summary>
+        /// Bytes as text that gives the same bytes back (Base64), so encrypted data survives being
+        /// stored as a string.
+        /// </summary>
+        public static string BytesConvertToString(byte[] bytes, EntryType entryType) => Convert.ToBase64String(bytes);
+
+        public static byte[] StringConvertToBytes(string text, EntryType entryType) => Convert.FromBase64String(text);
+
+        /// <summary>
+        /// The extension, without its dot, of the file a clip of the entry type is stored in.
+        /// </summary>
+        public static string GetFileExtensionByEntryType(EntryType entryType)
+        {
+            switch (entryType)
+            {
+                case EntryType.Text:
+                case EntryType.UnicodeText:
+                    return nameof(FileFormat.Txt).ToLower();
+                case EntryType.Rtf:
+                    return nameof(FileFormat.Rtf).ToLower();
+                case EntryType.Html:
+                case EntryType.Gdoc:
+                    return nameof(FileFormat.Html).ToLower();
+                case EntryType.CommaSeparatedValue:
+                    return nameof(FileFormat.Csv).ToLower();
+                case EntryType.Image:
+                    return nameof(FileFormat.Png).ToLower();
+                case EntryType.File:
+                    return nameof(FileFormat.File).ToLower();
+                case EntryType.Shortcut:
+                    return "lnk";
+                case EntryType.Zip:
+                case EntryType.Docx:
+                case EntryType.Pdf:
+                case EntryType.Odt:
+                    return entryType.ToString().ToLower();
+                default:
+                    return nameof(FileFormat.Tmp).ToLower();
+            }
+        }
+
+        public static string CreateTemporaryFilePath(EntryType entryType) =>
+            Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "." + GetFileExtensionByEntryType(entryType));
+
+        /// <summary>
+        /// Deletes the file if it is there; a file that cannot be deleted is left and, when asked,
+        /// the failure is logged.
+        /// </summary>
+        public static void SafeDeleteFile(string filePath, bool logError = false)
+        {
+            try
+            {
+                if (FileExists(filePath))
+                    File.Delete(filePath);
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                if (logError)
+                    Log.Log.Warning($"FileManager.SafeDeleteFile: {filePath}: {ex.Message}");
+            }
+        }
+
+        /// <summary>
+        /// Scales the image to fit into width x height keeping its proportions; with fill the
+        /// result is exactly width x height, the free space left transparent.
+        /// </summary>
+        public static Image FixedSize(Image image, int width, int height, bool fill)
+        {
+            double scale = Math.Min(Math.Min((double)width / image.Width, (double)height / image.Height), 1d);
+            int scaledWidth = Math.Max(1, (int)(image.Width * scale));
+            int scaledHeight = Math.Max(1, (int)(image.Height * scale));
+
+            var result = fill ? new Bitmap(width, height) : new Bitmap(scaledWidth, scaledHeight);
+            using (var graphics = Graphics.FromImage(result))
+            {
+                graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                int x = fill ? (width - scaledWidth) / 2 : 0;
+                int y = fill ? (height - scaledHeight) / 2 : 0;
+                graphics.DrawImage(image, x, y, scaledWidth, scaledHeight);
+            }
+            return result;
+        }
+    }
+}
