@@ -11,5 +11,8 @@ namespace VelriNia.Common.Extensions
                 return value;
             return value.Substring(0, maxLength) + (addEllipsis ? "..." : string.Empty);
         }
+
+        public static string FirstCharToUpper(this string value) =>
+            string.IsNullOrEmpty(value) ? value : char.ToUpper(value[0]) + value.Substring(1);
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
@@ -12,9 +13,41 @@ namespace VelriNia.Common.Managers
     /// </summary>
     public static class FileManager
     {
+        private static readonly string[] TextFileExtensions = { ".txt", ".rtf", ".html", ".csv" };
+
+        private static readonly string[] TextEditorFileExtensions =
+        {
+            ".js", ".cs", ".vb", ".xml", ".php", ".json", ".log", ".css", ".asp", ".aspx", ".htm", ".xhtml", ".xhtm",
+            ".c", ".cpp", ".h", ".jsp", ".class", ".java", ".pl", ".py", ".reg", ".config", ".cfg", ".md", ".gpx"
+        };
+
+        private static readonly string[] ImageFileExtensions = { ".png", ".jpg", ".jpeg", ".bmp", ".gif", ".tif", ".tiff", ".ico" };
+
+        /// <summary>The extensions, each with its leading dot, of the groups asked for.</summary>
+        public static List<string> GetSupportedFileExtensions(SupportedFileExtensions supportedFileExtensions)
+        {
+            var fileExtensions = new List<string>();
+            if (supportedFileExtensions.HasFlag(SupportedFileExtensions.Text))
+                fileExtensions.AddRange(TextFileExtensions);
+            if (supportedFileExtensions.HasFlag(SupportedFileExtensions.TextEditor))
+                fileExtensions.AddRange(TextEditorFileExtensions);
+            if (supportedFileExtensions.HasFlag(SupportedFileExtensions.ImageViewer))
+                fileExtensions.AddRange(ImageFileExtensions);
+            return fileExtensions;
+        }
+
+        public static List<string> GetAllFileExtensions() => GetSupportedFileExtensions(SupportedFileExtensions.All);
+
         public static bool FileExists(string filePath) => !string.IsNullOrWhiteSpace(filePath) && File.Exists(filePath);
 
+        public static bool DirectoryExists(string directoryPath) => !string.IsNullOrWhiteSpace(directoryPath) && Directory.Exists(directoryPath);
+
+        /// <summary>The folder part of the path; for a path ending with a separator, the path itself.</summary>
+        public static string GetDirectoryName(string path) => Path.GetDirectoryName(path);
+
         public static byte[] ReadAllBytes(string filePath) => File.ReadAllBytes(filePath);
+
+        public static string[] GetAllLines(string filePath) => File.ReadAllLines(filePath);
 
         /// <summary>
         /// Bytes as text that gives the same bytes back (Base64), so encrypted data survives being
