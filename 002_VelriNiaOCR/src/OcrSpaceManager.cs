@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Configuration;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -36,6 +37,11 @@ namespace VelriNia.OCR
         private const string ContentTypeOctetStream = "application/octet-stream";
         private const string UserAgent = "VelriNia";
         private const string ImageName = "screenshot.png";
+        /// <summary>
+        /// The endpoint DoOcr posts to: the appSettings value "OcrSpaceApiUrl" of the running
+        /// program's config, else APIURLUSA. A run or test may point it at a local stand-in.
+        /// </summary>
+        public static string ApiUrl { get; set; } = ConfigurationManager.AppSettings["OcrSpaceApiUrl"] ?? APIURLUSA;
         private bool Overlay { get; set; }
         /// <summary>
         /// Chunk size for copying the image into the request. It is capped at the image length, so
@@ -98,8 +104,9 @@ namespace VelriNia.OCR
                 fieldsParams.Add(LanguageParameterName, Language.ToString());
                 fieldsParams.Add(IsOverlayRequiredParameterName, Overlay.ToString());
 
-                // Always the first endpoint, with no extra headers, cookies or metadata.
-                var result = SendRequestFile(APIURLUSA, stream, fileName, FileFormName, fieldsParams, null, null, OcrSpaceResponseType.Text, OcrSpaceHttpMethod.POST, ContentTypeMultipartFormData, null);
+                // Always the configured endpoint (APIURLUSA unless set), with no extra headers,
+                // cookies or metadata.
+                var result = SendRequestFile(ApiUrl, stream, fileName, FileFormName, fieldsParams, null, null, OcrSpaceResponseType.Text, OcrSpaceHttpMethod.POST, ContentTypeMultipartFormData, null);
                 response = JsonConvert.DeserializeObject<OcrSpaceResponse>(result);
             }
             catch (Exception ex)
@@ -334,7 +341,7 @@ namespace VelriNia.OCR
         private static byte[] MakeFileInputContentOpen(string boundary, string fileFormName, string fileName, string metadata)
         {
             string header = metadata == null
-                ? string.Format("--{0}\r\nContent-Type: {1}\r\n\r\n", boundary, MimeTypes.GetMimeTypeByFileName(fileName))
+                ? string.Format("--{0}\r\nContent-Type: {1}\r\n\r\n", boundary, MimeTypes.GetMimeType(fileName))
                 : string.Format("--{0}\r\nContent-Type: {1}; charset=UTF-8\r\n\r\n{2}\r\n\r\n", boundary, ContentTypeJSON, metadata);
             return Encoding.UTF8.GetBytes(header);
         }
@@ -343,7 +350,7 @@ namespace VelriNia.OCR
         {
             // Name and file name are quoted into the header as given, so they must not contain
             // quotes or line breaks.
-            var header = string.Format("--{0}\r\nContent-Disposition: form-data; name=\"{1}\"; filename=\"{2}\"\r\nContent-Type: {3}\r\n\r\n", boundary, fileFormName, fileName, MimeTypes.GetMimeTypeByFileName(fileName));
+            var header = string.Format("--{0}\r\nContent-Disposition: form-data; name=\"{1}\"; filename=\"{2}\"\r\nContent-Type: {3}\r\n\r\n", boundary, fileFormName, fileName, MimeTypes.GetMimeType(fileName));
             return Encoding.UTF8.GetBytes(header);
         }
 

@@ -722,15 +722,15 @@ namespace VelriNia.Manager.Forms
 			if (Settings.Instance.AttachToClipboard)
 			{
 				InitializeStatusBar(Strings.Done);
-				notifyIcon.SetData(null, NotifyIconStatus.Done);
+				notifyIcon.SetData(null, NotifyIconStatus.Normal);
 				// The notify icon's data is set twice, first with null and then with an empty
 				// string.
-				notifyIcon.SetData(string.Empty, NotifyIconStatus.Done);
+				notifyIcon.SetData(string.Empty, NotifyIconStatus.Normal);
 			}
 			else
 			{
 				InitializeStatusBar(Strings.ClipboardMonitoringIsDisabled, Resources.clipboard_disabled_icon_20x20, Localization.Strings.ClipboardMonitoringIsDisabled);
-				notifyIcon.SetData(Localization.Strings.ClipboardMonitoringIsDisabled, NotifyIconStatus.Paused);
+				notifyIcon.SetData(Localization.Strings.ClipboardMonitoringIsDisabled, NotifyIconStatus.Idle);
 			}
 
 			// icon for admin user
@@ -835,7 +835,7 @@ namespace VelriNia.Manager.Forms
 			});
 		}
 
-		private void UseOpticalCharacterRecognition(Image image, OCR.OcrSpaceLanguages language = OCR.OcrSpaceLanguages.SpanisNeutro)
+		private void UseOpticalCharacterRecognition(Image image, OCR.OcrSpaceLanguages language = OCR.OcrSpaceLanguages.spa)
 		{
 			// Run in background
 			ThreadPool.QueueUserWorkItem((thread) =>
