@@ -514,13 +514,13 @@ namespace VelriNia.Manager
                 {
                     if (!SetUserInterfaceLanguage(currentCultureName, LanguageShortName.Fr))
                     {
-                        if (!SetUserInterfaceLanguage(currentCultureName, LanguageShortName.Vi))
+                        if (!SetUserInterfaceLanguage(currentCultureName, LanguageShortName.Es))
                         {
-                            if (!SetUserInterfaceLanguage(currentCultureName, LanguageShortName.Ja))
+                            if (!SetUserInterfaceLanguage(currentCultureName, LanguageShortName.Nl))
                             {
                                 if (!SetUserInterfaceLanguage(currentCultureName, LanguageShortName.Uk))
                                 {
-                                    if (!SetUserInterfaceLanguage(currentCultureName, LanguageShortName.Zh))
+                                    if (!SetUserInterfaceLanguage(currentCultureName, LanguageShortName.Pt))
                                     {
                                         // Установка языка интерфейса приложения по умолчанию - английский язык.
                                         Settings.SetLanguageCode(LanguageShortName.En.ToString().ToLower());

@@ -81,14 +81,14 @@ namespace VelriNia.Localization
             }
         }
 
-        public static string GetSaveFileDialogFilter(EntryType entryType, out int filterIndex)
+        public static string GetSaveFileDialogFilter(EntryType entryType, ref int filterIndex)
         {
             // Stays null for entry types with no case here, and the Split below would then throw.
             string saveFileDialogFilter = null;
             switch (entryType)
             {
-                case EntryType.HTML:
-                case EntryType.RTF:
+                case EntryType.Html:
+                case EntryType.Rtf:
                     // The first pair is the format offered by default, and it differs per entry
                     // type.
                     saveFileDialogFilter = string.Format("{0}|*{1}", Strings.TextDocumentText, ".txt");
@@ -103,7 +103,7 @@ namespace VelriNia.Localization
                     saveFileDialogFilter += string.Format("|{0}|*{1}", Strings.PdfDocument, ".pdf");
 
                     break;
-                case EntryType.TEXT:
+                case EntryType.Text:
                     saveFileDialogFilter = string.Format("{0}|*{1}", Strings.RichTextDocumentText, ".rtf");
                     saveFileDialogFilter += string.Format("|{0}|*{1}", Strings.WebPageText, ".html");
                     saveFileDialogFilter += string.Format("|{0}|*{1}", Strings.MicrosoftOfficeWordDocxDocument, ".docx");
@@ -114,7 +114,7 @@ namespace VelriNia.Localization
                     saveFileDialogFilter += string.Format("|{0}|*{1}", Strings.PdfDocument, ".pdf");
 
                     break;
-                case EntryType.COLOR:
+                case EntryType.UnicodeText:
                     saveFileDialogFilter = string.Format("{0}|*{1}", Strings.WebPageText, ".html");
                     saveFileDialogFilter += string.Format("|{0}|*{1}", Strings.RichTextDocumentText, ".rtf");
                     saveFileDialogFilter += string.Format("|{0}|*{1}", Strings.MicrosoftOfficeWordDocxDocument, ".docx");
@@ -125,7 +125,7 @@ namespace VelriNia.Localization
                     saveFileDialogFilter += string.Format("|{0}|*{1}", Strings.PdfDocument, ".pdf");
 
                     break;
-                case EntryType.TABLE:
+                case EntryType.CommaSeparatedValue:
                     saveFileDialogFilter = string.Format("CSV {0}|*{1}", Strings.FileText, ".csv");
                     saveFileDialogFilter += string.Format("|{0}|*{1}", Strings.WebPageText, ".html");
                     saveFileDialogFilter += string.Format("|{0}|*{1}", Strings.RichTextDocumentText, ".rtf");
@@ -136,7 +136,7 @@ namespace VelriNia.Localization
                     saveFileDialogFilter += string.Format("|{0}|*{1}", Strings.PdfDocument, ".pdf");
 
                     break;
-                case EntryType.IMAGE:
+                case EntryType.Image:
                     saveFileDialogFilter = string.Format("PNG {0}|*{1}", Strings.ImageText, ".png");
                     InitSaveFileDialogImageFilter(ref saveFileDialogFilter);
                     saveFileDialogFilter += string.Format("|{0}|*{1}", Strings.MicrosoftOfficeWordDocxDocument, ".docx");

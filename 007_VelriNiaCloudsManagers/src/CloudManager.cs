@@ -476,10 +476,10 @@ namespace VelriNia.Clouds.Managers
                                                 // index 1 means the item already starts with the
                                                 // drive letter, and no colon (-1) leaves it
                                                 // unchanged. The substring is taken from the
-                                                // untrimmed field.
+                                                // trimmed field the colon was found in.
                                                 if (index1 != 1 && index1 > 1)
                                                     {
-                                                    accountDataItem = accountFullDataItem.Substring(index1 - 1);
+                                                    accountDataItem = accountDataItem.Substring(index1 - 1);
                                                     }
 
                                                 // accountDataItem => '\\?\G:\My Drive' => 'G:\My Drive'
@@ -915,7 +915,8 @@ namespace VelriNia.Clouds.Managers
                         {
                         string directoryName = folderPath.Replace(rootFolderPath, string.Empty);
 
-                        directoryName = directoryName.StartsWith('\\'.ToString()) ? directoryName.Substring(1) : directoryName;
+                        // The root exists on this disk, so the separator after it is this system's.
+                        directoryName = directoryName.StartsWith(Path.DirectorySeparatorChar.ToString()) ? directoryName.Substring(1) : directoryName;
 
                         string uriUnescapeDataString = Uri.UnescapeDataString(directoryName.Replace('\\', '/'));
 
@@ -956,8 +957,8 @@ namespace VelriNia.Clouds.Managers
 
                     string rootFolderPath = DropBoxLocalRootFolderPath.TrimEnd('\\');
 
-                    // TrimStart removes all leading backslashes, not just one.
-                    string subFilePath = localFilePath.Replace(rootFolderPath, string.Empty).TrimStart('\\'); // @"C:\Users\<user>\Dropbox\CLDClp\Clp006.bmp" => @"CLDClp\Clp006.bmp"
+                    // TrimStart removes all leading separators (backslashes on Windows), not just one.
+                    string subFilePath = localFilePath.Replace(rootFolderPath, string.Empty).TrimStart(Path.DirectorySeparatorChar); // @"C:\Users\<user>\Dropbox\CLDClp\Clp006.bmp" => @"CLDClp\Clp006.bmp"
 
                     uri += subFilePath.Replace('\\', '/');
 

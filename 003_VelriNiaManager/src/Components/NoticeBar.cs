@@ -105,7 +105,7 @@ namespace VelriNia.Manager.Components
             BorderStyle = BorderStyle.FixedSingle;
             Margin = ZeroPadding;
             Size = _size;
-            Tag = NoticeBarIconStatus.NoImportant;
+            Tag = NoticeBarIconStatus.None;
 
             pictureBoxIcon.Location = _pictureBoxIconLocation;
             pictureBoxIcon.Size = _pictureBoxIconSize;
@@ -134,7 +134,7 @@ namespace VelriNia.Manager.Components
         /// Each call replaces all content. Arguments left at their defaults clear what a previous
         /// show set, including CloseIconClicked.
         /// </summary>
-        private void InitializeData(NoticeBarIconStatus noticeBarIconStatus = NoticeBarIconStatus.NoImportant,
+        private void InitializeData(NoticeBarIconStatus noticeBarIconStatus = NoticeBarIconStatus.None,
             string iconTooltip = null,
             string text = null, string textTooltip = null,
             ButtonData buttonData1 = null,
@@ -176,11 +176,11 @@ namespace VelriNia.Manager.Components
                 pictureBoxIcon.Image = null;
             }
 
-            // NoImportant, and any status not listed here, leaves the icon hidden and without a
+            // None, and any status not listed here, leaves the icon hidden and without a
             // tooltip.
             switch (noticeBarIconStatus)
             {
-                case NoticeBarIconStatus.NoImportant:
+                case NoticeBarIconStatus.None:
                     return;
                 case NoticeBarIconStatus.Information:
                     pictureBoxIcon.Image = Resources.noticebar_information_icon;
@@ -220,9 +220,9 @@ namespace VelriNia.Manager.Components
             {
                 switch (noticeBarIconStatus)
                 {
-                    case NoticeBarIconStatus.NoImportant:
+                    case NoticeBarIconStatus.None:
                         lblText.ForeColor = Color.Gray;
-                        // There is no icon for NoImportant, so the text moves left into its place
+                        // There is no icon for None, so the text moves left into its place
                         // (x = 7 instead of 38).
                         lblText.Location = _lblTextLocationWithoutIcon;
                         LinkLabelEx.InitializeLinks(lblText, text);
@@ -417,7 +417,7 @@ namespace VelriNia.Manager.Components
         /// A later call replaces the notice being shown. A seconds value of zero or less shows it
         /// without a timeout.
         /// </summary>
-        public void ShowNoticeBar(NoticeBarIconStatus noticeBarIconStatus = NoticeBarIconStatus.NoImportant, string iconTooltip = null, string text = null, string textTooltip = null, ButtonData buttonData1 = null, ButtonData buttonData2 = null, int seconds = 60, Action closeIconClicked = null)
+        public void ShowNoticeBar(NoticeBarIconStatus noticeBarIconStatus = NoticeBarIconStatus.None, string iconTooltip = null, string text = null, string textTooltip = null, ButtonData buttonData1 = null, ButtonData buttonData2 = null, int seconds = 60, Action closeIconClicked = null)
         {
             //hide and reset        
             if (_timer.Enabled)

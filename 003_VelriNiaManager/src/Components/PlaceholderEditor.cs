@@ -106,10 +106,10 @@ namespace VelriNia.Manager.Components
             {
                 switch (placeholderType)
                 {
-                    case (int)PlaceholderType.NotSelected:
+                    case (int)PlaceholderType.Undefined:
                         dictionary.Add(placeholderType, Strings.PleaseSelect);
                         break;
-                    case (int)PlaceholderType.IgnoredItem:
+                    case (int)PlaceholderType.Ignored:
                         dictionary.Add(placeholderType, Strings.IgnoredItem);
                         break;
                     case (int)PlaceholderType.Text:
@@ -130,22 +130,22 @@ namespace VelriNia.Manager.Components
                     case (int)PlaceholderType.LongDate:
                         dictionary.Add(placeholderType, Strings.LongDate);
                         break;
-                    case (int)PlaceholderType.DateTimeShort:
+                    case (int)PlaceholderType.DateTime:
                         dictionary.Add(placeholderType, Strings.Date + " + " + Strings.Time);
                         break;
                     case (int)PlaceholderType.DateTime24:
                         dictionary.Add(placeholderType, Strings.Date + " + " + Strings.Time + " (24)");
                         break;
-                    case (int)PlaceholderType.TimeShort:
+                    case (int)PlaceholderType.ShortTime:
                         dictionary.Add(placeholderType, Strings.ShortTime);
                         break;
-                    case (int)PlaceholderType.TimeShort24:
+                    case (int)PlaceholderType.ShortTime24:
                         dictionary.Add(placeholderType, Strings.ShortTime + " (24)");
                         break;
-                    case (int)PlaceholderType.TimeLong:
+                    case (int)PlaceholderType.LongTime:
                         dictionary.Add(placeholderType, Strings.LongTime);
                         break;
-                    case (int)PlaceholderType.TimeLong24:
+                    case (int)PlaceholderType.LongTime24:
                         dictionary.Add(placeholderType, Strings.LongTime + " (24)");
                         break;
                     case (int)PlaceholderType.CurrencyConverter:
@@ -330,7 +330,7 @@ namespace VelriNia.Manager.Components
                 case PlaceholderType.LongDate:
                     SetData(dateTimePicker.Value.ToLongDateString());
                     break;
-                case PlaceholderType.DateTimeShort:
+                case PlaceholderType.DateTime:
                     SetData(dateTimePicker.Value.ToShortDateString() + " " + dateTimePicker.Value.ToShortTimeString());
                     break;
                 case PlaceholderType.DateTime24:
@@ -349,16 +349,16 @@ namespace VelriNia.Manager.Components
 
             switch (_placeholder.Type)
             {
-                case PlaceholderType.TimeShort:
+                case PlaceholderType.ShortTime:
                     SetData(dateTimePicker.Value.ToShortTimeString());
                     break;
-                case PlaceholderType.TimeShort24:
+                case PlaceholderType.ShortTime24:
                     SetData(dateTimePicker.Value.ToString(_shortTime24Format));
                     break;
-                case PlaceholderType.TimeLong:
+                case PlaceholderType.LongTime:
                     SetData(dateTimePicker.Value.ToLongTimeString());
                     break;
-                case PlaceholderType.TimeLong24:
+                case PlaceholderType.LongTime24:
                     SetData(dateTimePicker.Value.ToString(_longTime24Format));
                     break;
                 default:
@@ -384,9 +384,9 @@ namespace VelriNia.Manager.Components
 
             switch (_placeholder.Type)
             {
-                case PlaceholderType.NotSelected:
+                case PlaceholderType.Undefined:
                     break;
-                case PlaceholderType.IgnoredItem:
+                case PlaceholderType.Ignored:
                     SetData(_asterisks);
                     break;
                 case PlaceholderType.Text:
@@ -397,17 +397,17 @@ namespace VelriNia.Manager.Components
                 case PlaceholderType.ShortDate:
                 case PlaceholderType.StandardDate:
                 case PlaceholderType.LongDate:
-                case PlaceholderType.DateTimeShort:
+                case PlaceholderType.DateTime:
                 case PlaceholderType.DateTime24:
                     tableLayoutPanel.Controls.Add(_dateTimePicker, 3, 0);
                     // Assigning the value raises ValueChanged, which writes the first result for
                     // the new type.
                     _dateTimePicker.Value = DateTime.Now;
                     break;
-                case PlaceholderType.TimeShort:
-                case PlaceholderType.TimeShort24:
-                case PlaceholderType.TimeLong:
-                case PlaceholderType.TimeLong24:
+                case PlaceholderType.ShortTime:
+                case PlaceholderType.ShortTime24:
+                case PlaceholderType.LongTime:
+                case PlaceholderType.LongTime24:
                     tableLayoutPanel.Controls.Add(_timePicker, 3, 0);
                     // As with the date picker, this fills the result through ValueChanged.
                     _timePicker.Value = DateTime.Now;

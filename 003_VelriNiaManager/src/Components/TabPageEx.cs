@@ -288,7 +288,7 @@ namespace VelriNia.Manager.Components
             // The user's "latest clip" action is switched off while this tab writes to the
             // clipboard, so the app does not handle its own clipboard write as a new clip.
             WhenUsingLatestClipActions currentWhenUsingLatestClipAction = Settings.Instance.WhenUsingLatestClipAction;
-            Settings.Instance.WhenUsingLatestClipAction = WhenUsingLatestClipActions.None;
+            Settings.Instance.WhenUsingLatestClipAction = WhenUsingLatestClipActions.Stay;
 
             try
             {
@@ -389,13 +389,13 @@ namespace VelriNia.Manager.Components
             switch (_clipModel!.EntryType)
             {
                 case EntryType.Text:
-                case EntryType.RichEditFormat:
-                case EntryType.RichEditTextOnly:
+                case EntryType.Rtf:
+                case EntryType.CommaSeparatedValue:
                 case EntryType.UnicodeText:
                     InitializeEditorRtf();
                     Controls.Add(editorRtf);
 
-                    if (_clipModel.EntryType == EntryType.RichEditFormat)
+                    if (_clipModel.EntryType == EntryType.Rtf)
                     {
                         editorRtf.DocumentRtf = (string)_clipModel.EntryObject!;
                         editorRtf.InitializeControls(EditorType.Rtf, Settings.Instance.RtfEditorWordWrapOption);
@@ -448,10 +448,10 @@ namespace VelriNia.Manager.Components
             switch (_clipModel!.EntryType)
             {
                 case EntryType.Text:
-                case EntryType.RichEditFormat:
-                case EntryType.RichEditTextOnly:
+                case EntryType.Rtf:
+                case EntryType.CommaSeparatedValue:
                 case EntryType.UnicodeText:
-                    if (_clipModel.EntryType == EntryType.RichEditFormat)
+                    if (_clipModel.EntryType == EntryType.Rtf)
                     {
                         editorRtf.DocumentRtf = (string)_clipModel.EntryObject!;
                         ImageIndex = 1;
@@ -586,7 +586,7 @@ namespace VelriNia.Manager.Components
                 {
                     case EntryType.Html:
                         return await GetHtmlClipData();
-                    case EntryType.RichEditFormat:
+                    case EntryType.Rtf:
                         return GetRtfClipData();
                     case EntryType.Image:
                         return await GetImageClipData();
@@ -622,7 +622,7 @@ namespace VelriNia.Manager.Components
                 case EntryType.Html:
                     return await ProcessHtmlData(false);
 
-                case EntryType.RichEditFormat:
+                case EntryType.Rtf:
                     return ProcessRtfData();
 
                 case EntryType.Image:
@@ -650,7 +650,7 @@ namespace VelriNia.Manager.Components
                     
                     break;
 
-                case EntryType.RichEditFormat:
+                case EntryType.Rtf:
                     text = editorRtf!.DocumentText.Replace("\n", "\r\n");
                     
                     break;

@@ -53,7 +53,7 @@ namespace VelriNia.Manager.Components
             {
                 switch (Direction)
                 {
-                    case TypeDirection.Up:
+                    case TypeDirection.MoveUp:
                         arrowXPos = hWidth - Resources.arrowUp.Width / 2;
                         arrowYPos = hHeight - Resources.arrowUp.Height / 2;
                         e.Graphics.DrawImage(Resources.arrowUp, arrowXPos, arrowYPos);
@@ -61,7 +61,7 @@ namespace VelriNia.Manager.Components
                         e.Graphics.DrawLine(Pens.LightGray, 35, hHeight, arrowXPos - 10, hHeight);
                         e.Graphics.DrawLine(Pens.LightGray, arrowXPos + Resources.arrowUp.Width + 12, hHeight, this.Width - 11, hHeight);
                         break;
-                    case TypeDirection.Down:
+                    case TypeDirection.MoveDown:
                         arrowXPos = hWidth - Resources.arrowDown.Width / 2;
                         arrowYPos = hHeight - Resources.arrowDown.Height / 2;
                         // The down arrow sits 3 px higher and its rules 1 px higher than in the up
@@ -81,13 +81,13 @@ namespace VelriNia.Manager.Components
                 // it and 4 px above the arrow's top.
                 switch (Direction)
                 {
-                    case TypeDirection.Up:
+                    case TypeDirection.MoveUp:
                         arrowXPos = 100;
                         arrowYPos = hHeight - Resources.arrowUp.Height / 2;
                         e.Graphics.DrawImage(Resources.arrowUp, arrowXPos, arrowYPos);
                         e.Graphics.DrawString(Text, Font, Brushes.Blue, arrowXPos + Resources.arrowUp.Width + 6, arrowYPos - 4);
                         break;
-                    case TypeDirection.Down:
+                    case TypeDirection.MoveDown:
                         arrowXPos = 100;
                         arrowYPos = hHeight - Resources.arrowDown.Height / 2;
                         e.Graphics.DrawImage(Resources.arrowDown, arrowXPos, arrowYPos);

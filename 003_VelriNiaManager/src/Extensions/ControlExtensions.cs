@@ -271,7 +271,7 @@ namespace VelriNia.Manager.Extensions
                 case NotifyIconStatus.Information:
                     notifyIcon.Icon = Resources.VelriNiaIconInformation32x32;
                     break;
-                case NotifyIconStatus.UserQuestionDialogOpened:
+                case NotifyIconStatus.Question:
                     notifyIcon.Icon = Resources.VelriNiaIconQuestion32x32;
                     break;
                 case NotifyIconStatus.Warning:

@@ -7,16 +7,16 @@ namespace VelriNia.Manager.Extensions
     public static class EntryTypeExtensions
     {
         /// <summary>
-        /// Csv, Rtf and Html show their uppercased enum name and Markdown its plain name, none of
-        /// them localized. HexString and TextString share the Text label.
+        /// CommaSeparatedValue, Rtf and Html show their uppercased enum name and Markdown its plain name, none of
+        /// them localized. UnicodeText and Text share the Text label.
         /// </summary>
         public static string GetLocalizedName(this EntryType entryType)
         {
             string localizedName = null;
             switch (entryType)
             {
-                case EntryType.Csv:
-                    localizedName = EntryType.Csv.ToString().ToUpper();
+                case EntryType.CommaSeparatedValue:
+                    localizedName = EntryType.CommaSeparatedValue.ToString().ToUpper();
                     break;
                 case EntryType.Rtf:
                     localizedName = EntryType.Rtf.ToString().ToUpper();
@@ -24,8 +24,8 @@ namespace VelriNia.Manager.Extensions
                 case EntryType.Html:
                     localizedName = EntryType.Html.ToString().ToUpper();
                     break;
-                case EntryType.HexString:
-                case EntryType.TextString:
+                case EntryType.UnicodeText:
+                case EntryType.Text:
                     localizedName = Strings.Text;
                     break;
                 case EntryType.Markdown:
@@ -40,8 +40,8 @@ namespace VelriNia.Manager.Extensions
                 case EntryType.Shortcut:
                     localizedName = Strings.Shortcut;
                     break;
-                // UnSupported throws, while a value not listed here returns null.
-                case EntryType.UnSupported:
+                // Undefined throws, while a value not listed here returns null.
+                case EntryType.Undefined:
                     throw new ArgumentException(Strings.InvalidParameter, "entryType");
             }
 

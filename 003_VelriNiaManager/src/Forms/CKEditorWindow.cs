@@ -128,7 +128,7 @@ namespace VelriNia.Manager.Forms
             {
                 string bodyHtml = (string)webBrowser.Document.InvokeScript("getBodyHtml");
 
-                string bodyHtmlHash = FileManager.GetUniqueHashCode(bodyHtml, _clipModel.EntryType, EntryCryptoProvider.Unspecified);
+                string bodyHtmlHash = FileManager.GetUniqueHashCode(bodyHtml, _clipModel.EntryType, EntryCryptoProvider.Md5);
 
                 // The trimmed plain text becomes the preview, while the stored size is the HTML
                 // length.

@@ -259,9 +259,9 @@ namespace VelriNia.Manager.Forms
             else
             switch (clipModel.EntryType)
             {
-                case EntryType.Code:
+                case EntryType.CommaSeparatedValue:
                 case EntryType.Text:
-                case EntryType.File:
+                case EntryType.UnicodeText:
                     this.pictureBoxEdit.Enabled = true;
                     this.pictureBoxEdit.Image = Resources.edit_button_icon_22x22;
 
@@ -277,7 +277,7 @@ namespace VelriNia.Manager.Forms
                     break;
                 // A file-path clip holds a string array, shown one path per line. Edit and
                 // Open-with are disabled for it.
-                case EntryType.FilePath:
+                case EntryType.File:
                     this.pictureBoxEdit.Enabled = false;
                     this.pictureBoxEdit.Image = Resources.edit_button_disabled_icon_22x22;
 
@@ -291,7 +291,7 @@ namespace VelriNia.Manager.Forms
                     // Word-Wrap Option:
                     this.richTextBoxClipViewer.WordWrap = Settings.Instance.TextEditorWordWrapOption;
                     break;
-                case EntryType.RichText:
+                case EntryType.Rtf:
                     this.pictureBoxEdit.Enabled = true;
                     this.pictureBoxEdit.Image = Resources.edit_button_icon_22x22;
 
@@ -304,7 +304,7 @@ namespace VelriNia.Manager.Forms
                     // Word-Wrap Option:
                     this.richTextBoxClipViewer.WordWrap = Settings.Instance.RtfEditorWordWrapOption;
                     break;
-                case EntryType.Web:
+                case EntryType.Html:
                     this.pictureBoxEdit.Enabled = true;
                     this.pictureBoxEdit.Image = Resources.edit_button_icon_22x22;
 
@@ -321,7 +321,7 @@ namespace VelriNia.Manager.Forms
 
                     this.webBrowserClipViewer.Visible = true;
                     break;
-                case EntryType.GoogleDocument:
+                case EntryType.Gdoc:
                     this.pictureBoxEdit.Enabled = true;
                     this.pictureBoxEdit.Image = Resources.edit_button_icon_22x22;
 
@@ -363,7 +363,7 @@ namespace VelriNia.Manager.Forms
                     this.pictureBoxClipViewer.Tag = _defaultPercentages;
                     this.InitializePictureBoxClipViewerSize();
                     break;
-                case EntryType.None:
+                case EntryType.Undefined:
                     // A clip with no entry type cannot be shown. Any type not listed in this
                     // switch leaves every viewer hidden.
                     throw new ArgumentException("clipModel.EntryType");
@@ -464,7 +464,7 @@ namespace VelriNia.Manager.Forms
             {
                 var informations = new Dictionary<string, string>() { { Strings.Availability, Strings.AvailableOffline } };
 
-                bool isFilePath = clipModel.EntryType == EntryType.FilePath;
+                bool isFilePath = clipModel.EntryType == EntryType.File;
 
                 // A file-path clip has no backing file, so its dates come from the clip's own
                 // timestamp.
@@ -484,7 +484,7 @@ namespace VelriNia.Manager.Forms
                 // "TXT".
                 informations.Add(Strings.FileExtension, isFilePath ? "-" : fileInfo.Extension.Replace(".", string.Empty).ToUpper());
 
-                if (clipModel.EntryType == EntryType.FilePath)
+                if (clipModel.EntryType == EntryType.File)
                 {
                     // For a file-path list, Size is the character count of the joined list and
                     // TotalSize comes from the clip's FileSize.
@@ -496,9 +496,9 @@ namespace VelriNia.Manager.Forms
 
                 switch (clipModel.EntryType)
                 {
-                    case EntryType.Code:
+                    case EntryType.CommaSeparatedValue:
                     case EntryType.Text:
-                    case EntryType.File:
+                    case EntryType.UnicodeText:
                         if (this.richTextBoxClipViewer.Visible)
                         {
                             informations.Add(Strings.Rows, this.richTextBoxClipViewer.Lines.Length.ToString());
@@ -524,19 +524,19 @@ namespace VelriNia.Manager.Forms
                         }
                         informations.Add(Strings.ColumnNameType, Strings.TextDocumentText);
                         break;
-                    case EntryType.RichText:
+                    case EntryType.Rtf:
                         informations.Add(Strings.Rows, this.richTextBoxClipViewer.Lines.Length.ToString());
                         informations.Add(Strings.Characters, this.richTextBoxClipViewer.Text.Length.ToString());
                         informations.Add(Strings.ColumnNameType, Strings.RichTextDocumentText);
                         break;
-                    case EntryType.Web:
+                    case EntryType.Html:
                         // Rows are counted from the stored data rather than the rendered page.
                         // "a\nb\n" splits into 3 parts, and text without a newline counts as 1.
                         informations.Add(Strings.Rows, clipModel.Data.Split('\n').Length.ToString());
                         informations.Add(Strings.Characters, clipModel.Data.Length.ToString());
                         informations.Add(Strings.ColumnNameType, Strings.WebPageText);
                         break;
-                    case EntryType.GoogleDocument:
+                    case EntryType.Gdoc:
                         if (clipModel.IsEmpty)
                         {
                             informations.Add(Strings.Rows, this.richTextBoxClipViewer.Lines.Length.ToString());
@@ -559,7 +559,7 @@ namespace VelriNia.Manager.Forms
                         informations.Add(Strings.VerticalResolution, image.VerticalResolution.ToString() + " dpi");
                         informations.Add(Strings.ColumnNameType, Strings.Image);
                         break;
-                    case EntryType.FilePath:
+                    case EntryType.File:
                         informations.Add(Strings.Rows, this.richTextBoxClipViewer.Lines.Length.ToString());
                         informations.Add(Strings.Characters, this.richTextBoxClipViewer.Text.Length.ToString());
                         informations.Add(Strings.ColumnNameType, Strings.File);

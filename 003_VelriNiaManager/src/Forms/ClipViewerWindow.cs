@@ -257,9 +257,9 @@ namespace VelriNia.Manager.Forms
             {
                 switch (_currentClipModel.EntryType)
                 {
-                    case EntryType.AsciiText1:
-                    case EntryType.AsciiText2:
-                    case EntryType.AsciiText5:
+                    case EntryType.Text:
+                    case EntryType.UnicodeText:
+                    case EntryType.CommaSeparatedValue:
                         {
                             pictureBoxEdit.Enabled = true;
                             pictureBoxEdit.Image = Resources.edit_button_icon_22x22;
@@ -288,7 +288,7 @@ namespace VelriNia.Manager.Forms
                             richTextBoxClipViewer.WordWrap = Settings.Instance.TextEditorWordWrapOption;
                             break;
                         }
-                    case EntryType.RichText3:
+                    case EntryType.Rtf:
                         {
                             pictureBoxEdit.Enabled = true;
                             pictureBoxEdit.Image = Resources.edit_button_icon_22x22;
@@ -301,7 +301,7 @@ namespace VelriNia.Manager.Forms
                             richTextBoxClipViewer.WordWrap = Settings.Instance.RtfEditorWordWrapOption;
                             break;
                         }
-                    case EntryType.Html4:
+                    case EntryType.Html:
                         {
                             pictureBoxEdit.Enabled = true;
                             pictureBoxEdit.Image = Resources.edit_button_icon_22x22;
@@ -321,7 +321,7 @@ namespace VelriNia.Manager.Forms
                             webBrowserClipViewer.Visible = true;
                             break;
                         }
-                    case EntryType.GoogleDocument9:
+                    case EntryType.Gdoc:
                         {
                             pictureBoxEdit.Enabled = true;
                             pictureBoxEdit.Image = Resources.edit_button_icon_22x22;
@@ -346,7 +346,7 @@ namespace VelriNia.Manager.Forms
                             }
                             break;
                         }
-                    case EntryType.Image6:
+                    case EntryType.Image:
                         {
                             pictureBoxEdit.Enabled = true;
                             pictureBoxEdit.Image = Resources.edit_button_icon_22x22;
@@ -370,7 +370,7 @@ namespace VelriNia.Manager.Forms
                             InitializePictureBoxClipViewerSize();
                             break;
                         }
-                    case EntryType.None:
+                    case EntryType.Undefined:
                         // Entry types not listed here leave every viewer hidden.
                         throw new ArgumentException("clipModel.EntryType");
                 }
@@ -535,9 +535,9 @@ namespace VelriNia.Manager.Forms
 
                 switch (clipModel.EntryType)
                 {
-                    case EntryType.AsciiText1:
-                    case EntryType.AsciiText2:
-                    case EntryType.AsciiText5:
+                    case EntryType.Text:
+                    case EntryType.UnicodeText:
+                    case EntryType.CommaSeparatedValue:
                         {
                             values.Add(Strings.Rows, richTextBoxClipViewer.Lines.Length.ToString());
                             values.Add(Strings.Characters, richTextBoxClipViewer.Text.Length.ToString());
@@ -545,7 +545,7 @@ namespace VelriNia.Manager.Forms
                             values.Add(Strings.ColumnNameType, Strings.TextDocumentText);
                             break;
                         }
-                    case EntryType.RichText3:
+                    case EntryType.Rtf:
                         {
                             values.Add(Strings.Rows, richTextBoxClipViewer.Lines.Length.ToString());
                             values.Add(Strings.Characters, richTextBoxClipViewer.Text.Length.ToString());
@@ -553,7 +553,7 @@ namespace VelriNia.Manager.Forms
                             values.Add(Strings.ColumnNameType, Strings.RichTextDocumentText);
                             break;
                         }
-                    case EntryType.Html4:
+                    case EntryType.Html:
                         {
                             // A value with no '\n' counts as one row, and a trailing '\n' adds an
                             // empty row.
@@ -563,7 +563,7 @@ namespace VelriNia.Manager.Forms
                             values.Add(Strings.ColumnNameType, Strings.WebPageText);
                             break;
                         }
-                    case EntryType.GoogleDocument9:
+                    case EntryType.Gdoc:
                         {
                             if (clipModel.IsEmpty)
                             {
@@ -579,7 +579,7 @@ namespace VelriNia.Manager.Forms
                             values.Add(Strings.ColumnNameType, Strings.GoogleDocument);
                             break;
                         }
-                    case EntryType.Image6:
+                    case EntryType.Image:
                         {
                             var image = (Image)clipModel.EntryObject;
 

@@ -150,7 +150,7 @@ namespace VelriNia.Manager.Forms
         {
             // The 100 percent entry gets a suffix. GIF output calls it the original size, other
             // outputs the maximum resolution.
-            string orignalSizeTxt = " (" + (screenRecordType == RegionOutput.GIF ? Strings.OriginalSize : Strings.MaxResolution) + ")";
+            string orignalSizeTxt = " (" + (screenRecordType == RegionOutput.Gif ? Strings.OriginalSize : Strings.MaxResolution) + ")";
             var resolutions = ScreenRecordManager.ScreenRecordResolutions
                 .Select(t => new { Id = t.Key, Value = t.Value })
                 .ToDictionary(t => t.Id, t => t.Id == 100 ? t.Value + orignalSizeTxt : t.Value);

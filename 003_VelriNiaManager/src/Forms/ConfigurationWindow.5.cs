@@ -485,7 +485,7 @@ namespace VelriNia.Manager.Forms
             _savedRootFolders.Add(new FolderData(
                 customName,
                 newRootFolderPath,
-                ClipFolderType.Saved));
+                ClipFolderType.SavedClipFolder));
 
             InitListViewFolders();
             // Tag on the form marks unsaved changes, so every change to the folder list sets it.
@@ -975,7 +975,7 @@ namespace VelriNia.Manager.Forms
                 _savedRootFolders.Add(new FolderData(
                     folderName,
                     rootFolderPath,
-                    ClipFolderType.Saved));
+                    ClipFolderType.SavedClipFolder));
 
                 InitListViewFolders();
                 SetFlag(true);

@@ -89,23 +89,23 @@ namespace VelriNia.Manager.Forms
 
             // The action is expected to hold a title and description for each of the eight
             // languages read here.
-            this.textBoxTitleEn.Text = _copyMenuAction.Titles[LanguageShortName.EN];
-            textBoxTitleDe.Text = _copyMenuAction.Titles[LanguageShortName.DE];
-            textBoxTitleEs.Text = _copyMenuAction.Titles[LanguageShortName.ES];
-            textBoxTitleFr.Text = _copyMenuAction.Titles[LanguageShortName.FR];
-            textBoxTitleNl.Text = _copyMenuAction.Titles[LanguageShortName.NL];
-            textBoxTitlePt.Text = _copyMenuAction.Titles[LanguageShortName.PT];
-            textBoxTitleRu.Text = _copyMenuAction.Titles[LanguageShortName.RU];
-            textBoxTitleUk.Text = _copyMenuAction.Titles[LanguageShortName.UK];
+            this.textBoxTitleEn.Text = _copyMenuAction.Titles[LanguageShortName.En];
+            textBoxTitleDe.Text = _copyMenuAction.Titles[LanguageShortName.De];
+            textBoxTitleEs.Text = _copyMenuAction.Titles[LanguageShortName.Es];
+            textBoxTitleFr.Text = _copyMenuAction.Titles[LanguageShortName.Fr];
+            textBoxTitleNl.Text = _copyMenuAction.Titles[LanguageShortName.Nl];
+            textBoxTitlePt.Text = _copyMenuAction.Titles[LanguageShortName.Pt];
+            textBoxTitleRu.Text = _copyMenuAction.Titles[LanguageShortName.Ru];
+            textBoxTitleUk.Text = _copyMenuAction.Titles[LanguageShortName.Uk];
 
-            textBoxDescriptionEn.Text = _copyMenuAction.Descriptions[LanguageShortName.EN];
-            textBoxDescriptionDe.Text = _copyMenuAction.Descriptions[LanguageShortName.DE];
-            textBoxDescriptionEs.Text = _copyMenuAction.Descriptions[LanguageShortName.ES];
-            textBoxDescriptionFr.Text = _copyMenuAction.Descriptions[LanguageShortName.FR];
-            textBoxDescriptionNl.Text = _copyMenuAction.Descriptions[LanguageShortName.NL];
-            textBoxDescriptionPt.Text = _copyMenuAction.Descriptions[LanguageShortName.PT];
-            textBoxDescriptionRu.Text = _copyMenuAction.Descriptions[LanguageShortName.RU];
-            textBoxDescriptionUk.Text = _copyMenuAction.Descriptions[LanguageShortName.UK];
+            textBoxDescriptionEn.Text = _copyMenuAction.Descriptions[LanguageShortName.En];
+            textBoxDescriptionDe.Text = _copyMenuAction.Descriptions[LanguageShortName.De];
+            textBoxDescriptionEs.Text = _copyMenuAction.Descriptions[LanguageShortName.Es];
+            textBoxDescriptionFr.Text = _copyMenuAction.Descriptions[LanguageShortName.Fr];
+            textBoxDescriptionNl.Text = _copyMenuAction.Descriptions[LanguageShortName.Nl];
+            textBoxDescriptionPt.Text = _copyMenuAction.Descriptions[LanguageShortName.Pt];
+            textBoxDescriptionRu.Text = _copyMenuAction.Descriptions[LanguageShortName.Ru];
+            textBoxDescriptionUk.Text = _copyMenuAction.Descriptions[LanguageShortName.Uk];
 
             // The logo is copied, so the window never shares a bitmap with the action.
             if (_copyMenuAction.Logo != null)
@@ -158,22 +158,22 @@ namespace VelriNia.Manager.Forms
         {
             // All title and description boxes share one position. Only the pair for the selected
             // language is visible.
-            this.textBoxTitleEn.Visible = (selectedLanguage == LanguageShortName.EN);
-            this.textBoxTitleDe.Visible = (selectedLanguage == LanguageShortName.DE);
-            this.textBoxTitleEs.Visible = (selectedLanguage == LanguageShortName.ES);
-            this.textBoxTitleFr.Visible = (selectedLanguage == LanguageShortName.FR);
-            this.textBoxTitleNl.Visible = (selectedLanguage == LanguageShortName.NL);
-            this.textBoxTitlePt.Visible = (selectedLanguage == LanguageShortName.PT);
-            this.textBoxTitleRu.Visible = (selectedLanguage == LanguageShortName.RU);
-            this.textBoxTitleUk.Visible = (selectedLanguage == LanguageShortName.UK);
-            this.textBoxDescriptionEn.Visible = (selectedLanguage == LanguageShortName.EN);
-            this.textBoxDescriptionDe.Visible = (selectedLanguage == LanguageShortName.DE);
-            this.textBoxDescriptionEs.Visible = (selectedLanguage == LanguageShortName.ES);
-            this.textBoxDescriptionFr.Visible = (selectedLanguage == LanguageShortName.FR);
-            this.textBoxDescriptionNl.Visible = (selectedLanguage == LanguageShortName.NL);
-            this.textBoxDescriptionPt.Visible = (selectedLanguage == LanguageShortName.PT);
-            this.textBoxDescriptionRu.Visible = (selectedLanguage == LanguageShortName.RU);
-            this.textBoxDescriptionUk.Visible = (selectedLanguage == LanguageShortName.UK);
+            this.textBoxTitleEn.Visible = (selectedLanguage == LanguageShortName.En);
+            this.textBoxTitleDe.Visible = (selectedLanguage == LanguageShortName.De);
+            this.textBoxTitleEs.Visible = (selectedLanguage == LanguageShortName.Es);
+            this.textBoxTitleFr.Visible = (selectedLanguage == LanguageShortName.Fr);
+            this.textBoxTitleNl.Visible = (selectedLanguage == LanguageShortName.Nl);
+            this.textBoxTitlePt.Visible = (selectedLanguage == LanguageShortName.Pt);
+            this.textBoxTitleRu.Visible = (selectedLanguage == LanguageShortName.Ru);
+            this.textBoxTitleUk.Visible = (selectedLanguage == LanguageShortName.Uk);
+            this.textBoxDescriptionEn.Visible = (selectedLanguage == LanguageShortName.En);
+            this.textBoxDescriptionDe.Visible = (selectedLanguage == LanguageShortName.De);
+            this.textBoxDescriptionEs.Visible = (selectedLanguage == LanguageShortName.Es);
+            this.textBoxDescriptionFr.Visible = (selectedLanguage == LanguageShortName.Fr);
+            this.textBoxDescriptionNl.Visible = (selectedLanguage == LanguageShortName.Nl);
+            this.textBoxDescriptionPt.Visible = (selectedLanguage == LanguageShortName.Pt);
+            this.textBoxDescriptionRu.Visible = (selectedLanguage == LanguageShortName.Ru);
+            this.textBoxDescriptionUk.Visible = (selectedLanguage == LanguageShortName.Uk);
         }
 
         #endregion
@@ -183,7 +183,7 @@ namespace VelriNia.Manager.Forms
         {
             LanguageItem selectedItem = (LanguageItem)cmbLanguage.SelectedItem;
             // CountryCode is a lower-cased enum name (see ApplyCurrentLocalization) and is parsed
-            // back ignoring case, for example "de" to DE. A code that is not an enum name throws
+            // back ignoring case, for example "de" to De. A code that is not an enum name throws
             // here.
             LanguageShortName selectedLanguage =
                 (LanguageShortName)Enum.Parse(typeof(LanguageShortName), selectedItem.CountryCode, true);
@@ -265,7 +265,7 @@ namespace VelriNia.Manager.Forms
             this.lblTitleCaption.Text = Strings.Title;
             this.lblDescriptionCaption.Text = Strings.Description;
 
-            // The items come from the LanguageShortName names lower-cased, for example "EN" to
+            // The items come from the LanguageShortName names lower-cased, for example "En" to
             // "en". That is the form compared with Settings.Instance.LanguageCode and parsed in
             // CmbLanguage_SelectedIndexChanged.
             var items = Enum.GetNames(typeof(LanguageShortName)).Select(language => new LanguageItem(language.ToString().ToLower())).ToList();
@@ -576,23 +576,23 @@ namespace VelriNia.Manager.Forms
 
             // Titles and descriptions are written only here, trimmed, so cancelling discards text
             // edits.
-            _copyMenuAction.Titles[LanguageShortName.EN] = textBoxTitleEn.Text.Trim();
-            _copyMenuAction.Titles[LanguageShortName.DE] = textBoxTitleDe.Text.Trim();
-            _copyMenuAction.Titles[LanguageShortName.ES] = textBoxTitleEs.Text.Trim();
-            _copyMenuAction.Titles[LanguageShortName.FR] = textBoxTitleFr.Text.Trim();
-            _copyMenuAction.Titles[LanguageShortName.NL] = textBoxTitleNl.Text.Trim();
-            _copyMenuAction.Titles[LanguageShortName.PT] = textBoxTitlePt.Text.Trim();
-            _copyMenuAction.Titles[LanguageShortName.RU] = textBoxTitleRu.Text.Trim();
-            _copyMenuAction.Titles[LanguageShortName.UK] = textBoxTitleUk.Text.Trim();
+            _copyMenuAction.Titles[LanguageShortName.En] = textBoxTitleEn.Text.Trim();
+            _copyMenuAction.Titles[LanguageShortName.De] = textBoxTitleDe.Text.Trim();
+            _copyMenuAction.Titles[LanguageShortName.Es] = textBoxTitleEs.Text.Trim();
+            _copyMenuAction.Titles[LanguageShortName.Fr] = textBoxTitleFr.Text.Trim();
+            _copyMenuAction.Titles[LanguageShortName.Nl] = textBoxTitleNl.Text.Trim();
+            _copyMenuAction.Titles[LanguageShortName.Pt] = textBoxTitlePt.Text.Trim();
+            _copyMenuAction.Titles[LanguageShortName.Ru] = textBoxTitleRu.Text.Trim();
+            _copyMenuAction.Titles[LanguageShortName.Uk] = textBoxTitleUk.Text.Trim();
 
-            _copyMenuAction.Descriptions[LanguageShortName.EN] = textBoxDescriptionEn.Text.Trim();
-            _copyMenuAction.Descriptions[LanguageShortName.DE] = textBoxDescriptionDe.Text.Trim();
-            _copyMenuAction.Descriptions[LanguageShortName.ES] = textBoxDescriptionEs.Text.Trim();
-            _copyMenuAction.Descriptions[LanguageShortName.FR] = textBoxDescriptionFr.Text.Trim();
-            _copyMenuAction.Descriptions[LanguageShortName.NL] = textBoxDescriptionNl.Text.Trim();
-            _copyMenuAction.Descriptions[LanguageShortName.PT] = textBoxDescriptionPt.Text.Trim();
-            _copyMenuAction.Descriptions[LanguageShortName.RU] = textBoxDescriptionRu.Text.Trim();
-            _copyMenuAction.Descriptions[LanguageShortName.UK] = textBoxDescriptionUk.Text.Trim();
+            _copyMenuAction.Descriptions[LanguageShortName.En] = textBoxDescriptionEn.Text.Trim();
+            _copyMenuAction.Descriptions[LanguageShortName.De] = textBoxDescriptionDe.Text.Trim();
+            _copyMenuAction.Descriptions[LanguageShortName.Es] = textBoxDescriptionEs.Text.Trim();
+            _copyMenuAction.Descriptions[LanguageShortName.Fr] = textBoxDescriptionFr.Text.Trim();
+            _copyMenuAction.Descriptions[LanguageShortName.Nl] = textBoxDescriptionNl.Text.Trim();
+            _copyMenuAction.Descriptions[LanguageShortName.Pt] = textBoxDescriptionPt.Text.Trim();
+            _copyMenuAction.Descriptions[LanguageShortName.Ru] = textBoxDescriptionRu.Text.Trim();
+            _copyMenuAction.Descriptions[LanguageShortName.Uk] = textBoxDescriptionUk.Text.Trim();
 
             // A fresh copy is stored, so later disposing the picture box image through the delete
             // link cannot affect the saved Logo.

@@ -40,7 +40,7 @@ namespace VelriNia.Manager.Forms
 
             btnSave.Enabled = false;
 
-            editorRtf.InitializeControls(EditorType.RTF, Settings.Instance.RtfEditorWordWrapOption);
+            editorRtf.InitializeControls(EditorType.Rtf, Settings.Instance.RtfEditorWordWrapOption);
 
             ActiveControl = btnCancel;
         }
@@ -62,7 +62,7 @@ namespace VelriNia.Manager.Forms
         protected override void ProcessData()
         {
             // This one hash is used both for the duplicate check and as the stored hash.
-            string entryValueHashCode = FileManager.GetUniqueHashCode(editorRtf.DocumentRtf, _clipModel.EntryType, EntryCryptoProvider.XXHash3);
+            string entryValueHashCode = FileManager.GetUniqueHashCode(editorRtf.DocumentRtf, _clipModel.EntryType, EntryCryptoProvider.Md5);
 
             // Duplicates are refused only inside the latest-clips folder; elsewhere identical data
             // is saved.

@@ -168,12 +168,12 @@ namespace VelriNia.Manager.Forms
                         case EntryType.Html:
                             ctxMenuItem.Image = Properties.Resources.text_rich_20x20;
                             break;
-                        case EntryType.PlainText:
-                        case EntryType.PlainTextW:
-                        case EntryType.Other:
+                        case EntryType.Text:
+                        case EntryType.UnicodeText:
+                        case EntryType.CommaSeparatedValue:
                             ctxMenuItem.Image = Properties.Resources.text_icon_20x20;
                             break;
-                        case EntryType.GoogleDocument:
+                        case EntryType.Gdoc:
                             ctxMenuItem.Image = Properties.Resources.google_doc_20x20;
                             break;
                         case EntryType.Image:

@@ -46,7 +46,7 @@ namespace VelriNia.Manager.Forms
             // folder is rebuilt as a saved folder clip whatever type it had before.
             var folderClip = folderClipModel.IsProtected
                              ? new FolderClip(newFolderPath, folderClipModel.ClipFolderType, folderClipModel.Password)
-                             : new FolderClip(newFolderPath, ClipFolderType.SavedFolderClip);
+                             : new FolderClip(newFolderPath, ClipFolderType.SavedClipFolder);
 
             FolderClipModel newFolderClipModel = null;
 
@@ -55,7 +55,7 @@ namespace VelriNia.Manager.Forms
                 // Only the protected folder type gets its protected storage initialised here;
                 // other protected types are modelled with the password but are not initialised at
                 // this point.
-                if (folderClipModel.ClipFolderType == ClipFolderType.ProtectedFolderClip)
+                if (folderClipModel.ClipFolderType == ClipFolderType.UnlockedZipClipFolder)
                 {
                     FileManager.InitProtectedFolderClip(folderClip);
                 }
@@ -457,7 +457,7 @@ namespace VelriNia.Manager.Forms
                         {
                             // File selections are opened through the file path overload; if the
                             // file data is not a string array, no menu is shown.
-                            if (clipboardDataModel.EntryType == EntryType.Files)
+                            if (clipboardDataModel.EntryType == EntryType.File)
                             {
                                 var filePaths = clipboardDataModel.EntryObject as string[];
 

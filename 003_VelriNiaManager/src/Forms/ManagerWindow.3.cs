@@ -560,7 +560,7 @@ namespace VelriNia.Manager.Forms
             var refreshUnlockedProtectedFolderClipModel = false;
             // Clips are never moved into the latest-clips folder or into the sender itself; in
             // those cases nothing happens and false is returned.
-            if (!folderClipModelReceiver.IsLatestClipFolder && (folderClipModelReceiver.ClipFolderType != ClipFolderType.Latest) && !folderClipModelReceiver.Equals(folderClipModelSender))
+            if (!folderClipModelReceiver.IsLatestClipFolder && (folderClipModelReceiver.ClipFolderType != ClipFolderType.LatestClipFolder) && !folderClipModelReceiver.Equals(folderClipModelSender))
             {
                 if (clipModels != null && clipModels.Count > 0)
                 {

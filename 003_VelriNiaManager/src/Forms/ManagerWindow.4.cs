@@ -79,9 +79,9 @@ namespace VelriNia.Manager.Forms
         {
             string fileTitle = clipModel.GetTitle(false);
 
-            // A Files entry is saved as text when it is empty and as an image otherwise, because
+            // A File entry is saved as text when it is empty and as an image otherwise, because
             // file lists are not saved in their own type.
-            if (clipModel.EntryType == EntryType.Files)
+            if (clipModel.EntryType == EntryType.File)
             {
                 EntryType newSavedClipType = clipModel.IsEmpty ? EntryType.Text : EntryType.Image;
                 string newFullSavedPath = FileManager.CreateHumanReadableFileName(fileTitle, folderClipModel.FolderPath, newSavedClipType);
@@ -480,11 +480,11 @@ namespace VelriNia.Manager.Forms
 
                                     switch (imageInfo.ScreenshotOptions.SelectedAreaOutput)
                                     {
-                                        case RegionOutput.VideoRecording:
-                                            startRecordingOutputType = ScreenRecordOutput.AVI;
+                                        case RegionOutput.Mp4:
+                                            startRecordingOutputType = ScreenRecordOutput.Mp4;
                                             break;
-                                        case RegionOutput.GIFRecording:
-                                            startRecordingOutputType = ScreenRecordOutput.GIF;
+                                        case RegionOutput.Gif:
+                                            startRecordingOutputType = ScreenRecordOutput.Gif;
                                             break;
                                         default:
                                             throw new ArgumentException("imageInfo.ScreenshotOptions.ScreenOutput");

@@ -43,11 +43,11 @@ namespace VelriNia.Manager.Forms
                 return;
             }
 
-            // Nothing happens when the target is the latest folder, the trash, or the source
+            // Nothing happens when the target is the latest folder or the source
             // folder itself. Dropping onto these targets is silently ignored.
             if (
                 folderClipModelReceiver.IsLatestClipFolder == false && 
-                folderClipModelReceiver.ClipFolderType != ClipFolderType.Trash && 
+                folderClipModelReceiver.ClipFolderType != ClipFolderType.LatestClipFolder && 
                 folderClipModelReceiver.Equals(folderClipModelSender) == false
             )
             {
@@ -711,7 +711,7 @@ namespace VelriNia.Manager.Forms
                     // An empty Google Drive document clip is downloaded only for PutTop or Max.
                     // For other formats it goes ahead without the download. Without a connection,
                     // the download is skipped and the request counts as failed.
-                    if (clipModel.EntryType == EntryType.GoogleDriveDocument && clipModel.IsEmpty == true)
+                    if (clipModel.EntryType == EntryType.Gdoc && clipModel.IsEmpty == true)
                     {
                         if (clipModel.UsageFormat == UsageFormat.PutTop || clipModel.UsageFormat == UsageFormat.Max)
                         {

@@ -84,7 +84,7 @@ namespace VelriNia.Manager.Forms
 
           // This check runs once for the whole batch, before the progress icon starts.
           // ApplyCopyMenuAction repeats it for each clip.
-          if (copyMenuAction.Mission != CopyMenuActionMissions.Free && !WinApiManager.IsInternetAvailable())
+          if (copyMenuAction.Mission != CopyMenuActionMission.Undefined && !WinApiManager.IsInternetAvailable())
           {
             NotificationManager.ShowInformation(Settings.FullProductName, Strings.InternetIsNotAvailable);
             return;
@@ -136,7 +136,7 @@ namespace VelriNia.Manager.Forms
     {
       if (copyMenuAction != null)
       {
-        if (copyMenuAction.Mission != CopyMenuActionMissions.Free && !WinApiManager.IsInternetAvailable())
+        if (copyMenuAction.Mission != CopyMenuActionMission.Undefined && !WinApiManager.IsInternetAvailable())
         {
           NotificationManager.ShowInformation(Settings.FullProductName, Strings.InternetIsNotAvailable);
           return null;
@@ -146,20 +146,20 @@ namespace VelriNia.Manager.Forms
 
         switch (copyMenuAction.ActionType)
         {
-          case CopyMenuActionTypes.Action:
-          case CopyMenuActionTypes.Extension:
+          case CopyMenuActionTypes.Basic:
+          case CopyMenuActionTypes.Custom:
             switch (clipModel.EntryType)
             {
               case EntryType.File:
-              case EntryType.PlainText:
-              case EntryType.HyperlinkText:
-              case EntryType.Bitmap:
+              case EntryType.Text:
+              case EntryType.UnicodeText:
+              case EntryType.Image:
                 data = clipModel.EntryObject;
                 break;
 
-              case EntryType.RtfText:
-              case EntryType.HtmlText:
-              case EntryType.Document:
+              case EntryType.Rtf:
+              case EntryType.Html:
+              case EntryType.Gdoc:
                 data = clipModel.Data;
                 break;
 
@@ -236,7 +236,7 @@ namespace VelriNia.Manager.Forms
                   // is read as a string. A result that is neither an Image nor a string makes the
                   // constructor or string.Copy throw, so it ends in the catch below and is only
                   // logged.
-                  ClipboardDataModel clipboardDataModel = (copyMenuAction.OutputEntryType.HasValue ? copyMenuAction.OutputEntryType.Value : clipModel.EntryType) == EntryType.Bitmap ? new ClipboardDataModel(EntryType.Bitmap, null, new Bitmap(actionResultData as Image)) : new ClipboardDataModel(EntryType.PlainText, string.Copy(actionResultData as string), string.Copy(actionResultData as string));
+                  ClipboardDataModel clipboardDataModel = (copyMenuAction.OutputEntryType.HasValue ? copyMenuAction.OutputEntryType.Value : clipModel.EntryType) == EntryType.Image ? new ClipboardDataModel(EntryType.Image, null, new Bitmap(actionResultData as Image)) : new ClipboardDataModel(EntryType.Text, string.Copy(actionResultData as string), string.Copy(actionResultData as string));
 
                   if (clipboardDataModel != null)
                   {
@@ -269,11 +269,11 @@ namespace VelriNia.Manager.Forms
       {
         switch (copyMenuAction.OutputEntryType)
         {
-          case EntryType.Bitmap:
+          case EntryType.Image:
             ClipboardManager.SetImage(new Bitmap(modifiedData as Image));
             break;
 
-          case EntryType.HtmlText:
+          case EntryType.Html:
             string modifiedHtmlText = modifiedData as string;
 
             if (!string.IsNullOrWhiteSpace(modifiedHtmlText))
@@ -292,7 +292,7 @@ namespace VelriNia.Manager.Forms
             break;
         }
       }
-      else if (copyMenuAction.SupportedEntryTypes.Contains(EntryType.Bitmap))
+      else if (copyMenuAction.SupportedEntryTypes.Contains(EntryType.Image))
       {
         ClipboardManager.SetImage(new Bitmap(modifiedData as Image));
       }
@@ -343,7 +343,7 @@ namespace VelriNia.Manager.Forms
     {
       switch (Settings.Instance.CloseAppAction)
       {
-        case CloseAppActions.Ask:
+        case CloseAppActions.Prompt:
           DialogResult dialogResult = this.OpenConfirmationWindow(Strings.Confirmation, Strings.ExitPromptMessage, Strings.RememberAction, out bool rememberAction);
 
           // The remembered choice is saved only for Yes or No. Any other result leaves e.Cancel
@@ -352,7 +352,7 @@ namespace VelriNia.Manager.Forms
           {
             if (rememberAction)
             {
-              Settings.Instance.CloseAppAction = CloseAppActions.Exit;
+              Settings.Instance.CloseAppAction = CloseAppActions.ExitApplication;
               Settings.SaveCloseAppActionValue(Settings.Instance.CloseAppAction);
             }
 
@@ -362,7 +362,7 @@ namespace VelriNia.Manager.Forms
           {
             if (rememberAction)
             {
-              Settings.Instance.CloseAppAction = CloseAppActions.Hide;
+              Settings.Instance.CloseAppAction = CloseAppActions.MinimizeToTray;
               Settings.SaveCloseAppActionValue(Settings.Instance.CloseAppAction);
             }
 
@@ -371,12 +371,12 @@ namespace VelriNia.Manager.Forms
           }
           break;
 
-        case CloseAppActions.Exit:
+        case CloseAppActions.ExitApplication:
           this.ProgramExit(true);
           break;
 
         // Hiding cancels the close, so the application stays running.
-        case CloseAppActions.Hide:
+        case CloseAppActions.MinimizeToTray:
           this.MinimizeManagerWindow(true);
           e.Cancel = true;
           break;
@@ -578,7 +578,7 @@ namespace VelriNia.Manager.Forms
                 else if (modifier == (Settings.Instance.GlobalScreenRecordingGifKeys.Key1 | Settings.Instance.GlobalScreenRecordingGifKeys.Key2)
                       && key == Settings.Instance.GlobalScreenRecordingGifKeys.Key3)
                 {
-                  this.startScreenRecordingToolStripMenuItem_Click(new ToolStripMenuItem() { Tag = ScreenRecordOutput.GIF }, EventArgs.Empty);
+                  this.startScreenRecordingToolStripMenuItem_Click(new ToolStripMenuItem() { Tag = ScreenRecordOutput.Gif }, EventArgs.Empty);
                 }
                 else if (modifier == (Settings.Instance.GlobalScreenRecordingMp4Keys.Key1 | Settings.Instance.GlobalScreenRecordingMp4Keys.Key2)
                       && key == Settings.Instance.GlobalScreenRecordingMp4Keys.Key3)
@@ -666,7 +666,7 @@ namespace VelriNia.Manager.Forms
             {
               // Clips from ignored applications, or clipboard content that produced no model, only
               // reset the tray icon data.
-              this.notifyIcon.SetData(string.Empty, NotifyIconStatus.None);
+              this.notifyIcon.SetData(string.Empty, NotifyIconStatus.Normal);
             }
           }
         });

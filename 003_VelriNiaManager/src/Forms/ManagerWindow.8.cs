@@ -136,7 +136,7 @@ namespace VelriNia.Manager.Forms
                             ClipModel clipModel = listViewItem.Tag as ClipModel;
 
                             // Cloud clips keep their title, and for them F2 is not handled.
-                            if (clipModel != null && clipModel.EntryType != EntryType.CloudClip)
+                            if (clipModel != null && clipModel.EntryType != EntryType.Gdoc)
                             {
                                 ChangeClipModelTitle(listViewItem);
                                 result = true;
@@ -584,9 +584,9 @@ namespace VelriNia.Manager.Forms
             {
                 bool pas = true;
 
-                // With the WebView2_1 engine, the introduction needs the WebView2 runtime. If the
+                // With the WebView2 engine, the introduction needs the WebView2 runtime. If the
                 // runtime is missing, an information box shows instead of the window.
-                if (WebViewManager.InstalledEdgeEngine == WebViewInstallType.WebView2_1 && !WebViewManager.IsMicrosoftEdgeWebView2RuntimeInstalled())
+                if (WebViewManager.InstalledEdgeEngine == WebViewInstallType.WebView2 && !WebViewManager.IsMicrosoftEdgeWebView2RuntimeInstalled())
                 {
                     pas = false;
                     InformationManager.ShowVelriNiaMessageBox(this, Settings.FullProductName, Strings.MicrosoftEdgeWebView2RuntimeInformation, MessageBoxIcon.Information);

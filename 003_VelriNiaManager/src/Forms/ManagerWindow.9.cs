@@ -175,7 +175,7 @@ namespace VelriNia.Manager.Forms
         }
         else if (e.Argument is string folderPath)
         {
-          FolderData folderData = new FolderData(FileManager.GetFileName(folderPath), folderPath, ClipFolderType.SharedFolder);
+          FolderData folderData = new FolderData(FileManager.GetFileName(folderPath), folderPath, ClipFolderType.SharedClipFolder);
           // The folder is stored in the settings only if it was created without failure, so a path
           // that cannot be loaded is never persisted.
           if (CreateSavedRootFolder(folderData, bw, e, warningMessages))
@@ -262,12 +262,12 @@ namespace VelriNia.Manager.Forms
         if (!(node.Tag is FolderClipModel dix)) continue;
         switch (dix.ClipFolderType)
         {
-          case ClipFolderType.Automatic:
-          case ClipFolderType.Backups:
+          case ClipFolderType.LatestClipFolder:
+          case ClipFolderType.SavedClipFolder:
             node.Collapse();
             break;
 
-          case ClipFolderType.SharedFolder:
+          case ClipFolderType.SharedClipFolder:
             node.Expand();
             break;
         }

@@ -1165,7 +1165,7 @@ namespace VelriNia.Manager.Forms
             this.noticeBar.Name = "noticeBar";
             this.noticeBar.Size = new System.Drawing.Size(766, 30);
             this.noticeBar.TabIndex = 50;
-            this.noticeBar.Tag = VelriNia.Common.Types.NoticeBarIconStatus.Info;
+            this.noticeBar.Tag = VelriNia.Common.Types.NoticeBarIconStatus.Information;
             // 
             // ManagerWindow
             // 

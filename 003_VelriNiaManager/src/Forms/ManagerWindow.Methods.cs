@@ -44,11 +44,11 @@ namespace VelriNia.Manager.Forms
                 switch (clip.EntryType)
                 {
                     case EntryType.Text:
-                    case EntryType.Url:
-                    case EntryType.Email:
-                    case EntryType.Unknown:
+                    case EntryType.UnicodeText:
+                    case EntryType.CommaSeparatedValue:
+                    case EntryType.Undefined:
                         {
-                            // Text, Url, Email and Unknown entries already hold a string, so the
+                            // Text, UnicodeText, CommaSeparatedValue and Undefined entries already hold a string, so the
                             // result is a character copy of it. A null EntryObject throws here and
                             // ends up in the catch below, which logs and leaves the result null.
                             result = new string(((string)clip.EntryObject).ToArray());
@@ -129,7 +129,7 @@ namespace VelriNia.Manager.Forms
 
                             break;
                         }
-                    case EntryType.Files:
+                    case EntryType.File:
                         {
                             // File lists are joined with " | " into a single line. For example,
                             // two paths A and B give "A | B", and an empty array gives "".
@@ -313,7 +313,7 @@ namespace VelriNia.Manager.Forms
 
                 treeViewFilter.ContextMenuStrip = treeViewFilterContextMenuStrip;
             }
-            else if (folderClipModel.ClipFolderType != ClipFolderType.ExclusionList)
+            else if (folderClipModel.ClipFolderType != ClipFolderType.FoundClipFolder)
             {
                 if (!folderClipModel.IsFavoriteClipFolder)
                 {
@@ -347,19 +347,19 @@ namespace VelriNia.Manager.Forms
                         // its protection removed.
                         switch (folderClipModel.ClipFolderType)
                         {
-                            case ClipFolderType.SavedUnprotected:
+                            case ClipFolderType.SavedClipFolder:
                                 CreateProtectFolderToolStripMenuItem(folderClipModel, treeViewFilterContextMenuStrip);
 
                                 treeViewFilterContextMenuStrip.Items.Add(new ToolStripSeparator());
                                 break;
-                            case ClipFolderType.SavedLock:
+                            case ClipFolderType.LockedZipClipFolder:
                                 CreateUnlockFolderToolStripMenuItem(folderClipModel, treeViewFilterContextMenuStrip);
 
                                 CreateDeleteFolderProtectionToolStripMenuItem(folderClipModel, treeViewFilterContextMenuStrip);
 
                                 treeViewFilterContextMenuStrip.Items.Add(new ToolStripSeparator());
                                 break;
-                            case ClipFolderType.SavedTimerLock:
+                            case ClipFolderType.UnlockedZipClipFolder:
                                 CreateLockFolderToolStripMenuItem(folderClipModel, treeViewFilterContextMenuStrip);
 
                                 CreateDeleteFolderProtectionToolStripMenuItem(folderClipModel, treeViewFilterContextMenuStrip);
@@ -405,10 +405,9 @@ namespace VelriNia.Manager.Forms
 
                     switch (folderClipModel.ClipFolderType)
                     {
-                        // New clip items are offered only for Saved and SavedUnprotected folders,
-                        // which are the types where clips can be added directly.
-                        case ClipFolderType.Saved:
-                        case ClipFolderType.SavedUnprotected:
+                        // New clip items are offered only for SavedClipFolder folders,
+                        // which is the type where clips can be added directly.
+                        case ClipFolderType.SavedClipFolder:
                             treeViewFilterContextMenuStrip.Items.Add(new ToolStripSeparator());
 
                             CreateCreateNewClipItem(folderClipModel, treeViewFilterContextMenuStrip);
@@ -480,7 +479,7 @@ namespace VelriNia.Manager.Forms
                 Name = "RefreshFolder",
                 Text = Strings.Refresh,
                 Image = Resources.mainmenu_refresh,
-                Enabled = !(folderClipModel.ClipFolderType == ClipFolderType.SavedLock)
+                Enabled = !(folderClipModel.ClipFolderType == ClipFolderType.LockedZipClipFolder)
             };
             refreshFolderItem.Click += refreshFolderItem_Click;
             treeViewFilterContextMenuStrip.Items.Add(refreshFolderItem);
@@ -532,7 +531,7 @@ namespace VelriNia.Manager.Forms
                 Name = "LockFolder",
                 Text = Strings.LockFolder,
                 Image = Resources.folder_lock,
-                Enabled = folderClipModel.IsSavedClipFolder || folderClipModel.ClipFolderType == ClipFolderType.SavedTimerLock
+                Enabled = folderClipModel.IsSavedClipFolder || folderClipModel.ClipFolderType == ClipFolderType.UnlockedZipClipFolder
             };
             lockFolderItem.Click += lockFolderItem_Click;
             treeViewFilterContextMenuStrip.Items.Add(lockFolderItem);
@@ -545,7 +544,7 @@ namespace VelriNia.Manager.Forms
                 Name = "UnlockFolder",
                 Text = Strings.UnlockFolder,
                 Image = Resources.folder_unlock,
-                Enabled = folderClipModel.ClipFolderType == ClipFolderType.SavedLock
+                Enabled = folderClipModel.ClipFolderType == ClipFolderType.LockedZipClipFolder
             };
             unlockFolderItem.Click += unlockFolderItem_Click;
             treeViewFilterContextMenuStrip.Items.Add(unlockFolderItem);
@@ -558,7 +557,7 @@ namespace VelriNia.Manager.Forms
                 Name = "DeleteFolderProtection",
                 Text = Strings.RemoveFolderProtection,
                 Image = Resources.folder_lock_remove,
-                Enabled = folderClipModel.ClipFolderType == ClipFolderType.SavedLock || folderClipModel.ClipFolderType == ClipFolderType.SavedTimerLock
+                Enabled = folderClipModel.ClipFolderType == ClipFolderType.LockedZipClipFolder || folderClipModel.ClipFolderType == ClipFolderType.UnlockedZipClipFolder
             };
             deleteFolderProtectionItem.Click += deleteFolderProtectionItem_Click;
             treeViewFilterContextMenuStrip.Items.Add(deleteFolderProtectionItem);

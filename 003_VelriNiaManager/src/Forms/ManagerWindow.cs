@@ -54,23 +54,23 @@ namespace VelriNia.Manager.Forms
             long entryObjectFileSize = 0;
             string entryObjectUniqueHashCode = default;
 
-            // Entry types with no case here, such as PlainText, leave the size at zero and the
+            // Entry types with no case here, such as Shortcut, leave the size at zero and the
             // hash null. string.Copy below then throws on that null hash.
             switch (clipboardData.EntryType)
             {
                 case EntryType.Text:
                 case EntryType.Html:
-                case EntryType.Url:
-                case EntryType.Code:
+                case EntryType.UnicodeText:
+                case EntryType.CommaSeparatedValue:
                     // For string payloads the stored size is the character count, not the byte
                     // count. For example, "héllo" records 5.
                     entryObjectFileSize = ((string)clipboardData.EntryObject).Length;
-                    entryObjectUniqueHashCode = FileManager.GetUniqueHashCode(clipboardData.EntryObject, clipboardData.EntryType, EntryCryptoProvider.MD5);
+                    entryObjectUniqueHashCode = FileManager.GetUniqueHashCode(clipboardData.EntryObject, clipboardData.EntryType, EntryCryptoProvider.Md5);
                     break;
 
                 // Rich text is passed through the converter control first. Then the size and hash
                 // are taken from the RTF the control gives back, not from the raw clipboard RTF.
-                case EntryType.RichText:
+                case EntryType.Rtf:
                     // RichEdit50 does not require the control to convert the rich format.
                     if (!Core.Settings.UseRichEdit50)
                     {
@@ -97,7 +97,7 @@ namespace VelriNia.Manager.Forms
                     entryObjectFileSize = ((string)clipboardData.EntryObject).Length;
                     // A hash already set on the incoming data is reused. It is only computed when
                     // it is missing.
-                    entryObjectUniqueHashCode = clipboardData.EntryObjectUniqueHashCode is null ? FileManager.GetUniqueHashCode(clipboardData.EntryObject, clipboardData.EntryType, EntryCryptoProvider.MD5) : clipboardData.EntryObjectUniqueHashCode;
+                    entryObjectUniqueHashCode = clipboardData.EntryObjectUniqueHashCode is null ? FileManager.GetUniqueHashCode(clipboardData.EntryObject, clipboardData.EntryType, EntryCryptoProvider.Md5) : clipboardData.EntryObjectUniqueHashCode;
                     break;
 
                 // An image needs a title, because EntryData must be non-blank for a clip to be
@@ -129,8 +129,8 @@ namespace VelriNia.Manager.Forms
 
                 // A file list always stores a size of zero here. The real total is handed to
                 // InitializeClipModelFileSizeByFilePaths, keyed by the hash.
-                case EntryType.Files:
-                    entryObjectUniqueHashCode = FileManager.GetUniqueHashCode(clipboardData.EntryObject, clipboardData.EntryType, EntryCryptoProvider.MD5);
+                case EntryType.File:
+                    entryObjectUniqueHashCode = FileManager.GetUniqueHashCode(clipboardData.EntryObject, clipboardData.EntryType, EntryCryptoProvider.Md5);
                     entryObjectFileSize = 0;
 
                     if (clipboardData.EntryObject is string[] items)
@@ -203,10 +203,9 @@ namespace VelriNia.Manager.Forms
             {
                 case EntryType.Text:
                 case EntryType.Html:
-                case EntryType.RichText:
-                case EntryType.Url:
-                case EntryType.Code:
-                case EntryType.PlainText:
+                case EntryType.Rtf:
+                case EntryType.UnicodeText:
+                case EntryType.CommaSeparatedValue:
                     entryObject = string.Copy((string)clip.EntryObject);
                     break;
 
@@ -216,7 +215,7 @@ namespace VelriNia.Manager.Forms
                     entryObject = new Bitmap((Image)clip.EntryObject);
                     break;
 
-                case EntryType.Files:
+                case EntryType.File:
                     string[] files = ((string[])clip.EntryObject);
                     entryObject = new string[files.Length];
 
@@ -261,10 +260,9 @@ namespace VelriNia.Manager.Forms
             {
                 case EntryType.Text:
                 case EntryType.Html:
-                case EntryType.RichText:
-                case EntryType.Url:
-                case EntryType.Code:
-                case EntryType.PlainText:
+                case EntryType.Rtf:
+                case EntryType.UnicodeText:
+                case EntryType.CommaSeparatedValue:
                     entryObject = string.Copy((string)clipboardData.EntryObject);
                     break;
 
@@ -275,7 +273,7 @@ namespace VelriNia.Manager.Forms
                     entryObject = new Bitmap(clipImage) { Tag = clipImage.Tag };
                     break;
 
-                case EntryType.Files:
+                case EntryType.File:
                     string[] files = ((string[])clipboardData.EntryObject);
                     entryObject = new string[files.Length];
 
@@ -420,7 +418,7 @@ namespace VelriNia.Manager.Forms
         /// </summary>
         public void SaveSelectedClipModel(ClipModel clipModel, TabPageEx tabPage, IWin32Window owner)
         {
-            if (clipModel.EntryType != EntryType.Files)
+            if (clipModel.EntryType != EntryType.File)
             {
                 string defaultFileName = FileManager.PrepareFileName(GetClipModelTitle(clipModel, true), 50);
                 int filterIndex = 1;
@@ -454,11 +452,11 @@ namespace VelriNia.Manager.Forms
                             switch (clipModel.EntryType)
                             {
                                 case EntryType.Text:
-                                case EntryType.Url:
-                                case EntryType.Code:
+                                case EntryType.UnicodeText:
+                                case EntryType.CommaSeparatedValue:
                                     switch (fileType)
                                     {
-                                        case EntryType.RichText:
+                                        case EntryType.Rtf:
                                             FileManager.SaveTextFile(ClipTypeConverter.ConvertTextToRtf(richTextBoxConverter, (string)clipModel.EntryObject), fileStream);
                                             saved = true;
                                             break;
@@ -472,14 +470,14 @@ namespace VelriNia.Manager.Forms
                                             saved = true;
                                             break;
 
-                                        case EntryType.MarkDown:
+                                        case EntryType.Docx:
                                             fileStream.Close();
                                             // In this branch saved is not set, so no tab
                                             // replacement follows after a Word export of text.
                                             MicrosoftOfficeManager.CreateWordDocxDocument(saveFileDialog.FileName, clipModel.EntryType, clipModel.EntryObject);
                                             break;
 
-                                        case EntryType.DocumentFile:
+                                        case EntryType.Odt:
                                             fileStream.Close();
 #pragma warning disable CA1416
                                             OpenOfficeManager.CreateOpenOfficeDocument(saveFileDialog.FileName, EntryType.Text, clipModel.EntryObject);
@@ -487,7 +485,7 @@ namespace VelriNia.Manager.Forms
                                             saved = true;
                                             break;
 
-                                        case EntryType.PortableDocument:
+                                        case EntryType.Pdf:
                                             fileStream.Close();
                                             PdfManager.CreatePdfDocument(saveFileDialog.FileName, clipModel.EntryType, clipModel.EntryObject);
                                             saved = true;
@@ -500,10 +498,10 @@ namespace VelriNia.Manager.Forms
                                     }
                                     break;
 
-                                case EntryType.RichText:
+                                case EntryType.Rtf:
                                     switch (fileType)
                                     {
-                                        case EntryType.RichText:
+                                        case EntryType.Rtf:
                                             FileManager.SaveTextFile((string)clipModel.EntryObject, fileStream);
                                             saved = true;
                                             break;
@@ -518,13 +516,13 @@ namespace VelriNia.Manager.Forms
                                             saved = true;
                                             break;
 
-                                        case EntryType.MarkDown:
+                                        case EntryType.Docx:
                                             fileStream.Close();
                                             MicrosoftOfficeManager.CreateWordDocxDocument(saveFileDialog.FileName, clipModel.EntryType, clipModel.EntryObject);
                                             saved = true;
                                             break;
 
-                                        case EntryType.DocumentFile:
+                                        case EntryType.Odt:
                                             fileStream.Close();
 #pragma warning disable CA1416
                                             OpenOfficeManager.CreateOpenOfficeDocument(saveFileDialog.FileName, EntryType.Text, clipModel.Data);
@@ -532,7 +530,7 @@ namespace VelriNia.Manager.Forms
                                             saved = true;
                                             break;
 
-                                        case EntryType.PortableDocument:
+                                        case EntryType.Pdf:
                                             fileStream.Close();
                                             PdfManager.CreatePdfDocument(saveFileDialog.FileName, clipModel.EntryType, clipModel.EntryObject);
                                             saved = true;
@@ -548,7 +546,7 @@ namespace VelriNia.Manager.Forms
                                 case EntryType.Html:
                                     switch (fileType)
                                     {
-                                        case EntryType.RichText:
+                                        case EntryType.Rtf:
                                             FileManager.SaveTextFile(ClipTypeConverter.ConvertTextToRtf(richTextBoxConverter, clipModel.Data), fileStream);
                                             saved = true;
                                             break;
@@ -559,7 +557,7 @@ namespace VelriNia.Manager.Forms
                                             saved = true;
                                             break;
 
-                                        case EntryType.MarkDown:
+                                        case EntryType.Docx:
                                             fileStream.Close();
                                             // Errors from preparing the HTML or writing Word are
                                             // wrapped so the catch below can show the message
@@ -576,7 +574,7 @@ namespace VelriNia.Manager.Forms
                                             }
                                             break;
 
-                                        case EntryType.DocumentFile:
+                                        case EntryType.Odt:
                                             fileStream.Close();
 #pragma warning disable CA1416
                                             OpenOfficeManager.CreateOpenOfficeDocument(saveFileDialog.FileName, EntryType.Text, clipModel.Data);
@@ -584,7 +582,7 @@ namespace VelriNia.Manager.Forms
                                             saved = true;
                                             break;
 
-                                        case EntryType.PortableDocument:
+                                        case EntryType.Pdf:
                                             fileStream.Close();
                                             PdfManager.CreatePdfDocument(saveFileDialog.FileName, clipModel.EntryType, clipModel.EntryObject);
                                             saved = true;
@@ -605,13 +603,13 @@ namespace VelriNia.Manager.Forms
                                             saved = true;
                                             break;
 
-                                        case EntryType.MarkDown:
+                                        case EntryType.Docx:
                                             fileStream.Close();
                                             MicrosoftOfficeManager.CreateWordDocxDocument(saveFileDialog.FileName, clipModel.EntryType, clipModel.EntryObject);
                                             saved = true;
                                             break;
 
-                                        case EntryType.DocumentFile:
+                                        case EntryType.Odt:
                                             fileStream.Close();
 #pragma warning disable CA1416
                                             OpenOfficeManager.CreateOpenOfficeDocument(saveFileDialog.FileName, clipModel.EntryType, clipModel.EntryObject);
@@ -619,7 +617,7 @@ namespace VelriNia.Manager.Forms
                                             saved = true;
                                             break;
 
-                                        case EntryType.PortableDocument:
+                                        case EntryType.Pdf:
                                             fileStream.Close();
                                             PdfManager.CreatePdfDocument(saveFileDialog.FileName, clipModel.EntryType, clipModel.EntryObject);
                                             saved = true;

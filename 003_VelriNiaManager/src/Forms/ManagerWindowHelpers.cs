@@ -355,7 +355,7 @@ namespace VelriNia.Manager.Forms
                         {
                             if (FileManager.DirectoryExists(folderClipModel.FolderPath))
                             {
-                                folderClip = new FolderClip(folderClipModel.FolderPath, ClipFolderType.Shared, null);
+                                folderClip = new FolderClip(folderClipModel.FolderPath, ClipFolderType.SharedClipFolder, null);
                                 hasFolderClip = FileManager.InitClipFolder(folderClip, Strings.MemorySizeOverflowExceptionMessage, Strings.ThisFolderTypeIsNotSupported, errorMessages);
                                 if (!hasFolderClip)
                                 {
@@ -489,7 +489,7 @@ namespace VelriNia.Manager.Forms
 
                         if (FileManager.DirectoryExists(rootFolder.FolderPath))
                         {
-                            folderClip = new FolderClip(rootFolder.FolderPath, ClipFolderType.Shared, null);
+                            folderClip = new FolderClip(rootFolder.FolderPath, ClipFolderType.SharedClipFolder, null);
                             hasFolderClip = FileManager.InitClipFolder(folderClip, Strings.MemorySizeOverflowExceptionMessage, Strings.ThisFolderTypeIsNotSupported, errorMessages);
                             if (hasFolderClip && rootFolder.IsSharedClipFolder)
                             {
@@ -582,7 +582,7 @@ namespace VelriNia.Manager.Forms
 
             if (isPasswordMatch == true)
             {
-                folderClipModel.ClipFolderType = ClipFolderType.Protected;
+                folderClipModel.ClipFolderType = ClipFolderType.UnlockedZipClipFolder;
                 folderClipModel.Password = folderPasswordWindow.Password;
             }
             return isPasswordMatch == true;
@@ -607,7 +607,7 @@ namespace VelriNia.Manager.Forms
                     // is used from here on.
                     var folderPath = FileManager.DeleteFolderProtection(folderClipModel.FolderPath, folderClipModel.Password);
 
-                    var folderClip = new FolderClip(folderPath, ClipFolderType.Shared, null);
+                    var folderClip = new FolderClip(folderPath, ClipFolderType.SharedClipFolder, null);
                     var hasFolderClip = FileManager.InitClipFolder(folderClip, Strings.MemorySizeOverflowExceptionMessage, Strings.ThisFolderTypeIsNotSupported, errorMessages);
                     // If the unprotected folder cannot be loaded, its model is removed and the
                     // view is rebuilt without a selection.
@@ -621,7 +621,7 @@ namespace VelriNia.Manager.Forms
                     {
                         // The model switches to an unprotected shared folder with no password. Its
                         // old contents are cleared before the folder is mapped again.
-                        folderClipModel.ClipFolderType = ClipFolderType.Shared;
+                        folderClipModel.ClipFolderType = ClipFolderType.SharedClipFolder;
                         folderClipModel.Password = null;
                         folderClipModel.UpdateFolderPath(folderPath);
                         folderClipModel.DeleteFoldersAndClips();
@@ -685,7 +685,7 @@ namespace VelriNia.Manager.Forms
                 if (passwordOk == true)
                 {
                     Cursor = Cursors.WaitCursor;
-                    folderClipModel.ClipFolderType = ClipFolderType.Protected;
+                    folderClipModel.ClipFolderType = ClipFolderType.UnlockedZipClipFolder;
                     // A locked folder can live at a new path, so the model is moved there before
                     // reloading it as a protected folder.
                     folderClipModel.UpdateFolderPath(folder);

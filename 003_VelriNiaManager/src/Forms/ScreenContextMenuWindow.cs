@@ -53,7 +53,7 @@ namespace VelriNia.Manager.Forms
         {
             lock (_locker)
             {
-                _contextMenuStripPopup = new ContextMenuStripPopup(ContextMenuType.Desktop, _reverseScreenContextMenu, _activeApplicationData);
+                _contextMenuStripPopup = new ContextMenuStripPopup(ContextMenuType.GlobalPasteMenu, _reverseScreenContextMenu, _activeApplicationData);
                 _contextMenuStripPopup.Closed += ContextMenuPopup_Closed;
                 
                 // Placed by the built menu's own size so the whole menu fits.

@@ -106,7 +106,7 @@ namespace VelriNia.Manager.Forms
                 #region TOP
                 // The new Controls was added to the panelToolboxContainer control
                 // Order of control added is important. ScreenRecordingToolbox is anchored with right style and since it is added first, is better to add the panelActions first
-                case AnchorStyle.Top:
+                case AnchorStyle.None:
 
                     // Creates the Toolbox Panel with the appropiate Screen Recording actions
                     _screenRecordingToolbox = new ScreenRecordingHorizontalToolbox();
@@ -150,7 +150,7 @@ namespace VelriNia.Manager.Forms
                 #region TOP NOT CENTERED
                 // The container spans the top of the form with the toolbox at its left end. The
                 // frame sits below the container, flush with the form's right edge.
-                case AnchorStyle.TopNotCentered:
+                case AnchorStyle.TopHorizontalLeft:
 
                     // Creates the Toolbox Panel with the appropiate Screen Recording actions
                     this._screenRecordingToolbox = new ScreenRecordingHorizontalToolbox();
@@ -186,7 +186,7 @@ namespace VelriNia.Manager.Forms
                 #region TOP CENTERED
                 // The container spans the top of the form with the toolbox at its right end. The
                 // frame sits below it, flush with the form's left edge.
-                case AnchorStyle.TopCentered:
+                case AnchorStyle.TopHorizontalRight:
 
                     // Creates the Toolbox Panel with the appropiate Screen Recording actions
                     this._screenRecordingToolbox = new ScreenRecordingHorizontalToolbox();
@@ -221,8 +221,8 @@ namespace VelriNia.Manager.Forms
 
                 #region BOTTOM
                 // The container sits below the frame at y formSize.Height with the toolbox at its
-                // left end. As in TopNotCentered, the frame is flush with the form's right edge.
-                case AnchorStyle.Bottom:
+                // left end. As in TopHorizontalLeft, the frame is flush with the form's right edge.
+                case AnchorStyle.BottomHorizontalLeft:
 
                     // Creates the Toolbox Panel with the appropiate Screen Recording actions
                     _screenRecordingToolbox = new ScreenRecordingHorizontalToolbox();
@@ -250,7 +250,7 @@ namespace VelriNia.Manager.Forms
                     // The starting point is the starting point, minus the border
                     this._windowLocation = new Point(_screenshotDimension.SelectedArea.Location.X + _screenshotDimension.SelectedArea.Width + this._border - this.panelToolboxContainer.Width,
                                                      _screenshotDimension.SelectedArea.Location.Y - _border);
-                    // X uses the same formula as TopNotCentered. Y needs no container offset
+                    // X uses the same formula as TopHorizontalLeft. Y needs no container offset
                     // because the container is below the frame.
                     break;
                 #endregion
@@ -259,7 +259,7 @@ namespace VelriNia.Manager.Forms
                 // This case uses the horizontal toolbox. The container lies below the frame with
                 // the toolbox at its right end, and the frame is flush with the form's left edge,
                 // so the window starts at the area corner minus the border.
-                case AnchorStyle.Left:
+                case AnchorStyle.BottomHorizontalRight:
 
                     // Creates the Toolbox Panel with the appropiate Screen Recording actions
                     _screenRecordingToolbox = new ScreenRecordingHorizontalToolbox();
@@ -294,7 +294,7 @@ namespace VelriNia.Manager.Forms
                 // This case uses the vertical toolbox. The container is as tall as the taller of
                 // the frame and the toolbox, and it sits at x 0, left of the frame. Both are
                 // top-aligned.
-                case AnchorStyle.Right:
+                case AnchorStyle.TopVerticalLeft:
 
                     // Creates the Toolbox Panel with the appropiate Screen Recording actions
                     this._screenRecordingToolbox = new ScreenRecordingVerticalToolbox();
@@ -330,7 +330,7 @@ namespace VelriNia.Manager.Forms
                 // This case uses the vertical toolbox, with the container at x formSize.Width,
                 // right of the frame. Both start at y 0, so _windowLocation is just the area
                 // corner minus the border.
-                case AnchorStyle.RightNotCentered:
+                case AnchorStyle.TopVerticalRight:
 
                     // Creates the Toolbox Panel with the appropiate Screen Recording actions
                     _screenRecordingToolbox = new ScreenRecordingVerticalToolbox();
@@ -412,7 +412,7 @@ namespace VelriNia.Manager.Forms
                 // above it. Example: area 400x300, border 3, toolbox height 31 gives the hole (3,
                 // 3, 400, 269). Rows 272 to 302 stay for the container and rows 303 to 305 for the
                 // bottom border. Only the part of the container left of the toolbox is cut.
-                case AnchorStyle.Top:
+                case AnchorStyle.None:
 
                     // Checks if is needed to exclude an space behind the toolbox
                     // This occurs only when the Toolbox is wider than the screenareaRectangle
@@ -456,7 +456,7 @@ namespace VelriNia.Manager.Forms
                                                          this._screenshotDimension.SelectedArea.Width,
                                                          this._screenshotDimension.SelectedArea.Height - this.panelToolboxContainer.Height));
                     break;
-                // In this case, and in TopCentered, Bottom and Left, InitializeMembers sets the
+                // In this case, and in TopHorizontalRight, BottomHorizontalLeft and BottomHorizontalRight, InitializeMembers sets the
                 // container width to the larger of the frame width and the toolbox width. So the
                 // two checks below are never both true. The first holds only when the frame is
                 // wider, the second only when the toolbox is wider, and neither holds when they
@@ -465,7 +465,7 @@ namespace VelriNia.Manager.Forms
                 // by the second check lies left of the frame. Example: area 400x300, border 3,
                 // toolbox 500x31 gives form 406x306 and total 500x337. The strip (0, 31, 94, 306)
                 // is cut and the hole is (97, 34, 400, 300).
-                case AnchorStyle.TopNotCentered:
+                case AnchorStyle.TopHorizontalLeft:
 
                     // Checks if is needed to exclude an space behind the toolbox
                     // This occurs only when the Toolbox is wider than the screenareaRectangle
@@ -540,7 +540,7 @@ namespace VelriNia.Manager.Forms
                 // the second check lies right of the frame. Example: area 400x300, toolbox 500x31
                 // gives total 500x337. The strip (406, 31, 94, 306) is cut and the hole is (3, 34,
                 // 400, 300).
-                case AnchorStyle.TopCentered:
+                case AnchorStyle.TopHorizontalRight:
 
                     // Checks if is needed to exclude an space behind the toolbox
                     // This occurs only when the Toolbox is wider than the screenareaRectangle
@@ -614,7 +614,7 @@ namespace VelriNia.Manager.Forms
                 // is flush with the form's right edge, so the strip left of the frame starts at y
                 // 0, and the hole is moved right by the same width. Example with a 500 px toolbox:
                 // the strip (0, 0, 94, 306) is cut and the hole is (97, 3, 400, 300).
-                case AnchorStyle.Bottom:
+                case AnchorStyle.BottomHorizontalLeft:
 
                     // Checks if is needed to exclude an space behind the toolbox
                     // This occurs only when the Toolbox is wider than the screenareaRectangle
@@ -688,7 +688,7 @@ namespace VelriNia.Manager.Forms
                 // frame is flush with the form's left edge, so the strip cut by the second check
                 // lies right of the frame, above the container. Example with a 500 px toolbox: the
                 // strip (406, 0, 94, 306) is cut.
-                case AnchorStyle.Left:
+                case AnchorStyle.BottomHorizontalRight:
 
                     // Checks if is needed to exclude an space behind the toolbox
                     // This occurs only when the Toolbox is wider than the screenareaRectangle
@@ -765,7 +765,7 @@ namespace VelriNia.Manager.Forms
                 // under the toolbox; the second removes the strip under the frame. Example: area
                 // 400x300, border 3, toolbox 40x400 gives total 446x400. The strip (40, 306, 406,
                 // 94) is cut and the hole is (43, 3, 400, 300).
-                case AnchorStyle.Right:
+                case AnchorStyle.TopVerticalLeft:
 
                     // Checks if is needed to exclude an space behind the toolbox
                     // This occurs only when the Toolbox is wider than the screenareaRectangle
@@ -839,7 +839,7 @@ namespace VelriNia.Manager.Forms
                 // frame. So the container cut starts at the container's X and the strip under the
                 // frame starts at x 0. Example: area 400x300, toolbox 40x400 gives the cut (0,
                 // 306, 406, 94) and the hole (3, 3, 400, 300).
-                case AnchorStyle.RightNotCentered:
+                case AnchorStyle.TopVerticalRight:
 
                     // Checks if is needed to exclude an space below the toolbox
                     // This occurs only when the Toolbox is shorter than the toolbox container

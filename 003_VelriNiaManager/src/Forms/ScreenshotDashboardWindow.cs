@@ -60,7 +60,7 @@ namespace VelriNia.Manager.Forms
         private PictureBox pictureBoxLeftBottomEdge;
         private PictureBox pictureBoxLeftTopEdge;
         /// <summary>
-        /// Raised with a null sender: SwitchToHome on Escape, Done with a ScreenshotDimension when
+        /// Raised with a null sender: Cancel on Escape, Done with a ScreenshotDimension when
         /// an area is chosen without taking a screenshot.
         /// </summary>
         public event EventHandler<ActionCommandEventArgs> Monitor;
@@ -82,7 +82,7 @@ namespace VelriNia.Manager.Forms
             _owner.PictureBoxScreenshot.MouseUp += PictureBoxScreenshot_MouseUp;
             _virtualScreenRectangle = owner.VirtualScreenRectangle;
             _createScreenshot = owner.CreateScreenshot;
-            _screenshotSelectionType = ScreenshotSelectionType.Selection;
+            _screenshotSelectionType = ScreenshotSelectionType.Mouse;
         }
 
         private void InitializeControls()
@@ -124,10 +124,10 @@ namespace VelriNia.Manager.Forms
                 case EdgeType.RightBottom: p.Cursor = Cursors.SizeNWSE; break;
                 case EdgeType.LeftBottom:
                 case EdgeType.RightTop: p.Cursor = Cursors.SizeNESW; break;
-                case EdgeType.Left:
-                case EdgeType.Right: p.Cursor = Cursors.SizeWE; break;
-                case EdgeType.Top:
-                case EdgeType.Bottom: p.Cursor = Cursors.SizeNS; break;
+                case EdgeType.LeftMiddle:
+                case EdgeType.RightMiddle: p.Cursor = Cursors.SizeWE; break;
+                case EdgeType.TopMiddle:
+                case EdgeType.BottomMiddle: p.Cursor = Cursors.SizeNS; break;
             }
 
             // Keys pressed while a handle has focus are routed here.
@@ -573,14 +573,14 @@ namespace VelriNia.Manager.Forms
         {
             switch (_screenshotSelectionType)
             {
-                case ScreenshotSelectionType.Selection:
+                case ScreenshotSelectionType.Mouse:
                     {
                         DrawLines(PointToClient(MousePosition), e.Graphics);
                         break;
                     }
-                case ScreenshotSelectionType.Corrections:
-                case ScreenshotSelectionType.KeyboardCorrections:
-                case ScreenshotSelectionType.Move:
+                case ScreenshotSelectionType.Edge:
+                case ScreenshotSelectionType.Keyboard:
+                case ScreenshotSelectionType.DragAndDrop:
                     {
                         switch (_edge)
                         {
@@ -624,7 +624,7 @@ namespace VelriNia.Manager.Forms
             {
                 if (Monitor != null)
                 {
-                    Monitor(null, new ActionCommandEventArgs(ActionCommand.SwitchToHome, Strings.Cancel, null));
+                    Monitor(null, new ActionCommandEventArgs(ActionCommand.Cancel, Strings.Cancel, null));
                 }
 
                 CloseWindow();
@@ -639,7 +639,7 @@ namespace VelriNia.Manager.Forms
                 {
                     if (Monitor != null)
                     {
-                        Monitor(null, new ActionCommandEventArgs(ActionCommand.SwitchToHome, Strings.Cancel, null));
+                        Monitor(null, new ActionCommandEventArgs(ActionCommand.Cancel, Strings.Cancel, null));
                     }
 
                     CloseWindow();
@@ -651,11 +651,11 @@ namespace VelriNia.Manager.Forms
                 case Keys.Down:
                 {
                     // Keyboard corrections apply only when no mouse drag is running. The state is
-                    // KeyboardCorrections only during the step, so Paint, called from the inner
+                    // Keyboard only during the step, so Paint, called from the inner
                     // Refresh, draws at the corner.
                     if (_screenshotSelectionType == ScreenshotSelectionType.None)
                     {
-                        _screenshotSelectionType = ScreenshotSelectionType.KeyboardCorrections;
+                        _screenshotSelectionType = ScreenshotSelectionType.Keyboard;
                         ChangeSelectedArea(e.KeyCode);
                         _screenshotSelectionType = ScreenshotSelectionType.None;
                     }
@@ -666,7 +666,7 @@ namespace VelriNia.Manager.Forms
                 {
                     if (_screenshotSelectionType == ScreenshotSelectionType.None)
                     {
-                        _screenshotSelectionType = ScreenshotSelectionType.KeyboardCorrections;
+                        _screenshotSelectionType = ScreenshotSelectionType.Keyboard;
                         ActivateNextEdge();
                         _screenshotSelectionType = ScreenshotSelectionType.None;
                     }
@@ -681,7 +681,7 @@ namespace VelriNia.Manager.Forms
         /// </summary>
         private void ScreenshotBackgroundWindow_MouseDown(object sender, MouseEventArgs e)
         {
-            _screenshotSelectionType = ScreenshotSelectionType.Selection;
+            _screenshotSelectionType = ScreenshotSelectionType.Mouse;
             _startX = e.X;
             _startY = e.Y;
             panelSelectedArea.Location = new Point(_startX, _startY);
@@ -699,7 +699,7 @@ namespace VelriNia.Manager.Forms
             int endX = e.X;
             int endY = e.Y;
 
-            if (_screenshotSelectionType == ScreenshotSelectionType.Selection)
+            if (_screenshotSelectionType == ScreenshotSelectionType.Mouse)
             {
                 panelSelectedArea.Location = new Point(_startX > endX ? endX : _startX, _startY > endY ? endY : _startY);
                 panelSelectedArea.Size = new Size(Math.Abs(endX - _startX), Math.Abs(endY - _startY));
@@ -770,13 +770,13 @@ namespace VelriNia.Manager.Forms
             // The handle's Tag picks the moving corner, and the opposite corner becomes the
             // anchor.
             _edge = (EdgeType)((Control)sender).Tag;
-            _screenshotSelectionType = ScreenshotSelectionType.Corrections;
+            _screenshotSelectionType = ScreenshotSelectionType.Edge;
             InitializeStartPoint();
         }
 
         private void PictureBoxEdge_MouseMove(object sender, MouseEventArgs e)
         {
-            if (_screenshotSelectionType == ScreenshotSelectionType.Corrections)
+            if (_screenshotSelectionType == ScreenshotSelectionType.Edge)
             {
                 // The mouse position comes from Cursor.Position in overlay coordinates, because e
                 // is relative to the small handle, which itself moves.
@@ -798,7 +798,7 @@ namespace VelriNia.Manager.Forms
         /// </summary>
         private void PictureBoxScreenshot_MouseDown(object sender, MouseEventArgs e)
         {
-            _screenshotSelectionType = ScreenshotSelectionType.Move;
+            _screenshotSelectionType = ScreenshotSelectionType.DragAndDrop;
             _cursorPositionOffset = new Point(Cursor.Position.X - panelSelectedArea.Location.X, Cursor.Position.Y - panelSelectedArea.Location.Y);
         }
 
@@ -806,7 +806,7 @@ namespace VelriNia.Manager.Forms
         {
             // _edge is left unchanged, so Paint keeps drawing the lines at the last active corner
             // while the magnifier tracks the bottom-right one.
-            if (_screenshotSelectionType == ScreenshotSelectionType.Move)
+            if (_screenshotSelectionType == ScreenshotSelectionType.DragAndDrop)
             {
                 var x = e.X - _cursorPositionOffset.X;
                 var y = e.Y - _cursorPositionOffset.Y;

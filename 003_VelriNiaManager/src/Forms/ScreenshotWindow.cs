@@ -224,7 +224,7 @@ namespace VelriNia.Manager.Forms
                     CutImage(((PictureBox)sender).Image, new Rectangle(_rect.X, _rect.Y, _rect.Width, _rect.Height));
             }
             else
-                Monitor?.Invoke(null, new ActionCommandEventArgs(ActionCommand.Finnish, Strings.Done, new ScreenshotDimension(_virtualScreenRectangle, new Rectangle(_glassWindow.Location, _rect.Size))));
+                Monitor?.Invoke(null, new ActionCommandEventArgs(ActionCommand.Finish, Strings.Done, new ScreenshotDimension(_virtualScreenRectangle, new Rectangle(_glassWindow.Location, _rect.Size))));
 
             CloseWindow();
         }

@@ -117,7 +117,7 @@ namespace VelriNia.Manager.Forms
             if (dialogResult != null && dialogResult.Value)
             {
                 var rootFolderName = FileManager.GetFileName(selectedFolder);
-                _savedRootFolders.Add(new FolderData(rootFolderName, selectedFolder, ClipFolderType.ManualRoot));
+                _savedRootFolders.Add(new FolderData(rootFolderName, selectedFolder, ClipFolderType.SavedClipFolder));
                 InitListViewFolders();
 
                 // A true Tag tells the caller the folder list changed; settingsWindow_FormClosing

@@ -459,7 +459,7 @@ namespace VelriNia.Manager.Forms
             WatermarkPosition position;
             if (radioButtonWatermarkPositionTopLeft.Checked)
             {
-                position = WatermarkPosition.TopLeft;
+                position = WatermarkPosition.Top | WatermarkPosition.Left;
             }
             else if (radioButtonWatermarkPositionTop.Checked)
             {
@@ -467,7 +467,7 @@ namespace VelriNia.Manager.Forms
             }
             else if (radioButtonWatermarkPositionTopRight.Checked)
             {
-                position = WatermarkPosition.TopRight;
+                position = WatermarkPosition.Top | WatermarkPosition.Right;
             }
             else if (radioButtonWatermarkPositionLeft.Checked)
             {
@@ -483,7 +483,7 @@ namespace VelriNia.Manager.Forms
             }
             else if (radioButtonWatermarkPositionBottomLeft.Checked)
             {
-                position = WatermarkPosition.BottomLeft;
+                position = WatermarkPosition.Bottom | WatermarkPosition.Left;
             }
             else if (radioButtonWatermarkPositionBottom.Checked)
             {
@@ -491,7 +491,7 @@ namespace VelriNia.Manager.Forms
             }
             else if (radioButtonWatermarkPositionBottomRight.Checked)
             {
-                position = WatermarkPosition.BottomRight;
+                position = WatermarkPosition.Bottom | WatermarkPosition.Right;
             }
             else
             {
@@ -702,13 +702,13 @@ namespace VelriNia.Manager.Forms
 
             switch (watermarkPosition)
             {
-                case WatermarkPosition.TopLeft:
+                case WatermarkPosition.Top | WatermarkPosition.Left:
                     radioButtonWatermarkPositionTopLeft.Checked = true;
                     break;
                 case WatermarkPosition.Top:
                     radioButtonWatermarkPositionTop.Checked = true;
                     break;
-                case WatermarkPosition.TopRight:
+                case WatermarkPosition.Top | WatermarkPosition.Right:
                     radioButtonWatermarkPositionTopRight.Checked = true;
                     break;
                 case WatermarkPosition.Left:
@@ -720,13 +720,13 @@ namespace VelriNia.Manager.Forms
                 case WatermarkPosition.Right:
                     radioButtonWatermarkPositionRight.Checked = true;
                     break;
-                case WatermarkPosition.BottomLeft:
+                case WatermarkPosition.Bottom | WatermarkPosition.Left:
                     radioButtonWatermarkPositionBottomLeft.Checked = true;
                     break;
                 case WatermarkPosition.Bottom:
                     radioButtonWatermarkPositionBottom.Checked = true;
                     break;
-                case WatermarkPosition.BottomRight:
+                case WatermarkPosition.Bottom | WatermarkPosition.Right:
                     radioButtonWatermarkPositionBottomRight.Checked = true;
                     break;
                 default:

@@ -235,7 +235,7 @@ namespace VelriNia.Manager.Managers
             {
                 clipModel = CreateHtmlMergedClipModel(relatedClipModels);
             }
-            else if (relatedClipModels.Any(c => c.EntryType == EntryType.RtfText || c.EntryType == EntryType.Image))
+            else if (relatedClipModels.Any(c => c.EntryType == EntryType.Rtf || c.EntryType == EntryType.Image))
             {
                 clipModel = CreateRtfMergedClipModel(relatedClipModels);
             }
@@ -497,7 +497,7 @@ namespace VelriNia.Manager.Managers
                 throw new ArgumentException(Strings.InvalidParameter, nameof(clipModel));
             }
 
-            CollectionsStatus collectionsStatus = CollectionsStatus.Default;
+            CollectionsStatus collectionsStatus = CollectionsStatus.Unchanged;
 
             // In Clone mode, non-file clips skip the duplicate search entirely, so copying the
             // same text again adds a new entry. File clips are always checked for duplicates.
@@ -512,13 +512,13 @@ namespace VelriNia.Manager.Managers
                 if (LatestRootFolder.Clips.Count < Settings.Instance.MaxNumberLatestClips)
                 {
                     CreateLatestClipsCollection(clipModel, LatestRootFolder.Clips.Count + 1);
-                    collectionsStatus = CollectionsStatus.IncreaseCountOnly;
+                    collectionsStatus = CollectionsStatus.Updated;
                 }
                 else
                 {
                     // At the limit, the last unpinned clip is the one evicted. If every clip is
                     // pinned, nothing is added, the user is notified, and the status stays
-                    // Default.
+                    // Unchanged.
                     int lastUnpinnedLatestClipIndex = LatestRootFolder.Clips.FindLastIndex(c => !c.IsPinned);
                     if (lastUnpinnedLatestClipIndex == -1)
                     {
@@ -531,7 +531,7 @@ namespace VelriNia.Manager.Managers
                     else
                     {
                         CreateLatestClipsCollection(clipModel, Settings.Instance.MaxNumberLatestClips, lastUnpinnedLatestClipIndex);
-                        collectionsStatus = CollectionsStatus.IncreaseCountOnly;
+                        collectionsStatus = CollectionsStatus.Updated;
                     }
                 }
             }
@@ -539,7 +539,7 @@ namespace VelriNia.Manager.Managers
             {
                 switch (Settings.Instance.WhenUsingLatestClipAction)
                 {
-                    case WhenUsingLatestClipActions.Nothing:
+                    case WhenUsingLatestClipActions.Stay:
                     {
                         break;
                     }
@@ -550,7 +550,7 @@ namespace VelriNia.Manager.Managers
                         {
                             MoveLatestClipModel(sameClipModel);
 
-                            collectionsStatus = CollectionsStatus.Rewritten;
+                            collectionsStatus = CollectionsStatus.Changed;
 
                             if (WindowsAPICodePackManager.IsThumbnailAvailable)
                             {
@@ -577,7 +577,7 @@ namespace VelriNia.Manager.Managers
 
             // The key-order check runs only in internal testing builds and only when the
             // collection changed.
-            if (VersionsManager.InternalTesting && collectionsStatus != CollectionsStatus.Default)
+            if (VersionsManager.InternalTesting && collectionsStatus != CollectionsStatus.Unchanged)
             {
                 CheckClipModelKeysOrder("AddClipModel", LatestRootFolder.Clips);
             }
@@ -729,27 +729,27 @@ namespace VelriNia.Manager.Managers
 
             switch (typeDirection)
             {
-                case TypeDirection.Top:
+                case TypeDirection.MoveToTop:
                 {
                     folderClipModel.Clips.RemoveAt(clipModelIndex);
                     folderClipModel.Clips.Insert(0, selectedClipModel);
                     break;
                 }
-                case TypeDirection.Up:
+                case TypeDirection.MoveUp:
                 {
                     ClipModel previousClipModel = folderClipModel.Clips[clipModelIndex - 1];
                     folderClipModel.Clips[clipModelIndex - 1] = selectedClipModel;
                     folderClipModel.Clips[clipModelIndex] = previousClipModel;
                     break;
                 }
-                case TypeDirection.Down:
+                case TypeDirection.MoveDown:
                 {
                     ClipModel nextClipModel = folderClipModel.Clips[clipModelIndex + 1];
                     folderClipModel.Clips[clipModelIndex + 1] = selectedClipModel;
                     folderClipModel.Clips[clipModelIndex] = nextClipModel;
                     break;
                 }
-                case TypeDirection.Bottom:
+                case TypeDirection.MoveToBottom:
                 {
                     folderClipModel.Clips.RemoveAt(clipModelIndex);
                     folderClipModel.Clips.Add(selectedClipModel);
@@ -926,14 +926,14 @@ namespace VelriNia.Manager.Managers
             switch (entryType)
             {
                 case EntryType.Text:
-                case EntryType.MonospaceText:
+                case EntryType.UnicodeText:
                 {
                     // Plain text is considered present if any text-like clip, including RTF or
                     // HTML, has the same Data ordinal, so the richer clip wins.
-                    identicalClipData = clipModels.Any(clipModel => (clipModel.EntryType == EntryType.Text || clipModel.EntryType == EntryType.MonospaceText || clipModel.EntryType == EntryType.RtfText || clipModel.EntryType == EntryType.Html) && clipModel.Data.Equals(data, StringComparison.Ordinal));
+                    identicalClipData = clipModels.Any(clipModel => (clipModel.EntryType == EntryType.Text || clipModel.EntryType == EntryType.UnicodeText || clipModel.EntryType == EntryType.Rtf || clipModel.EntryType == EntryType.Html) && clipModel.Data.Equals(data, StringComparison.Ordinal));
                     break;
                 }
-                case EntryType.RtfText:
+                case EntryType.Rtf:
                 case EntryType.Html:
                 {
                     identicalClipData = clipModels.Any(clipModel => clipModel.EntryType == entryType && clipModel.UniqueHash.Equals(uniqueHash));
@@ -942,8 +942,8 @@ namespace VelriNia.Manager.Managers
                     // holds.
                     if (!identicalClipData && deleteDuplicates)
                     {
-                        // NOTE: We need to delete identical "Text" and "MonospaceText" clips.
-                        List<ClipModel> textClipModels = clipModels.Where(clipModel => (clipModel.EntryType == EntryType.Text || clipModel.EntryType == EntryType.MonospaceText) && clipModel.Data.Equals(data)).ToList();
+                        // NOTE: We need to delete identical "Text" and "UnicodeText" clips.
+                        List<ClipModel> textClipModels = clipModels.Where(clipModel => (clipModel.EntryType == EntryType.Text || clipModel.EntryType == EntryType.UnicodeText) && clipModel.Data.Equals(data)).ToList();
                         if (textClipModels.Count > 0)
                         {
                             foreach (ClipModel textClipModel in textClipModels)
@@ -959,9 +959,9 @@ namespace VelriNia.Manager.Managers
 
                     break;
                 }
-                case EntryType.CsvText:
+                case EntryType.CommaSeparatedValue:
                 case EntryType.Image:
-                case EntryType.Svg:
+                case EntryType.Gdoc:
                 {
                     identicalClipData = clipModels.Any(clipModel => clipModel.EntryType == entryType && clipModel.UniqueHash.Equals(uniqueHash));
                     break;
@@ -1065,7 +1065,7 @@ namespace VelriNia.Manager.Managers
         }
 
         /// <summary>
-        /// Svg has source text only when it is not empty; file and other types have none.
+        /// Gdoc has source text only when it is not empty; file and other types have none.
         /// </summary>
         public static bool HasSourceText(ClipModel clipModel)
         {
@@ -1073,16 +1073,16 @@ namespace VelriNia.Manager.Managers
             switch (clipModel.EntryType)
             {
                 case EntryType.Text:
-                case EntryType.RtfText:
-                case EntryType.MonospaceText:
-                case EntryType.CsvText:
+                case EntryType.Rtf:
+                case EntryType.UnicodeText:
+                case EntryType.CommaSeparatedValue:
                 case EntryType.Html:
                 case EntryType.Image:
                 {
                     hasSourceText = true;
                     break;
                 }
-                case EntryType.Svg:
+                case EntryType.Gdoc:
                 {
                     hasSourceText = !clipModel.IsEmpty;
                     break;
@@ -1098,13 +1098,13 @@ namespace VelriNia.Manager.Managers
             switch (clipModel.EntryType)
             {
                 case EntryType.Text:
-                case EntryType.CsvText:
-                case EntryType.MonospaceText:
+                case EntryType.CommaSeparatedValue:
+                case EntryType.UnicodeText:
                 {
                     sourceText = (string)clipModel.EntryObject;
                     break;
                 }
-                case EntryType.RtfText:
+                case EntryType.Rtf:
                 {
                     sourceText = clipModel.Data;
                     break;
@@ -1119,7 +1119,7 @@ namespace VelriNia.Manager.Managers
                     sourceText = clipModel.GetTitle();
                     break;
                 }
-                case EntryType.Svg:
+                case EntryType.Gdoc:
                 {
                     sourceText = clipModel.IsEmpty ? string.Empty : clipModel.Data;
                     break;
@@ -1168,11 +1168,11 @@ namespace VelriNia.Manager.Managers
                     {
                         switch ((ContentType)filter)
                         {
-                            case ContentType.Urls:
+                            case ContentType.Url:
                             {
                                 return clipModels.Where(clip => clip.Urls != null);
                             }
-                            case ContentType.Emails:
+                            case ContentType.Email:
                             {
                                 return clipModels.Where(clip => clip.Emails != null);
                             }
@@ -1261,7 +1261,7 @@ namespace VelriNia.Manager.Managers
         #region private methods
 
         /// <summary>
-        /// Svg and unlisted types are never treated as duplicates and get null.
+        /// Gdoc and unlisted types are never treated as duplicates and get null.
         /// </summary>
         private static ClipModel IdenticalClipData(ICollection<ClipModel> clipModels, EntryType entryType, string data, string uniqueHash, long fileSize)
         {
@@ -1269,10 +1269,10 @@ namespace VelriNia.Manager.Managers
             switch (entryType)
             {
                 case EntryType.Text:
-                case EntryType.MonospaceText:
-                case EntryType.RtfText:
+                case EntryType.UnicodeText:
+                case EntryType.Rtf:
                 case EntryType.Html:
-                case EntryType.CsvText:
+                case EntryType.CommaSeparatedValue:
                 case EntryType.Image:
                 case EntryType.File:
                 {
@@ -1358,7 +1358,7 @@ namespace VelriNia.Manager.Managers
             List<ClipModel> clipModels = new((int)(unicodeTextClips + rtfClips + htmlClips + csvClips + imageClips));
 
             // NOTE: Unicode text.
-            EntryType entryType = EntryType.MonospaceText;
+            EntryType entryType = EntryType.UnicodeText;
             for (var i = 0; i < unicodeTextClips; i++)
             {
                 string entryData = $"[{i + 1}] {TestData}";
@@ -1368,7 +1368,7 @@ namespace VelriNia.Manager.Managers
             }
 
             // NOTE: Rich Text Format.
-            EntryType rtfEntryType = EntryType.RtfText;
+            EntryType rtfEntryType = EntryType.Rtf;
 
             const string wordPad10Beginning = @"{\rtf1\ansi\ansicpg1252\deff0\nouicompat\deflang1033{\fonttbl{\f0\fnil\fcharset0 Microsoft Sans Serif;}}
 {\*\generator Riched20 10.0.17763}\viewkind4\uc1
@@ -1396,7 +1396,7 @@ namespace VelriNia.Manager.Managers
             }
 
             // NOTE: Comma separated values (CSV).
-            EntryType csvEntryType = EntryType.CsvText;
+            EntryType csvEntryType = EntryType.CommaSeparatedValue;
             string csvData = @"[{0}] Column1, Column2, Column3" + Environment.NewLine + @"Data{1}, Data{2}, Data{3}";
             for (var i = 0; i < csvClips; i++)
             {
@@ -1514,8 +1514,8 @@ namespace VelriNia.Manager.Managers
                 switch (entryType)
                 {
                     case EntryType.Text:
-                    case EntryType.MonospaceText:
-                    case EntryType.CsvText:
+                    case EntryType.UnicodeText:
+                    case EntryType.CommaSeparatedValue:
                     {
                         mergedText += relatedClipModels[i].Data;
                         mergedHtml += $@"<p>{(string)relatedClipModels[i].EntryObject}</p>";
@@ -1528,7 +1528,7 @@ namespace VelriNia.Manager.Managers
 
                         break;
                     }
-                    case EntryType.RtfText:
+                    case EntryType.Rtf:
                     {
                         mergedText += relatedClipModels[i].Data;
                         mergedHtml += $@"<p>{relatedClipModels[i].Data}</p>";
@@ -1589,11 +1589,11 @@ namespace VelriNia.Manager.Managers
         }
 
         /// <summary>
-        ///     This method creates a "RtfText" and "Text" clip model combined from "ClipModels".
+        ///     This method creates a "Rtf" and "Text" clip model combined from "ClipModels".
         ///     This method has a specific purpose (see MergeRecentClips(bool) method).
         /// </summary>
         /// <param name="relatedClipModels">List of ClipModels.</param>
-        /// <returns>"RtfText" and "Text" clip model combined from "ClipModels".</returns>
+        /// <returns>"Rtf" and "Text" clip model combined from "ClipModels".</returns>
         private static ClipModel CreateRtfMergedClipModel(List<ClipModel> relatedClipModels)
         {
             string textSeparator = Environment.NewLine + Environment.NewLine;
@@ -1606,8 +1606,8 @@ namespace VelriNia.Manager.Managers
                 switch (entryType)
                 {
                     case EntryType.Text:
-                    case EntryType.MonospaceText:
-                    case EntryType.CsvText:
+                    case EntryType.UnicodeText:
+                    case EntryType.CommaSeparatedValue:
                     {
                         richTextBoxCreator.InsertTextAsRtf((string)relatedClipModels[i].EntryObject);
                         if (i + 1 < relatedClipModels.Count)
@@ -1617,7 +1617,7 @@ namespace VelriNia.Manager.Managers
 
                         break;
                     }
-                    case EntryType.RtfText:
+                    case EntryType.Rtf:
                     {
                         richTextBoxCreator.InsertRtf((string)relatedClipModels[i].EntryObject);
                         if (i + 1 < relatedClipModels.Count)
@@ -1645,7 +1645,7 @@ namespace VelriNia.Manager.Managers
                 }
             }
 
-            return new(EntryType.RtfText)
+            return new(EntryType.Rtf)
             {
                 Data = richTextBoxCreator.Text,
                 EntryObject = richTextBoxCreator.Rtf
@@ -1666,7 +1666,7 @@ namespace VelriNia.Manager.Managers
             for (var i = 0; i < relatedClipModels.Count; i++)
             {
                 EntryType entryType = relatedClipModels[i].EntryType;
-                if (entryType == EntryType.Text || entryType == EntryType.MonospaceText || entryType == EntryType.CsvText)
+                if (entryType == EntryType.Text || entryType == EntryType.UnicodeText || entryType == EntryType.CommaSeparatedValue)
                 {
                     mergedText += (string)relatedClipModels[i].EntryObject;
                     if (i + 1 < relatedClipModels.Count)
@@ -1683,7 +1683,7 @@ namespace VelriNia.Manager.Managers
             ClipModel clipModel = null;
             if (!string.IsNullOrWhiteSpace(mergedText))
             {
-                clipModel = new(EntryType.MonospaceText) { EntryObject = mergedText.Trim() };
+                clipModel = new(EntryType.UnicodeText) { EntryObject = mergedText.Trim() };
                 clipModel.Data = string.Copy((string)clipModel.EntryObject);
             }
 

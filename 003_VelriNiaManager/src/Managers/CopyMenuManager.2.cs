@@ -52,32 +52,32 @@ namespace VelriNia.Manager.Managers
 
         private static CopyMenuAction CreateCopyMenuActionSeparateTextBySpecificDelimiterTool(int id, bool disabled)
         {
-            // Names come from the shared string resources, looked up per culture. en and gb both
-            // use the "en" culture, and ua maps to the "uk" culture. A culture with no localized
+            // Names come from the shared string resources, looked up per culture. En and De both
+            // use the "en" culture, and Uk maps to the "uk" culture. A culture with no localized
             // entry falls back through the resource manager's usual parent-culture chain.
             var name = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.en, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", System.Globalization.CultureInfo.GetCultureInfo("en")) },
-                { LanguageShortName.gb, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", System.Globalization.CultureInfo.GetCultureInfo("en")) },
-                { LanguageShortName.es, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("es")) },
-                { LanguageShortName.fr, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("fr")) },
-                { LanguageShortName.nl, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("nl")) },
-                { LanguageShortName.pt, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("pt")) },
-                { LanguageShortName.ru, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("ru")) },
-                { LanguageShortName.ua, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("uk")) },
+                { LanguageShortName.En, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", System.Globalization.CultureInfo.GetCultureInfo("en")) },
+                { LanguageShortName.De, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", System.Globalization.CultureInfo.GetCultureInfo("en")) },
+                { LanguageShortName.Es, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("es")) },
+                { LanguageShortName.Fr, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("fr")) },
+                { LanguageShortName.Nl, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("nl")) },
+                { LanguageShortName.Pt, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("pt")) },
+                { LanguageShortName.Ru, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("ru")) },
+                { LanguageShortName.Uk, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("uk")) },
             };
             // The description reuses the name's resource key, so the menu shows the same text
             // twice.
             var description = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.en, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", System.Globalization.CultureInfo.GetCultureInfo("en")) },
-                { LanguageShortName.gb, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", System.Globalization.CultureInfo.GetCultureInfo("en")) },
-                { LanguageShortName.es, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("es")) },
-                { LanguageShortName.fr, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("fr")) },
-                { LanguageShortName.nl, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("nl")) },
-                { LanguageShortName.pt, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("pt")) },
-                { LanguageShortName.ru, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("ru")) },
-                { LanguageShortName.ua, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("uk")) },
+                { LanguageShortName.En, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", System.Globalization.CultureInfo.GetCultureInfo("en")) },
+                { LanguageShortName.De, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", System.Globalization.CultureInfo.GetCultureInfo("en")) },
+                { LanguageShortName.Es, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("es")) },
+                { LanguageShortName.Fr, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("fr")) },
+                { LanguageShortName.Nl, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("nl")) },
+                { LanguageShortName.Pt, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("pt")) },
+                { LanguageShortName.Ru, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("ru")) },
+                { LanguageShortName.Uk, VelriNia.Localization.Strings.ResourceManager.GetString("SplitTextWithDelimiter", new System.Globalization.CultureInfo("uk")) },
             };
 
             // This entry is embedded, so the performer is a compiled delegate from this class
@@ -91,7 +91,7 @@ namespace VelriNia.Manager.Managers
                 description,
                 performer,
                CodeDomManager.CodeDomProviderLanguages.CSharp,
-               new EntryType[] { EntryType.Text, EntryType.Quote },
+               new EntryType[] { EntryType.Text, EntryType.UnicodeText },
                disabled,
                CopyMenuActionTypes.Basic,
                false,
@@ -107,7 +107,7 @@ namespace VelriNia.Manager.Managers
         }
 
         /// <summary>
-        /// Builds the remove/replace entry. Unlike the split entry, it also accepts WebLink and
+        /// Builds the remove/replace entry. Unlike the split entry, it also accepts CommaSeparatedValue and
         /// File entries, but the performer only acts when the data is a string.
         /// </summary>
         private static CopyMenuAction CreateCopyMenuActionReplaceAndRemove(int id, bool disabled)
@@ -115,26 +115,26 @@ namespace VelriNia.Manager.Managers
             // Only the ru name is translated. Every other language shows the English text.
             var name = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.en, "Remove or replace character/string" },
-                { LanguageShortName.gb, "Remove or replace character/string" },
-                { LanguageShortName.es, "Remove or replace character/string" },
-                { LanguageShortName.fr, "Remove or replace character/string" },
-                { LanguageShortName.nl, "Remove or replace character/string" },
-                { LanguageShortName.pt, "Remove or replace character/string" },
-                { LanguageShortName.ru, "Удалить или заменить символ/строку" },
-                { LanguageShortName.ua, "Remove or replace character/string" },
+                { LanguageShortName.En, "Remove or replace character/string" },
+                { LanguageShortName.De, "Remove or replace character/string" },
+                { LanguageShortName.Es, "Remove or replace character/string" },
+                { LanguageShortName.Fr, "Remove or replace character/string" },
+                { LanguageShortName.Nl, "Remove or replace character/string" },
+                { LanguageShortName.Pt, "Remove or replace character/string" },
+                { LanguageShortName.Ru, "Удалить или заменить символ/строку" },
+                { LanguageShortName.Uk, "Remove or replace character/string" },
             };
 
             var description = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.en, "Remove or replace character/string" },
-                { LanguageShortName.gb, "Remove or replace character/string" },
-                { LanguageShortName.es, "Remove or replace character/string" },
-                { LanguageShortName.fr, "Remove or replace character/string" },
-                { LanguageShortName.nl, "Remove or replace character/string" },
-                { LanguageShortName.pt, "Remove or replace character/string" },
-                { LanguageShortName.ru, "Удалить или заменить символ/строку" },
-                { LanguageShortName.ua, "Remove or replace character/string" },
+                { LanguageShortName.En, "Remove or replace character/string" },
+                { LanguageShortName.De, "Remove or replace character/string" },
+                { LanguageShortName.Es, "Remove or replace character/string" },
+                { LanguageShortName.Fr, "Remove or replace character/string" },
+                { LanguageShortName.Nl, "Remove or replace character/string" },
+                { LanguageShortName.Pt, "Remove or replace character/string" },
+                { LanguageShortName.Ru, "Удалить или заменить символ/строку" },
+                { LanguageShortName.Uk, "Remove or replace character/string" },
             };
 
             Func<object, object> performer = CopyMenuManager.CreateCopyMenuActionReplaceAndRemovPerformer();
@@ -146,7 +146,7 @@ namespace VelriNia.Manager.Managers
                 description,
                 performer,
                 CodeDomManager.CodeDomProviderLanguages.CSharp,
-                new EntryType[] { EntryType.Text, EntryType.Quote, EntryType.WebLink, EntryType.File },
+                new EntryType[] { EntryType.Text, EntryType.UnicodeText, EntryType.CommaSeparatedValue, EntryType.File },
                 disabled,
                 CopyMenuActionTypes.Basic,
                 false,
@@ -215,26 +215,26 @@ namespace VelriNia.Manager.Managers
         {
             var name = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.en, "Create a short URL (Bitly)" },
-                { LanguageShortName.gb, "Create a short URL (Bitly)" },
-                { LanguageShortName.es, "Create a short URL (Bitly)" },
-                { LanguageShortName.fr, "Create a short URL (Bitly)" },
-                { LanguageShortName.nl, "Create a short URL (Bitly)" },
-                { LanguageShortName.pt, "Create a short URL (Bitly)" },
-                { LanguageShortName.ru, "Создать короткий URL (Bitly)" },
-                { LanguageShortName.ua, "Створити короткий URL (Bitly)" },
+                { LanguageShortName.En, "Create a short URL (Bitly)" },
+                { LanguageShortName.De, "Create a short URL (Bitly)" },
+                { LanguageShortName.Es, "Create a short URL (Bitly)" },
+                { LanguageShortName.Fr, "Create a short URL (Bitly)" },
+                { LanguageShortName.Nl, "Create a short URL (Bitly)" },
+                { LanguageShortName.Pt, "Create a short URL (Bitly)" },
+                { LanguageShortName.Ru, "Создать короткий URL (Bitly)" },
+                { LanguageShortName.Uk, "Створити короткий URL (Bitly)" },
             };
 
             var description = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.en, "Create a short URL (Bitly)" },
-                { LanguageShortName.gb, "Create a short URL (Bitly)" },
-                { LanguageShortName.es, "Create a short URL (Bitly)" },
-                { LanguageShortName.fr, "Create a short URL (Bitly)" },
-                { LanguageShortName.nl, "Create a short URL (Bitly)" },
-                { LanguageShortName.pt, "Create a short URL (Bitly)" },
-                { LanguageShortName.ru, "Создать короткий URL (Bitly)" },
-                { LanguageShortName.ua, "Створити короткий URL (Bitly)" },
+                { LanguageShortName.En, "Create a short URL (Bitly)" },
+                { LanguageShortName.De, "Create a short URL (Bitly)" },
+                { LanguageShortName.Es, "Create a short URL (Bitly)" },
+                { LanguageShortName.Fr, "Create a short URL (Bitly)" },
+                { LanguageShortName.Nl, "Create a short URL (Bitly)" },
+                { LanguageShortName.Pt, "Create a short URL (Bitly)" },
+                { LanguageShortName.Ru, "Создать короткий URL (Bitly)" },
+                { LanguageShortName.Uk, "Створити короткий URL (Bitly)" },
             };
 
             Func<object, object> performer = CopyMenuManager.CreateCopyMenuActionTextSendToBitlyPerformer();
@@ -246,7 +246,7 @@ namespace VelriNia.Manager.Managers
                 description,
                 performer,
                 CodeDomManager.CodeDomProviderLanguages.CSharp,
-                new EntryType[] { EntryType.Text, EntryType.Quote },
+                new EntryType[] { EntryType.Text, EntryType.UnicodeText },
                 disabled,
                 CopyMenuActionTypes.Basic,
                 false,
@@ -294,26 +294,26 @@ namespace VelriNia.Manager.Managers
         {
             var name = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.en, "Send to Pastebin (C#, 10 min., anonymous)" },
-                { LanguageShortName.gb, "Send to Pastebin (C#, 10 min., anonymous)" },
-                { LanguageShortName.es, "Send to Pastebin (C#, 10 min., anonymous)" },
-                { LanguageShortName.fr, "Send to Pastebin (C#, 10 min., anonymous)" },
-                { LanguageShortName.nl, "Send to Pastebin (C#, 10 min., anonymous)" },
-                { LanguageShortName.pt, "Send to Pastebin (C#, 10 min., anonymous)" },
-                { LanguageShortName.ru, "Отправить в Pastebin (C#, 10 мин., анонимный)" },
-                { LanguageShortName.ua, "Надіслати в Pastebin (C#, 10 хв., анонімний)" },
+                { LanguageShortName.En, "Send to Pastebin (C#, 10 min., anonymous)" },
+                { LanguageShortName.De, "Send to Pastebin (C#, 10 min., anonymous)" },
+                { LanguageShortName.Es, "Send to Pastebin (C#, 10 min., anonymous)" },
+                { LanguageShortName.Fr, "Send to Pastebin (C#, 10 min., anonymous)" },
+                { LanguageShortName.Nl, "Send to Pastebin (C#, 10 min., anonymous)" },
+                { LanguageShortName.Pt, "Send to Pastebin (C#, 10 min., anonymous)" },
+                { LanguageShortName.Ru, "Отправить в Pastebin (C#, 10 мин., анонимный)" },
+                { LanguageShortName.Uk, "Надіслати в Pastebin (C#, 10 хв., анонімний)" },
             };
 
             var description = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.en, "Send to Pastebin (C#, 10 min., anonymous)" },
-                { LanguageShortName.gb, "Send to Pastebin (C#, 10 min., anonymous)" },
-                { LanguageShortName.es, "Send to Pastebin (C#, 10 min., anonymous)" },
-                { LanguageShortName.fr, "Send to Pastebin (C#, 10 min., anonymous)" },
-                { LanguageShortName.nl, "Send to Pastebin (C#, 10 min., anonymous)" },
-                { LanguageShortName.pt, "Send to Pastebin (C#, 10 min., anonymous)" },
-                { LanguageShortName.ru, "Отправить в Pastebin (C#, 10 мин., анонимный)" },
-                { LanguageShortName.ua, "Надіслати в Pastebin (C#, 10 хв., анонімний)" },
+                { LanguageShortName.En, "Send to Pastebin (C#, 10 min., anonymous)" },
+                { LanguageShortName.De, "Send to Pastebin (C#, 10 min., anonymous)" },
+                { LanguageShortName.Es, "Send to Pastebin (C#, 10 min., anonymous)" },
+                { LanguageShortName.Fr, "Send to Pastebin (C#, 10 min., anonymous)" },
+                { LanguageShortName.Nl, "Send to Pastebin (C#, 10 min., anonymous)" },
+                { LanguageShortName.Pt, "Send to Pastebin (C#, 10 min., anonymous)" },
+                { LanguageShortName.Ru, "Отправить в Pastebin (C#, 10 мин., анонимный)" },
+                { LanguageShortName.Uk, "Надіслати в Pastebin (C#, 10 хв., анонімний)" },
             };
 
             // code receives the generated source, which is stored in the action next to the
@@ -343,7 +343,7 @@ namespace VelriNia.Manager.Managers
                 performer,
                 code,
                 CodeDomManager.CodeDomProviderLanguages.CSharp,
-                new EntryType[] { EntryType.Text, EntryType.Quote },
+                new EntryType[] { EntryType.Text, EntryType.UnicodeText },
                disabled,
                CopyMenuActionTypes.Basic,
                false,
@@ -360,26 +360,26 @@ namespace VelriNia.Manager.Managers
         {
             var name = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.en, "Create a short URL (Rebrandly)" },
-                { LanguageShortName.gb, "Create a short URL (Rebrandly)" },
-                { LanguageShortName.es, "Create a short URL (Rebrandly)" },
-                { LanguageShortName.fr, "Create a short URL (Rebrandly)" },
-                { LanguageShortName.nl, "Create a short URL (Rebrandly)" },
-                { LanguageShortName.pt, "Create a short URL (Rebrandly)" },
-                { LanguageShortName.ru, "Создать короткий URL (Rebrandly)" },
-                { LanguageShortName.ua, "Створити короткий URL (Rebrandly)" },
+                { LanguageShortName.En, "Create a short URL (Rebrandly)" },
+                { LanguageShortName.De, "Create a short URL (Rebrandly)" },
+                { LanguageShortName.Es, "Create a short URL (Rebrandly)" },
+                { LanguageShortName.Fr, "Create a short URL (Rebrandly)" },
+                { LanguageShortName.Nl, "Create a short URL (Rebrandly)" },
+                { LanguageShortName.Pt, "Create a short URL (Rebrandly)" },
+                { LanguageShortName.Ru, "Создать короткий URL (Rebrandly)" },
+                { LanguageShortName.Uk, "Створити короткий URL (Rebrandly)" },
             };
 
             var description = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.en, "Create a short URL (Rebrandly)" },
-                { LanguageShortName.gb, "Create a short URL (Rebrandly)" },
-                { LanguageShortName.es, "Create a short URL (Rebrandly)" },
-                { LanguageShortName.fr, "Create a short URL (Rebrandly)" },
-                { LanguageShortName.nl, "Create a short URL (Rebrandly)" },
-                { LanguageShortName.pt, "Create a short URL (Rebrandly)" },
-                { LanguageShortName.ru, "Создать короткий URL (Rebrandly)" },
-                { LanguageShortName.ua, "Створити короткий URL (Rebrandly)" },
+                { LanguageShortName.En, "Create a short URL (Rebrandly)" },
+                { LanguageShortName.De, "Create a short URL (Rebrandly)" },
+                { LanguageShortName.Es, "Create a short URL (Rebrandly)" },
+                { LanguageShortName.Fr, "Create a short URL (Rebrandly)" },
+                { LanguageShortName.Nl, "Create a short URL (Rebrandly)" },
+                { LanguageShortName.Pt, "Create a short URL (Rebrandly)" },
+                { LanguageShortName.Ru, "Создать короткий URL (Rebrandly)" },
+                { LanguageShortName.Uk, "Створити короткий URL (Rebrandly)" },
             };
 
             string code;
@@ -401,7 +401,7 @@ namespace VelriNia.Manager.Managers
                 performer,
                 code,
                 CodeDomManager.CodeDomProviderLanguages.CSharp,
-                new EntryType[] { EntryType.Text, EntryType.Quote },
+                new EntryType[] { EntryType.Text, EntryType.UnicodeText },
                disabled,
                CopyMenuActionTypes.Basic,
                false,
@@ -418,27 +418,27 @@ namespace VelriNia.Manager.Managers
         {
             var name = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.en, "180 degrees" },
-                { LanguageShortName.gb, "180 degrees" },
-                { LanguageShortName.es, "180 degrees" },
-                { LanguageShortName.fr, "180 degrees" },
-                { LanguageShortName.nl, "180 degrees" },
-                { LanguageShortName.pt, "180 degrees" },
-                { LanguageShortName.ru, "на 180 градусов" },
-                { LanguageShortName.ua, "180 degrees" },
+                { LanguageShortName.En, "180 degrees" },
+                { LanguageShortName.De, "180 degrees" },
+                { LanguageShortName.Es, "180 degrees" },
+                { LanguageShortName.Fr, "180 degrees" },
+                { LanguageShortName.Nl, "180 degrees" },
+                { LanguageShortName.Pt, "180 degrees" },
+                { LanguageShortName.Ru, "на 180 градусов" },
+                { LanguageShortName.Uk, "180 degrees" },
             };
             // The English description is shared by every language except ru.
             string imageRotate180 = @"Rotate 180 degrees";
             var description = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.en, imageRotate180 },
-                { LanguageShortName.gb, imageRotate180 },
-                { LanguageShortName.es, imageRotate180 },
-                { LanguageShortName.fr, imageRotate180 },
-                { LanguageShortName.nl, imageRotate180 },
-                { LanguageShortName.pt, imageRotate180 },
-                { LanguageShortName.ru, "Повернуть на 180 градусов" },
-                { LanguageShortName.ua, imageRotate180 },
+                { LanguageShortName.En, imageRotate180 },
+                { LanguageShortName.De, imageRotate180 },
+                { LanguageShortName.Es, imageRotate180 },
+                { LanguageShortName.Fr, imageRotate180 },
+                { LanguageShortName.Nl, imageRotate180 },
+                { LanguageShortName.Pt, imageRotate180 },
+                { LanguageShortName.Ru, "Повернуть на 180 градусов" },
+                { LanguageShortName.Uk, imageRotate180 },
             };
 
             string name2 = "ImageRotate180";
@@ -485,28 +485,28 @@ namespace VelriNia.Manager.Managers
         {
             var name = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.en, $"{height}px height" },
-                { LanguageShortName.gb, $"{height}px height" },
-                { LanguageShortName.es, $"{height}px height" },
-                { LanguageShortName.fr, $"{height}px height" },
-                { LanguageShortName.nl, $"{height}px height" },
-                { LanguageShortName.pt, $"{height}px height" },
-                { LanguageShortName.ru, $"{height}px в высоту" },
-                { LanguageShortName.ua, $"{height}px height" },
+                { LanguageShortName.En, $"{height}px height" },
+                { LanguageShortName.De, $"{height}px height" },
+                { LanguageShortName.Es, $"{height}px height" },
+                { LanguageShortName.Fr, $"{height}px height" },
+                { LanguageShortName.Nl, $"{height}px height" },
+                { LanguageShortName.Pt, $"{height}px height" },
+                { LanguageShortName.Ru, $"{height}px в высоту" },
+                { LanguageShortName.Uk, $"{height}px height" },
             };
             // The description states that the aspect ratio is kept. Only the height is fixed, and
             // the width is derived from it.
             var imageResize2Height = $"Resize the image while keeping its aspect ratio to measure {height} pixels in height.";
             var description = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.en, imageResize2Height },
-                { LanguageShortName.gb, imageResize2Height },
-                { LanguageShortName.es, imageResize2Height },
-                { LanguageShortName.fr, imageResize2Height },
-                { LanguageShortName.nl, imageResize2Height },
-                { LanguageShortName.pt, imageResize2Height },
-                { LanguageShortName.ru, $"Изменить размер изображения до {height}px в высоту, сохряняя пропорции" },
-                { LanguageShortName.ua, imageResize2Height },
+                { LanguageShortName.En, imageResize2Height },
+                { LanguageShortName.De, imageResize2Height },
+                { LanguageShortName.Es, imageResize2Height },
+                { LanguageShortName.Fr, imageResize2Height },
+                { LanguageShortName.Nl, imageResize2Height },
+                { LanguageShortName.Pt, imageResize2Height },
+                { LanguageShortName.Ru, $"Изменить размер изображения до {height}px в высоту, сохряняя пропорции" },
+                { LanguageShortName.Uk, imageResize2Height },
             };
 
             // The height is appended so that each size gets a distinct name, for example 300 gives
@@ -555,28 +555,28 @@ namespace VelriNia.Manager.Managers
         {
             var name = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.en, VelriNia.Localization.Strings.ResourceManager.GetString("AddWatermark", System.Globalization.CultureInfo.GetCultureInfo("en")) },
-                { LanguageShortName.gb, VelriNia.Localization.Strings.ResourceManager.GetString("AddWatermark", System.Globalization.CultureInfo.GetCultureInfo("en")) },
-                { LanguageShortName.es, VelriNia.Localization.Strings.ResourceManager.GetString("AddWatermark", new System.Globalization.CultureInfo("es")) },
-                { LanguageShortName.fr, VelriNia.Localization.Strings.ResourceManager.GetString("AddWatermark", new System.Globalization.CultureInfo("fr")) },
-                { LanguageShortName.nl, VelriNia.Localization.Strings.ResourceManager.GetString("AddWatermark", new System.Globalization.CultureInfo("nl")) },
-                { LanguageShortName.pt, VelriNia.Localization.Strings.ResourceManager.GetString("AddWatermark", new System.Globalization.CultureInfo("pt")) },
-                { LanguageShortName.ru, VelriNia.Localization.Strings.ResourceManager.GetString("AddWatermark", new System.Globalization.CultureInfo("ru")) },
-                { LanguageShortName.ua, VelriNia.Localization.Strings.ResourceManager.GetString("AddWatermark", new System.Globalization.CultureInfo("uk")) },
+                { LanguageShortName.En, VelriNia.Localization.Strings.ResourceManager.GetString("AddWatermark", System.Globalization.CultureInfo.GetCultureInfo("en")) },
+                { LanguageShortName.De, VelriNia.Localization.Strings.ResourceManager.GetString("AddWatermark", System.Globalization.CultureInfo.GetCultureInfo("en")) },
+                { LanguageShortName.Es, VelriNia.Localization.Strings.ResourceManager.GetString("AddWatermark", new System.Globalization.CultureInfo("es")) },
+                { LanguageShortName.Fr, VelriNia.Localization.Strings.ResourceManager.GetString("AddWatermark", new System.Globalization.CultureInfo("fr")) },
+                { LanguageShortName.Nl, VelriNia.Localization.Strings.ResourceManager.GetString("AddWatermark", new System.Globalization.CultureInfo("nl")) },
+                { LanguageShortName.Pt, VelriNia.Localization.Strings.ResourceManager.GetString("AddWatermark", new System.Globalization.CultureInfo("pt")) },
+                { LanguageShortName.Ru, VelriNia.Localization.Strings.ResourceManager.GetString("AddWatermark", new System.Globalization.CultureInfo("ru")) },
+                { LanguageShortName.Uk, VelriNia.Localization.Strings.ResourceManager.GetString("AddWatermark", new System.Globalization.CultureInfo("uk")) },
             };
             // Descriptions use the AddWatermarkDescription property, which resolves for the
             // current UI culture. Every language slot therefore gets the same text, unlike the
             // names above, which are looked up per culture.
             var description = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.en, VelriNia.Localization.Strings.AddWatermarkDescription },
-                { LanguageShortName.gb, VelriNia.Localization.Strings.AddWatermarkDescription },
-                { LanguageShortName.es, VelriNia.Localization.Strings.AddWatermarkDescription },
-                { LanguageShortName.fr, VelriNia.Localization.Strings.AddWatermarkDescription },
-                { LanguageShortName.nl, VelriNia.Localization.Strings.AddWatermarkDescription },
-                { LanguageShortName.pt, VelriNia.Localization.Strings.AddWatermarkDescription },
-                { LanguageShortName.ru, VelriNia.Localization.Strings.AddWatermarkDescription },
-                { LanguageShortName.ua, VelriNia.Localization.Strings.AddWatermarkDescription },
+                { LanguageShortName.En, VelriNia.Localization.Strings.AddWatermarkDescription },
+                { LanguageShortName.De, VelriNia.Localization.Strings.AddWatermarkDescription },
+                { LanguageShortName.Es, VelriNia.Localization.Strings.AddWatermarkDescription },
+                { LanguageShortName.Fr, VelriNia.Localization.Strings.AddWatermarkDescription },
+                { LanguageShortName.Nl, VelriNia.Localization.Strings.AddWatermarkDescription },
+                { LanguageShortName.Pt, VelriNia.Localization.Strings.AddWatermarkDescription },
+                { LanguageShortName.Ru, VelriNia.Localization.Strings.AddWatermarkDescription },
+                { LanguageShortName.Uk, VelriNia.Localization.Strings.AddWatermarkDescription },
             };
 
             // The performer comes from a method in this class, so the entry is embedded and

@@ -109,49 +109,49 @@ namespace VelriNia.Manager.Managers
             // example 10 gives "10px".
             var names = new Dictionary<LanguageShortName, string>
             {
-                {LanguageShortName.Arabic, String.Format("{0}px", marginPx)},
-                {LanguageShortName.Deu, String.Format("{0}px", marginPx)},
-                {LanguageShortName.English, String.Format("{0}px", marginPx)},
-                {LanguageShortName.Spa, String.Format("{0}px", marginPx)},
-                {LanguageShortName.French, String.Format("{0}px", marginPx)},
-                {LanguageShortName.Korean, String.Format("{0}px", marginPx)},
-                {LanguageShortName.Russian, String.Format("{0}px", marginPx)},
-                {LanguageShortName.ShimpliedChinese, String.Format("{0}px", marginPx)}
+                {LanguageShortName.Nl, String.Format("{0}px", marginPx)},
+                {LanguageShortName.De, String.Format("{0}px", marginPx)},
+                {LanguageShortName.En, String.Format("{0}px", marginPx)},
+                {LanguageShortName.Es, String.Format("{0}px", marginPx)},
+                {LanguageShortName.Fr, String.Format("{0}px", marginPx)},
+                {LanguageShortName.Pt, String.Format("{0}px", marginPx)},
+                {LanguageShortName.Ru, String.Format("{0}px", marginPx)},
+                {LanguageShortName.Uk, String.Format("{0}px", marginPx)}
             };
             // Only the Russian entry is translated. The other seven languages reuse the English
             // sentence.
             var descriptions = new Dictionary<LanguageShortName, string>
             {
                 {
-                    LanguageShortName.Arabic,
+                    LanguageShortName.Nl,
                     String.Format("Add a {0}px margin to all sides of the image", marginPx)
                 },
                 {
-                    LanguageShortName.Deu,
+                    LanguageShortName.De,
                     String.Format("Add a {0}px margin to all sides of the image", marginPx)
                 },
                 {
-                    LanguageShortName.English,
+                    LanguageShortName.En,
                     String.Format("Add a {0}px margin to all sides of the image", marginPx)
                 },
                 {
-                    LanguageShortName.Spa,
+                    LanguageShortName.Es,
                     String.Format("Add a {0}px margin to all sides of the image", marginPx)
                 },
                 {
-                    LanguageShortName.French,
+                    LanguageShortName.Fr,
                     String.Format("Add a {0}px margin to all sides of the image", marginPx)
                 },
                 {
-                    LanguageShortName.Korean,
+                    LanguageShortName.Pt,
                     String.Format("Add a {0}px margin to all sides of the image", marginPx)
                 },
                 {
-                    LanguageShortName.Russian,
+                    LanguageShortName.Ru,
                     String.Format("Добавить {0}px границу ко всем сторонам изображения", marginPx)
                 },
                 {
-                    LanguageShortName.ShimpliedChinese,
+                    LanguageShortName.Uk,
                     String.Format("Add a {0}px margin to all sides of the image", marginPx)
                 }
             };
@@ -193,57 +193,57 @@ namespace VelriNia.Manager.Managers
             // The labels are English except Russian. For example 5 gives "5% margin".
             var names = new Dictionary<LanguageShortName, string>
             {
-                {LanguageShortName.Arabic, String.Format("{0}% margin", marginPercent)},
-                {LanguageShortName.Deu, String.Format("{0}% margin", marginPercent)},
-                {LanguageShortName.English, String.Format("{0}% margin", marginPercent)},
-                {LanguageShortName.Spa, String.Format("{0}% margin", marginPercent)},
-                {LanguageShortName.French, String.Format("{0}% margin", marginPercent)},
-                {LanguageShortName.Korean, String.Format("{0}% margin", marginPercent)},
-                {LanguageShortName.Russian, String.Format("{0}% отступ", marginPercent)},
-                {LanguageShortName.ShimpliedChinese, String.Format("{0}% margin", marginPercent)}
+                {LanguageShortName.Nl, String.Format("{0}% margin", marginPercent)},
+                {LanguageShortName.De, String.Format("{0}% margin", marginPercent)},
+                {LanguageShortName.En, String.Format("{0}% margin", marginPercent)},
+                {LanguageShortName.Es, String.Format("{0}% margin", marginPercent)},
+                {LanguageShortName.Fr, String.Format("{0}% margin", marginPercent)},
+                {LanguageShortName.Pt, String.Format("{0}% margin", marginPercent)},
+                {LanguageShortName.Ru, String.Format("{0}% отступ", marginPercent)},
+                {LanguageShortName.Uk, String.Format("{0}% margin", marginPercent)}
             };
             // The descriptions say the margin is measured from the short edge of the image. The
             // arithmetic itself happens in the generated performer.
             var descriptions = new Dictionary<LanguageShortName, string>
             {
                 {
-                    LanguageShortName.Arabic,
+                    LanguageShortName.Nl,
                     String.Format("Add {0}% margin to all sides of the image calculated based on the short edge",
                         marginPercent)
                 },
                 {
-                    LanguageShortName.Deu,
+                    LanguageShortName.De,
                     String.Format("Add {0}% margin to all sides of the image calculated based on the short edge",
                         marginPercent)
                 },
                 {
-                    LanguageShortName.English,
+                    LanguageShortName.En,
                     String.Format("Add {0}% margin to all sides of the image calculated based on the short edge",
                         marginPercent)
                 },
                 {
-                    LanguageShortName.Spa,
+                    LanguageShortName.Es,
                     String.Format("Add {0}% margin to all sides of the image calculated based on the short edge",
                         marginPercent)
                 },
                 {
-                    LanguageShortName.French,
+                    LanguageShortName.Fr,
                     String.Format("Add {0}% margin to all sides of the image calculated based on the short edge",
                         marginPercent)
                 },
                 {
-                    LanguageShortName.Korean,
+                    LanguageShortName.Pt,
                     String.Format("Add {0}% margin to all sides of the image calculated based on the short edge",
                         marginPercent)
                 },
                 {
-                    LanguageShortName.Russian,
+                    LanguageShortName.Ru,
                     String.Format(
                         "Добавить {0}% границу ко всем сторонам изображения, вычисленную по величине короткой стороны",
                         marginPercent)
                 },
                 {
-                    LanguageShortName.ShimpliedChinese,
+                    LanguageShortName.Uk,
                     String.Format("Add {0}% margin to all sides of the image calculated based on the short edge",
                         marginPercent)
                 }
@@ -280,57 +280,57 @@ namespace VelriNia.Manager.Managers
             // For example 800 gives "800px width".
             var names = new Dictionary<LanguageShortName, string>
             {
-                {LanguageShortName.Arabic, String.Format("{0}px width", width)},
-                {LanguageShortName.Deu, String.Format("{0}px width", width)},
-                {LanguageShortName.English, String.Format("{0}px width", width)},
-                {LanguageShortName.Spa, String.Format("{0}px width", width)},
-                {LanguageShortName.French, String.Format("{0}px width", width)},
-                {LanguageShortName.Korean, String.Format("{0}px width", width)},
-                {LanguageShortName.Russian, String.Format("{0}px в ширину", width)},
-                {LanguageShortName.ShimpliedChinese, String.Format("{0}px width", width)}
+                {LanguageShortName.Nl, String.Format("{0}px width", width)},
+                {LanguageShortName.De, String.Format("{0}px width", width)},
+                {LanguageShortName.En, String.Format("{0}px width", width)},
+                {LanguageShortName.Es, String.Format("{0}px width", width)},
+                {LanguageShortName.Fr, String.Format("{0}px width", width)},
+                {LanguageShortName.Pt, String.Format("{0}px width", width)},
+                {LanguageShortName.Ru, String.Format("{0}px в ширину", width)},
+                {LanguageShortName.Uk, String.Format("{0}px width", width)}
             };
             // The descriptions promise that the aspect ratio is kept, so the height follows from
             // the width. The computation lives in the generated performer.
             var descriptions = new Dictionary<LanguageShortName, string>
             {
                 {
-                    LanguageShortName.Arabic,
+                    LanguageShortName.Nl,
                     String.Format("Resize the image while keeping its aspect ratio to measure {0} pixels in width.",
                         width)
                 },
                 {
-                    LanguageShortName.Deu,
+                    LanguageShortName.De,
                     String.Format("Resize the image while keeping its aspect ratio to measure {0} pixels in width.",
                         width)
                 },
                 {
-                    LanguageShortName.English,
+                    LanguageShortName.En,
                     String.Format("Resize the image while keeping its aspect ratio to measure {0} pixels in width.",
                         width)
                 },
                 {
-                    LanguageShortName.Spa,
+                    LanguageShortName.Es,
                     String.Format("Resize the image while keeping its aspect ratio to measure {0} pixels in width.",
                         width)
                 },
                 {
-                    LanguageShortName.French,
+                    LanguageShortName.Fr,
                     String.Format("Resize the image while keeping its aspect ratio to measure {0} pixels in width.",
                         width)
                 },
                 {
-                    LanguageShortName.Korean,
+                    LanguageShortName.Pt,
                     String.Format("Resize the image while keeping its aspect ratio to measure {0} pixels in width.",
                         width)
                 },
                 {
-                    LanguageShortName.Russian,
+                    LanguageShortName.Ru,
                     String.Format(
                         "Изменить размер изображения до {0}px в ширину, сохряняя пропорции",
                         width)
                 },
                 {
-                    LanguageShortName.ShimpliedChinese,
+                    LanguageShortName.Uk,
                     String.Format("Resize the image while keeping its aspect ratio to measure {0} pixels in width.",
                         width)
                 }
@@ -366,55 +366,55 @@ namespace VelriNia.Manager.Managers
             // Labels are English except Russian.
             var names = new Dictionary<LanguageShortName, string>
             {
-                {LanguageShortName.Arabic, String.Format("to {0}%", scaleRatio)},
-                {LanguageShortName.Deu, String.Format("to {0}%", scaleRatio)},
-                {LanguageShortName.English, String.Format("to {0}%", scaleRatio)},
-                {LanguageShortName.Spa, String.Format("to {0}%", scaleRatio)},
-                {LanguageShortName.French, String.Format("to {0}%", scaleRatio)},
-                {LanguageShortName.Korean, String.Format("to {0}%", scaleRatio)},
-                {LanguageShortName.Russian, String.Format("до {0}%", scaleRatio)},
-                {LanguageShortName.ShimpliedChinese, String.Format("to {0}%", scaleRatio)}
+                {LanguageShortName.Nl, String.Format("to {0}%", scaleRatio)},
+                {LanguageShortName.De, String.Format("to {0}%", scaleRatio)},
+                {LanguageShortName.En, String.Format("to {0}%", scaleRatio)},
+                {LanguageShortName.Es, String.Format("to {0}%", scaleRatio)},
+                {LanguageShortName.Fr, String.Format("to {0}%", scaleRatio)},
+                {LanguageShortName.Pt, String.Format("to {0}%", scaleRatio)},
+                {LanguageShortName.Ru, String.Format("до {0}%", scaleRatio)},
+                {LanguageShortName.Uk, String.Format("to {0}%", scaleRatio)}
             };
             var descriptions = new Dictionary<LanguageShortName, string>
             {
                 {
-                    LanguageShortName.Arabic,
+                    LanguageShortName.Nl,
                     String.Format("Resize the image while keeping its aspect ratio to {0}% of the original",
                         scaleRatio)
                 },
                 {
-                    LanguageShortName.Deu,
+                    LanguageShortName.De,
                     String.Format("Resize the image while keeping its aspect ratio to {0}% of the original",
                         scaleRatio)
                 },
                 {
-                    LanguageShortName.English,
+                    LanguageShortName.En,
                     String.Format("Resize the image while keeping its aspect ratio to {0}% of the original",
                         scaleRatio)
                 },
                 {
-                    LanguageShortName.Spa,
+                    LanguageShortName.Es,
                     String.Format("Resize the image while keeping its aspect ratio to {0}% of the original",
                         scaleRatio)
                 },
                 {
-                    LanguageShortName.French,
+                    LanguageShortName.Fr,
                     String.Format("Resize the image while keeping its aspect ratio to {0}% of the original",
                         scaleRatio)
                 },
                 {
-                    LanguageShortName.Korean,
+                    LanguageShortName.Pt,
                     String.Format("Resize the image while keeping its aspect ratio to {0}% of the original",
                         scaleRatio)
                 },
                 {
-                    LanguageShortName.Russian,
+                    LanguageShortName.Ru,
                     String.Format(
                         "Изменить размер изображения до {0}% от оригинала, сохраняя пропорции",
                         scaleRatio)
                 },
                 {
-                    LanguageShortName.ShimpliedChinese,
+                    LanguageShortName.Uk,
                     String.Format("Resize the image while keeping its aspect ratio to {0}% of the original",
                         scaleRatio)
                 }
@@ -449,25 +449,25 @@ namespace VelriNia.Manager.Managers
             // Labels are English except Russian.
             var names = new Dictionary<LanguageShortName, string>
             {
-                {LanguageShortName.Arabic, "90 counter-clockwise"},
-                {LanguageShortName.Deu, "90 counter-clockwise"},
-                {LanguageShortName.English, "90 counter-clockwise"},
-                {LanguageShortName.Spa, "90 counter-clockwise"},
-                {LanguageShortName.French, "90 counter-clockwise"},
-                {LanguageShortName.Korean, "90 counter-clockwise"},
-                {LanguageShortName.Russian, "90 против часовой стрелки"},
-                {LanguageShortName.ShimpliedChinese, "90 counter-clockwise"}
+                {LanguageShortName.Nl, "90 counter-clockwise"},
+                {LanguageShortName.De, "90 counter-clockwise"},
+                {LanguageShortName.En, "90 counter-clockwise"},
+                {LanguageShortName.Es, "90 counter-clockwise"},
+                {LanguageShortName.Fr, "90 counter-clockwise"},
+                {LanguageShortName.Pt, "90 counter-clockwise"},
+                {LanguageShortName.Ru, "90 против часовой стрелки"},
+                {LanguageShortName.Uk, "90 counter-clockwise"}
             };
             var descriptions = new Dictionary<LanguageShortName, string>
             {
-                {LanguageShortName.Arabic, "Rotate 90 degrees to the left"},
-                {LanguageShortName.Deu, "Rotate 90 degrees to the left"},
-                {LanguageShortName.English, "Rotate 90 degrees to the left"},
-                {LanguageShortName.Spa, "Rotate 90 degrees to the left"},
-                {LanguageShortName.French, "Rotate 90 degrees to the left"},
-                {LanguageShortName.Korean, "Rotate 90 degrees to the left"},
-                {LanguageShortName.Russian, "Повернуть на 90 градусов влево"},
-                {LanguageShortName.ShimpliedChinese, "Rotate 90 degrees to the left"}
+                {LanguageShortName.Nl, "Rotate 90 degrees to the left"},
+                {LanguageShortName.De, "Rotate 90 degrees to the left"},
+                {LanguageShortName.En, "Rotate 90 degrees to the left"},
+                {LanguageShortName.Es, "Rotate 90 degrees to the left"},
+                {LanguageShortName.Fr, "Rotate 90 degrees to the left"},
+                {LanguageShortName.Pt, "Rotate 90 degrees to the left"},
+                {LanguageShortName.Ru, "Повернуть на 90 градусов влево"},
+                {LanguageShortName.Uk, "Rotate 90 degrees to the left"}
             };
             // This name is fixed, unlike the parameterised factories above.
             var name = "ImageRotateLeft90";
@@ -500,25 +500,25 @@ namespace VelriNia.Manager.Managers
         {
             var names = new Dictionary<LanguageShortName, string>
             {
-                {LanguageShortName.Arabic, "90 clockwise"},
-                {LanguageShortName.Deu, "90 clockwise"},
-                {LanguageShortName.English, "90 clockwise"},
-                {LanguageShortName.Spa, "90 clockwise"},
-                {LanguageShortName.French, "90 clockwise"},
-                {LanguageShortName.Korean, "90 clockwise"},
-                {LanguageShortName.Russian, "90 по часовой стрелке"},
-                {LanguageShortName.ShimpliedChinese, "90 clockwise"}
+                {LanguageShortName.Nl, "90 clockwise"},
+                {LanguageShortName.De, "90 clockwise"},
+                {LanguageShortName.En, "90 clockwise"},
+                {LanguageShortName.Es, "90 clockwise"},
+                {LanguageShortName.Fr, "90 clockwise"},
+                {LanguageShortName.Pt, "90 clockwise"},
+                {LanguageShortName.Ru, "90 по часовой стрелке"},
+                {LanguageShortName.Uk, "90 clockwise"}
             };
             var descriptions = new Dictionary<LanguageShortName, string>
             {
-                {LanguageShortName.Arabic, "Rotate 90 degrees to the right"},
-                {LanguageShortName.Deu, "Rotate 90 degrees to the right"},
-                {LanguageShortName.English, "Rotate 90 degrees to the right"},
-                {LanguageShortName.Spa, "Rotate 90 degrees to the right"},
-                {LanguageShortName.French, "Rotate 90 degrees to the right"},
-                {LanguageShortName.Korean, "Rotate 90 degrees to the right"},
-                {LanguageShortName.Russian, "Повернуть на 90 градусов в право"},
-                {LanguageShortName.ShimpliedChinese, "Rotate 90 degrees to the right"}
+                {LanguageShortName.Nl, "Rotate 90 degrees to the right"},
+                {LanguageShortName.De, "Rotate 90 degrees to the right"},
+                {LanguageShortName.En, "Rotate 90 degrees to the right"},
+                {LanguageShortName.Es, "Rotate 90 degrees to the right"},
+                {LanguageShortName.Fr, "Rotate 90 degrees to the right"},
+                {LanguageShortName.Pt, "Rotate 90 degrees to the right"},
+                {LanguageShortName.Ru, "Повернуть на 90 градусов в право"},
+                {LanguageShortName.Uk, "Rotate 90 degrees to the right"}
             };
             // This name is fixed.
             var name = "ImageRotateRight90";
@@ -550,25 +550,25 @@ namespace VelriNia.Manager.Managers
         {
             var names = new Dictionary<LanguageShortName, string>
             {
-                {LanguageShortName.Arabic, "Vertical"},
-                {LanguageShortName.Deu, "Vertical"},
-                {LanguageShortName.English, "Vertical"},
-                {LanguageShortName.Spa, "Vertical"},
-                {LanguageShortName.French, "Vertical"},
-                {LanguageShortName.Korean, "Vertical"},
-                {LanguageShortName.Russian, "Вертикально"},
-                {LanguageShortName.ShimpliedChinese, "Vertical"}
+                {LanguageShortName.Nl, "Vertical"},
+                {LanguageShortName.De, "Vertical"},
+                {LanguageShortName.En, "Vertical"},
+                {LanguageShortName.Es, "Vertical"},
+                {LanguageShortName.Fr, "Vertical"},
+                {LanguageShortName.Pt, "Vertical"},
+                {LanguageShortName.Ru, "Вертикально"},
+                {LanguageShortName.Uk, "Vertical"}
             };
             var descriptions = new Dictionary<LanguageShortName, string>
             {
-                {LanguageShortName.Arabic, "Flip image vertical"},
-                {LanguageShortName.Deu, "Flip image vertical"},
-                {LanguageShortName.English, "Flip image vertical"},
-                {LanguageShortName.Spa, "Flip image vertical"},
-                {LanguageShortName.French, "Flip image vertical"},
-                {LanguageShortName.Korean, "Flip image vertical"},
-                {LanguageShortName.Russian, "Отразить изображение вертикально"},
-                {LanguageShortName.ShimpliedChinese, "Flip image vertical"}
+                {LanguageShortName.Nl, "Flip image vertical"},
+                {LanguageShortName.De, "Flip image vertical"},
+                {LanguageShortName.En, "Flip image vertical"},
+                {LanguageShortName.Es, "Flip image vertical"},
+                {LanguageShortName.Fr, "Flip image vertical"},
+                {LanguageShortName.Pt, "Flip image vertical"},
+                {LanguageShortName.Ru, "Отразить изображение вертикально"},
+                {LanguageShortName.Uk, "Flip image vertical"}
             };
             // This name is fixed.
             var name = "ImageFlipVertical";
@@ -601,25 +601,25 @@ namespace VelriNia.Manager.Managers
         {
             var names = new Dictionary<LanguageShortName, string>
             {
-                {LanguageShortName.Arabic, "Horizontal"},
-                {LanguageShortName.Deu, "Horizontal"},
-                {LanguageShortName.English, "Horizontal"},
-                {LanguageShortName.Spa, "Horizontal"},
-                {LanguageShortName.French, "Horizontal"},
-                {LanguageShortName.Korean, "Horizontal"},
-                {LanguageShortName.Russian, "Горизонтально"},
-                {LanguageShortName.ShimpliedChinese, "Horizontal"}
+                {LanguageShortName.Nl, "Horizontal"},
+                {LanguageShortName.De, "Horizontal"},
+                {LanguageShortName.En, "Horizontal"},
+                {LanguageShortName.Es, "Horizontal"},
+                {LanguageShortName.Fr, "Horizontal"},
+                {LanguageShortName.Pt, "Horizontal"},
+                {LanguageShortName.Ru, "Горизонтально"},
+                {LanguageShortName.Uk, "Horizontal"}
             };
             var descriptions = new Dictionary<LanguageShortName, string>
             {
-                {LanguageShortName.Arabic, "Flip image horizontal"},
-                {LanguageShortName.Deu, "Flip image horizontal"},
-                {LanguageShortName.English, "Flip image horizontal"},
-                {LanguageShortName.Spa, "Flip image horizontal"},
-                {LanguageShortName.French, "Flip image horizontal"},
-                {LanguageShortName.Korean, "Flip image horizontal"},
-                {LanguageShortName.Russian, "Отразить изображение горизонтально"},
-                {LanguageShortName.ShimpliedChinese, "Flip image horizontal"}
+                {LanguageShortName.Nl, "Flip image horizontal"},
+                {LanguageShortName.De, "Flip image horizontal"},
+                {LanguageShortName.En, "Flip image horizontal"},
+                {LanguageShortName.Es, "Flip image horizontal"},
+                {LanguageShortName.Fr, "Flip image horizontal"},
+                {LanguageShortName.Pt, "Flip image horizontal"},
+                {LanguageShortName.Ru, "Отразить изображение горизонтально"},
+                {LanguageShortName.Uk, "Flip image horizontal"}
             };
             // This name is fixed.
             var name = "ImageFlipHorizontal";

@@ -14,27 +14,27 @@ namespace VelriNia.Manager.Managers
             // elsewhere needs an entry in each dictionary of every factory here to have a label.
             Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, "Encode HTML" },
-                { LanguageShortName.es, "Encode HTML" },
-                { LanguageShortName.fr, "Encode HTML" },
-                { LanguageShortName.li, "Encode HTML" },
-                { LanguageShortName.ms, "Encode HTML" },
-                { LanguageShortName.pl, "Encode HTML" },
-                { LanguageShortName.ru, "Кодировать HTML" },
-                { LanguageShortName.uk, "Кодувати HTML" }
+                { LanguageShortName.En, "Encode HTML" },
+                { LanguageShortName.Es, "Encode HTML" },
+                { LanguageShortName.Fr, "Encode HTML" },
+                { LanguageShortName.De, "Encode HTML" },
+                { LanguageShortName.Nl, "Encode HTML" },
+                { LanguageShortName.Pt, "Encode HTML" },
+                { LanguageShortName.Ru, "Кодировать HTML" },
+                { LanguageShortName.Uk, "Кодувати HTML" }
             };
             // Search text is kept separate from display text, so a factory can give a longer
             // searchable description. The expression and upload actions do this.
             Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, "Encode HTML" },
-                { LanguageShortName.es, "Encode HTML" },
-                { LanguageShortName.fr, "Encode HTML" },
-                { LanguageShortName.li, "Encode HTML" },
-                { LanguageShortName.ms, "Encode HTML" },
-                { LanguageShortName.pl, "Encode HTML" },
-                { LanguageShortName.ru, "Кодировать HTML" },
-                { LanguageShortName.uk, "Кодувати HTML" }
+                { LanguageShortName.En, "Encode HTML" },
+                { LanguageShortName.Es, "Encode HTML" },
+                { LanguageShortName.Fr, "Encode HTML" },
+                { LanguageShortName.De, "Encode HTML" },
+                { LanguageShortName.Nl, "Encode HTML" },
+                { LanguageShortName.Pt, "Encode HTML" },
+                { LanguageShortName.Ru, "Кодировать HTML" },
+                { LanguageShortName.Uk, "Кодувати HTML" }
             };
             string performerName = "TextHtmlEncode";
             // One generator serves both directions. The boolean selects the direction: true here
@@ -44,31 +44,31 @@ namespace VelriNia.Manager.Managers
                 return null;
             // The action gets its own Bitmap wrapping the resource icon. It accepts only plain
             // single-line and multiline text entries and is stamped with the creation time.
-            return new CopyMenuAction(new Bitmap(Properties.Resources.encode_icon_20x20), id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.DefaultText, EntryType.DefaultMultilineText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.Undefined);
+            return new CopyMenuAction(new Bitmap(Properties.Resources.encode_icon_20x20), id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.Text, EntryType.UnicodeText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.Undefined);
         }
         private static CopyMenuAction CreateCopyMenuActionTextHtmlDecode(int id, bool disabled)
         {
             Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, "Decode HTML" },
-                { LanguageShortName.es, "Decode HTML" },
-                { LanguageShortName.fr, "Decode HTML" },
-                { LanguageShortName.li, "Decode HTML" },
-                { LanguageShortName.ms, "Decode HTML" },
-                { LanguageShortName.pl, "Decode HTML" },
-                { LanguageShortName.ru, "Декодировать HTML" },
-                { LanguageShortName.uk, "Декодувати HTML" }
+                { LanguageShortName.En, "Decode HTML" },
+                { LanguageShortName.Es, "Decode HTML" },
+                { LanguageShortName.Fr, "Decode HTML" },
+                { LanguageShortName.De, "Decode HTML" },
+                { LanguageShortName.Nl, "Decode HTML" },
+                { LanguageShortName.Pt, "Decode HTML" },
+                { LanguageShortName.Ru, "Декодировать HTML" },
+                { LanguageShortName.Uk, "Декодувати HTML" }
             };
             Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, "Decode HTML" },
-                { LanguageShortName.es, "Decode HTML" },
-                { LanguageShortName.fr, "Decode HTML" },
-                { LanguageShortName.li, "Decode HTML" },
-                { LanguageShortName.ms, "Decode HTML" },
-                { LanguageShortName.pl, "Decode HTML" },
-                { LanguageShortName.ru, "Декодировать HTML" },
-                { LanguageShortName.uk, "Декодувати HTML" }
+                { LanguageShortName.En, "Decode HTML" },
+                { LanguageShortName.Es, "Decode HTML" },
+                { LanguageShortName.Fr, "Decode HTML" },
+                { LanguageShortName.De, "Decode HTML" },
+                { LanguageShortName.Nl, "Decode HTML" },
+                { LanguageShortName.Pt, "Decode HTML" },
+                { LanguageShortName.Ru, "Декодировать HTML" },
+                { LanguageShortName.Uk, "Декодувати HTML" }
             };
             string performerName = "TextHtmlDecode";
             // This is the false branch of the shared encode/decode generator, which produces the
@@ -78,33 +78,33 @@ namespace VelriNia.Manager.Managers
                 return null;
             // This mirrors the encode action, so both stay interchangeable in the menu apart from
             // icon, labels and direction.
-            return new CopyMenuAction(new Bitmap(Properties.Resources.decode_icon_20x20), id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.DefaultText, EntryType.DefaultMultilineText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.Undefined);
+            return new CopyMenuAction(new Bitmap(Properties.Resources.decode_icon_20x20), id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.Text, EntryType.UnicodeText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.Undefined);
         }
         private static CopyMenuAction CreateCopyMenuActionTextCalculateMathematicalExpression(int id, bool disabled)
         {
             Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, "Calculate mathematical expression" },
-                { LanguageShortName.es, "Calculate mathematical expression" },
-                { LanguageShortName.fr, "Calculate mathematical expression" },
-                { LanguageShortName.li, "Calculate mathematical expression" },
-                { LanguageShortName.ms, "Calculate mathematical expression" },
-                { LanguageShortName.pl, "Calculate mathematical expression" },
-                { LanguageShortName.ru, "Рассчитать математическое выражение" },
-                { LanguageShortName.uk, "Розрахувати математичний вираз" }
+                { LanguageShortName.En, "Calculate mathematical expression" },
+                { LanguageShortName.Es, "Calculate mathematical expression" },
+                { LanguageShortName.Fr, "Calculate mathematical expression" },
+                { LanguageShortName.De, "Calculate mathematical expression" },
+                { LanguageShortName.Nl, "Calculate mathematical expression" },
+                { LanguageShortName.Pt, "Calculate mathematical expression" },
+                { LanguageShortName.Ru, "Рассчитать математическое выражение" },
+                { LanguageShortName.Uk, "Розрахувати математичний вираз" }
             };
             // The searchable description states the precondition: a result comes only when the
             // selection is a simple equation.
             Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, "Calculates result if the selected text is a simple equation" },
-                { LanguageShortName.es, "Calculates result if the selected text is a simple equation" },
-                { LanguageShortName.fr, "Calculates result if the selected text is a simple equation" },
-                { LanguageShortName.li, "Calculates result if the selected text is a simple equation" },
-                { LanguageShortName.ms, "Calculates result if the selected text is a simple equation" },
-                { LanguageShortName.pl, "Calculates result if the selected text is a simple equation" },
-                { LanguageShortName.ru, "Вычисляет результат, если выделенный текст является простым уравнением" },
-                { LanguageShortName.uk, "Обчислює результат, якщо вибраний текст є простим рівнянням" }
+                { LanguageShortName.En, "Calculates result if the selected text is a simple equation" },
+                { LanguageShortName.Es, "Calculates result if the selected text is a simple equation" },
+                { LanguageShortName.Fr, "Calculates result if the selected text is a simple equation" },
+                { LanguageShortName.De, "Calculates result if the selected text is a simple equation" },
+                { LanguageShortName.Nl, "Calculates result if the selected text is a simple equation" },
+                { LanguageShortName.Pt, "Calculates result if the selected text is a simple equation" },
+                { LanguageShortName.Ru, "Вычисляет результат, если выделенный текст является простым уравнением" },
+                { LanguageShortName.Uk, "Обчислює результат, якщо вибраний текст є простим рівнянням" }
             };
             string performerName = "CalculateMathematicalExpression";
             // The expression generator takes no URL or flag. Only the performer name ties the
@@ -114,7 +114,7 @@ namespace VelriNia.Manager.Managers
                 return null;
             // GroupId places this action with the other selection-analysis actions, separate from
             // the search and translate groups.
-            return new CopyMenuAction(new Bitmap(Properties.Resources.calculator_icon_20x20), id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.DefaultText, EntryType.DefaultMultilineText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.Undefined) { GroupId = "AnalyzeSelectionGroup" };
+            return new CopyMenuAction(new Bitmap(Properties.Resources.calculator_icon_20x20), id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.Text, EntryType.UnicodeText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.Undefined) { GroupId = "AnalyzeSelectionGroup" };
         }
         private static CopyMenuAction CreateCopyMenuActionTextSearch(int id, bool disabled, SearchProvider searchProvider)
         {
@@ -133,27 +133,27 @@ namespace VelriNia.Manager.Managers
             // untranslated.
             Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, searchProvider.Name },
-                { LanguageShortName.es, searchProvider.Name },
-                { LanguageShortName.fr, searchProvider.Name },
-                { LanguageShortName.li, searchProvider.Name },
-                { LanguageShortName.ms, searchProvider.Name },
-                { LanguageShortName.pl, searchProvider.Name },
-                { LanguageShortName.ru, searchProvider.Name },
-                { LanguageShortName.uk, searchProvider.Name }
+                { LanguageShortName.En, searchProvider.Name },
+                { LanguageShortName.Es, searchProvider.Name },
+                { LanguageShortName.Fr, searchProvider.Name },
+                { LanguageShortName.De, searchProvider.Name },
+                { LanguageShortName.Nl, searchProvider.Name },
+                { LanguageShortName.Pt, searchProvider.Name },
+                { LanguageShortName.Ru, searchProvider.Name },
+                { LanguageShortName.Uk, searchProvider.Name }
             };
             // Search text prefixes a per-language word to the provider name, for example "Search -
             // " followed by the name.
             Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, "Search - " + searchProvider.Name },
-                { LanguageShortName.es, "Search - " + searchProvider.Name },
-                { LanguageShortName.fr, "Buscar - " + searchProvider.Name },
-                { LanguageShortName.li, "Chercher - " + searchProvider.Name },
-                { LanguageShortName.ms, "Zoeken - " + searchProvider.Name },
-                { LanguageShortName.pl, "Procurar - " + searchProvider.Name },
-                { LanguageShortName.ru, "Поиск - " + searchProvider.Name },
-                { LanguageShortName.uk, "Пошук - " + searchProvider.Name }
+                { LanguageShortName.En, "Search - " + searchProvider.Name },
+                { LanguageShortName.Es, "Search - " + searchProvider.Name },
+                { LanguageShortName.Fr, "Buscar - " + searchProvider.Name },
+                { LanguageShortName.De, "Chercher - " + searchProvider.Name },
+                { LanguageShortName.Nl, "Zoeken - " + searchProvider.Name },
+                { LanguageShortName.Pt, "Procurar - " + searchProvider.Name },
+                { LanguageShortName.Ru, "Поиск - " + searchProvider.Name },
+                { LanguageShortName.Uk, "Пошук - " + searchProvider.Name }
             };
             // The provider name is appended so that two search providers yield distinct performer
             // names, for example "TextSearch" plus a provider name.
@@ -167,7 +167,7 @@ namespace VelriNia.Manager.Managers
                 return null;
             // All search actions share "SearchGroup" and the TextUploadService mission, so they
             // are grouped and classified together whatever their provider.
-            return new CopyMenuAction(searchProvider.Icon, id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.DefaultText, EntryType.DefaultMultilineText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.TextUploadService) { GroupId = "SearchGroup" };
+            return new CopyMenuAction(searchProvider.Icon, id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.Text, EntryType.UnicodeText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.TextUploadService) { GroupId = "SearchGroup" };
         }
         /// <summary>
         /// Same shape as the search builder above, but the action is tagged
@@ -178,25 +178,25 @@ namespace VelriNia.Manager.Managers
         {
             Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, searchProvider.Name },
-                { LanguageShortName.es, searchProvider.Name },
-                { LanguageShortName.fr, searchProvider.Name },
-                { LanguageShortName.li, searchProvider.Name },
-                { LanguageShortName.ms, searchProvider.Name },
-                { LanguageShortName.pl, searchProvider.Name },
-                { LanguageShortName.ru, searchProvider.Name },
-                { LanguageShortName.uk, searchProvider.Name }
+                { LanguageShortName.En, searchProvider.Name },
+                { LanguageShortName.Es, searchProvider.Name },
+                { LanguageShortName.Fr, searchProvider.Name },
+                { LanguageShortName.De, searchProvider.Name },
+                { LanguageShortName.Nl, searchProvider.Name },
+                { LanguageShortName.Pt, searchProvider.Name },
+                { LanguageShortName.Ru, searchProvider.Name },
+                { LanguageShortName.Uk, searchProvider.Name }
             };
             Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, "Search - " + searchProvider.Name },
-                { LanguageShortName.es, "Search - " + searchProvider.Name },
-                { LanguageShortName.fr, "Buscar - " + searchProvider.Name },
-                { LanguageShortName.li, "Chercher - " + searchProvider.Name },
-                { LanguageShortName.ms, "Zoeken - " + searchProvider.Name },
-                { LanguageShortName.pl, "Procurar - " + searchProvider.Name },
-                { LanguageShortName.ru, "Поиск - " + searchProvider.Name },
-                { LanguageShortName.uk, "Пошук - " + searchProvider.Name }
+                { LanguageShortName.En, "Search - " + searchProvider.Name },
+                { LanguageShortName.Es, "Search - " + searchProvider.Name },
+                { LanguageShortName.Fr, "Buscar - " + searchProvider.Name },
+                { LanguageShortName.De, "Chercher - " + searchProvider.Name },
+                { LanguageShortName.Nl, "Zoeken - " + searchProvider.Name },
+                { LanguageShortName.Pt, "Procurar - " + searchProvider.Name },
+                { LanguageShortName.Ru, "Поиск - " + searchProvider.Name },
+                { LanguageShortName.Uk, "Пошук - " + searchProvider.Name }
             };
             // This uses the same naming scheme as the other search builder. The same provider
             // passed to both builders would give equal performer names.
@@ -206,7 +206,7 @@ namespace VelriNia.Manager.Managers
                 return null;
             // This uses the same group and mission as the C# search builder, so JScript and C#
             // search actions sit side by side.
-            return new CopyMenuAction(searchProvider.Icon, id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.JScript, new EntryType[] { EntryType.DefaultText, EntryType.DefaultMultilineText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.TextUploadService) { GroupId = "SearchGroup" };
+            return new CopyMenuAction(searchProvider.Icon, id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.JScript, new EntryType[] { EntryType.Text, EntryType.UnicodeText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.TextUploadService) { GroupId = "SearchGroup" };
         }
         /// <summary>
         /// The WHOIS action takes only its URL from the provider. Its labels are fixed text, unlike
@@ -216,25 +216,25 @@ namespace VelriNia.Manager.Managers
         {
             Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, "WHOIS search: DomainTools" },
-                { LanguageShortName.es, "WHOIS search: DomainTools" },
-                { LanguageShortName.fr, "WHOIS search: DomainTools" },
-                { LanguageShortName.li, "WHOIS search: DomainTools" },
-                { LanguageShortName.ms, "WHOIS search: DomainTools" },
-                { LanguageShortName.pl, "WHOIS search: DomainTools" },
-                { LanguageShortName.ru, "WHOIS search: DomainTools" },
-                { LanguageShortName.uk, "WHOIS search: DomainTools" }
+                { LanguageShortName.En, "WHOIS search: DomainTools" },
+                { LanguageShortName.Es, "WHOIS search: DomainTools" },
+                { LanguageShortName.Fr, "WHOIS search: DomainTools" },
+                { LanguageShortName.De, "WHOIS search: DomainTools" },
+                { LanguageShortName.Nl, "WHOIS search: DomainTools" },
+                { LanguageShortName.Pt, "WHOIS search: DomainTools" },
+                { LanguageShortName.Ru, "WHOIS search: DomainTools" },
+                { LanguageShortName.Uk, "WHOIS search: DomainTools" }
             };
             Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, "Look up the WHOIS information with DomainTools" },
-                { LanguageShortName.es, "Look up the WHOIS information with DomainTools" },
-                { LanguageShortName.fr, "Look up the WHOIS information with DomainTools" },
-                { LanguageShortName.li, "Look up the WHOIS information with DomainTools" },
-                { LanguageShortName.ms, "Look up the WHOIS information with DomainTools" },
-                { LanguageShortName.pl, "Look up the WHOIS information with DomainTools" },
-                { LanguageShortName.ru, "Look up the WHOIS information with DomainTools" },
-                { LanguageShortName.uk, "Look up the WHOIS information with DomainTools" }
+                { LanguageShortName.En, "Look up the WHOIS information with DomainTools" },
+                { LanguageShortName.Es, "Look up the WHOIS information with DomainTools" },
+                { LanguageShortName.Fr, "Look up the WHOIS information with DomainTools" },
+                { LanguageShortName.De, "Look up the WHOIS information with DomainTools" },
+                { LanguageShortName.Nl, "Look up the WHOIS information with DomainTools" },
+                { LanguageShortName.Pt, "Look up the WHOIS information with DomainTools" },
+                { LanguageShortName.Ru, "Look up the WHOIS information with DomainTools" },
+                { LanguageShortName.Uk, "Look up the WHOIS information with DomainTools" }
             };
             string performerName = "WhoisSearchDomaintools" + searchProvider.Name;
             // The provider URL is baked into the generated JScript, so a changed URL needs the
@@ -244,7 +244,7 @@ namespace VelriNia.Manager.Managers
                 return null;
             // Unlike the search and translate actions, this one passes true in the flag after
             // performerName, and it sets no GroupId.
-            return new CopyMenuAction(searchProvider.Icon, id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.JScript, new EntryType[] { EntryType.DefaultText, EntryType.DefaultMultilineText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, true, CopyMenuActionMission.TextUploadService);
+            return new CopyMenuAction(searchProvider.Icon, id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.JScript, new EntryType[] { EntryType.Text, EntryType.UnicodeText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, true, CopyMenuActionMission.TextUploadService);
         }
         /// <summary>
         /// Structured like the DomainTools factory above. Only the labels, the generator call and
@@ -254,25 +254,25 @@ namespace VelriNia.Manager.Managers
         {
             Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, "WHOIS search: Epik" },
-                { LanguageShortName.es, "WHOIS search: Epik" },
-                { LanguageShortName.fr, "WHOIS search: Epik" },
-                { LanguageShortName.li, "WHOIS search: Epik" },
-                { LanguageShortName.ms, "WHOIS search: Epik" },
-                { LanguageShortName.pl, "WHOIS search: Epik" },
-                { LanguageShortName.ru, "WHOIS search: Epik" },
-                { LanguageShortName.uk, "WHOIS search: Epik" }
+                { LanguageShortName.En, "WHOIS search: Epik" },
+                { LanguageShortName.Es, "WHOIS search: Epik" },
+                { LanguageShortName.Fr, "WHOIS search: Epik" },
+                { LanguageShortName.De, "WHOIS search: Epik" },
+                { LanguageShortName.Nl, "WHOIS search: Epik" },
+                { LanguageShortName.Pt, "WHOIS search: Epik" },
+                { LanguageShortName.Ru, "WHOIS search: Epik" },
+                { LanguageShortName.Uk, "WHOIS search: Epik" }
             };
             Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, "Look up the WHOIS information with Epik" },
-                { LanguageShortName.es, "Look up the WHOIS information with Epik" },
-                { LanguageShortName.fr, "Look up the WHOIS information with Epik" },
-                { LanguageShortName.li, "Look up the WHOIS information with Epik" },
-                { LanguageShortName.ms, "Look up the WHOIS information with Epik" },
-                { LanguageShortName.pl, "Look up the WHOIS information with Epik" },
-                { LanguageShortName.ru, "Look up the WHOIS information with Epik" },
-                { LanguageShortName.uk, "Look up the WHOIS information with Epik" }
+                { LanguageShortName.En, "Look up the WHOIS information with Epik" },
+                { LanguageShortName.Es, "Look up the WHOIS information with Epik" },
+                { LanguageShortName.Fr, "Look up the WHOIS information with Epik" },
+                { LanguageShortName.De, "Look up the WHOIS information with Epik" },
+                { LanguageShortName.Nl, "Look up the WHOIS information with Epik" },
+                { LanguageShortName.Pt, "Look up the WHOIS information with Epik" },
+                { LanguageShortName.Ru, "Look up the WHOIS information with Epik" },
+                { LanguageShortName.Uk, "Look up the WHOIS information with Epik" }
             };
             string performerName = "WhoisSearchEpik" + searchProvider.Name;
             // The provider URL is passed to the Epik-specific JScript generator, not to the shared
@@ -281,7 +281,7 @@ namespace VelriNia.Manager.Managers
             if (performer == null)
                 return null;
             // Mirrors the DomainTools action, with the same flag set to true and no group.
-            return new CopyMenuAction(searchProvider.Icon, id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.JScript, new EntryType[] { EntryType.DefaultText, EntryType.DefaultMultilineText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, true, CopyMenuActionMission.TextUploadService);
+            return new CopyMenuAction(searchProvider.Icon, id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.JScript, new EntryType[] { EntryType.Text, EntryType.UnicodeText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, true, CopyMenuActionMission.TextUploadService);
         }
         /// <summary>
         /// Translation reuses the generic C# text-search performer. The provider's URL alone
@@ -291,25 +291,25 @@ namespace VelriNia.Manager.Managers
         {
             Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, searchProvider.Name },
-                { LanguageShortName.es, searchProvider.Name },
-                { LanguageShortName.fr, searchProvider.Name },
-                { LanguageShortName.li, searchProvider.Name },
-                { LanguageShortName.ms, searchProvider.Name },
-                { LanguageShortName.pl, searchProvider.Name },
-                { LanguageShortName.ru, searchProvider.Name },
-                { LanguageShortName.uk, searchProvider.Name }
+                { LanguageShortName.En, searchProvider.Name },
+                { LanguageShortName.Es, searchProvider.Name },
+                { LanguageShortName.Fr, searchProvider.Name },
+                { LanguageShortName.De, searchProvider.Name },
+                { LanguageShortName.Nl, searchProvider.Name },
+                { LanguageShortName.Pt, searchProvider.Name },
+                { LanguageShortName.Ru, searchProvider.Name },
+                { LanguageShortName.Uk, searchProvider.Name }
             };
             Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, "Translate - " + searchProvider.Name },
-                { LanguageShortName.es, "Translate - " + searchProvider.Name },
-                { LanguageShortName.fr, "Translate - " + searchProvider.Name },
-                { LanguageShortName.li, "Translate - " + searchProvider.Name },
-                { LanguageShortName.ms, "Translate - " + searchProvider.Name },
-                { LanguageShortName.pl, "Translate - " + searchProvider.Name },
-                { LanguageShortName.ru, "Перевести - " + searchProvider.Name },
-                { LanguageShortName.uk, "Перекласти - " + searchProvider.Name }
+                { LanguageShortName.En, "Translate - " + searchProvider.Name },
+                { LanguageShortName.Es, "Translate - " + searchProvider.Name },
+                { LanguageShortName.Fr, "Translate - " + searchProvider.Name },
+                { LanguageShortName.De, "Translate - " + searchProvider.Name },
+                { LanguageShortName.Nl, "Translate - " + searchProvider.Name },
+                { LanguageShortName.Pt, "Translate - " + searchProvider.Name },
+                { LanguageShortName.Ru, "Перевести - " + searchProvider.Name },
+                { LanguageShortName.Uk, "Перекласти - " + searchProvider.Name }
             };
             // The provider name is appended so that several translate providers get distinct
             // performer names.
@@ -321,7 +321,7 @@ namespace VelriNia.Manager.Managers
                 return null;
             // "TranslateGroup" keeps translate providers together and apart from "SearchGroup",
             // even though both use the TextUploadService mission.
-            return new CopyMenuAction(searchProvider.Icon, id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.DefaultText, EntryType.DefaultMultilineText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.TextUploadService) { GroupId = "TranslateGroup" };
+            return new CopyMenuAction(searchProvider.Icon, id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.Text, EntryType.UnicodeText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.TextUploadService) { GroupId = "TranslateGroup" };
         }
         /// <summary>
         /// The social-network post is built as a text-search performer pointed at the provider URL.
@@ -331,25 +331,25 @@ namespace VelriNia.Manager.Managers
         {
             Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, "Tweet it - " + searchProvider.Name },
-                { LanguageShortName.es, "Tweet it - " + searchProvider.Name },
-                { LanguageShortName.fr, "Tweet it - " + searchProvider.Name },
-                { LanguageShortName.li, "Tweet it - " + searchProvider.Name },
-                { LanguageShortName.ms, "Tweet it - " + searchProvider.Name },
-                { LanguageShortName.pl, "Tweet it - " + searchProvider.Name },
-                { LanguageShortName.ru, "Tweet it - " + searchProvider.Name },
-                { LanguageShortName.uk, "Tweet it - " + searchProvider.Name }
+                { LanguageShortName.En, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.Es, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.Fr, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.De, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.Nl, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.Pt, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.Ru, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.Uk, "Tweet it - " + searchProvider.Name }
             };
             Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, "Tweet it - " + searchProvider.Name },
-                { LanguageShortName.es, "Tweet it - " + searchProvider.Name },
-                { LanguageShortName.fr, "Tweet it - " + searchProvider.Name },
-                { LanguageShortName.li, "Tweet it - " + searchProvider.Name },
-                { LanguageShortName.ms, "Tweet it - " + searchProvider.Name },
-                { LanguageShortName.pl, "Tweet it - " + searchProvider.Name },
-                { LanguageShortName.ru, "Tweet it - " + searchProvider.Name },
-                { LanguageShortName.uk, "Tweet it - " + searchProvider.Name }
+                { LanguageShortName.En, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.Es, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.Fr, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.De, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.Nl, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.Pt, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.Ru, "Tweet it - " + searchProvider.Name },
+                { LanguageShortName.Uk, "Tweet it - " + searchProvider.Name }
             };
             string performerName = ("TextTwitter") + searchProvider.Name;
             // Again the shared C# search generator, with the URL the only thing that changes the
@@ -358,7 +358,7 @@ namespace VelriNia.Manager.Managers
             if (performer == null)
                 return null;
             // No GroupId is set, so this action stays outside the search and translate groups.
-            return new CopyMenuAction(searchProvider.Icon, id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.DefaultText, EntryType.DefaultMultilineText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.TextUploadService);
+            return new CopyMenuAction(searchProvider.Icon, id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.Text, EntryType.UnicodeText }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.TextUploadService);
         }
         /// <summary>
         /// The upload action is the only one here that works on images rather than text.
@@ -367,25 +367,25 @@ namespace VelriNia.Manager.Managers
         {
             Dictionary<LanguageShortName, string> displayTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, "Send to Imgur" },
-                { LanguageShortName.es, "Send to Imgur" },
-                { LanguageShortName.fr, "Send to Imgur" },
-                { LanguageShortName.li, "Send to Imgur" },
-                { LanguageShortName.ms, "Send to Imgur" },
-                { LanguageShortName.pl, "Send to Imgur" },
-                { LanguageShortName.ru, "Отправить в Imgur" },
-                { LanguageShortName.uk, "Надіслати в Imgur" }
+                { LanguageShortName.En, "Send to Imgur" },
+                { LanguageShortName.Es, "Send to Imgur" },
+                { LanguageShortName.Fr, "Send to Imgur" },
+                { LanguageShortName.De, "Send to Imgur" },
+                { LanguageShortName.Nl, "Send to Imgur" },
+                { LanguageShortName.Pt, "Send to Imgur" },
+                { LanguageShortName.Ru, "Отправить в Imgur" },
+                { LanguageShortName.Uk, "Надіслати в Imgur" }
             };
             Dictionary<LanguageShortName, string> searchTextPairs = new Dictionary<LanguageShortName, string>()
             {
-                { LanguageShortName.EN, "Upload to Imgur and copy URL" },
-                { LanguageShortName.es, "Upload to Imgur and copy URL" },
-                { LanguageShortName.fr, "Upload to Imgur and copy URL" },
-                { LanguageShortName.li, "Upload to Imgur and copy URL" },
-                { LanguageShortName.ms, "Upload to Imgur and copy URL" },
-                { LanguageShortName.pl, "Upload to Imgur and copy URL" },
-                { LanguageShortName.ru, "Отправить в Imgur и скопировать URL" },
-                { LanguageShortName.uk, "Upload to Imgur and copy URL" }
+                { LanguageShortName.En, "Upload to Imgur and copy URL" },
+                { LanguageShortName.Es, "Upload to Imgur and copy URL" },
+                { LanguageShortName.Fr, "Upload to Imgur and copy URL" },
+                { LanguageShortName.De, "Upload to Imgur and copy URL" },
+                { LanguageShortName.Nl, "Upload to Imgur and copy URL" },
+                { LanguageShortName.Pt, "Upload to Imgur and copy URL" },
+                { LanguageShortName.Ru, "Отправить в Imgur и скопировать URL" },
+                { LanguageShortName.Uk, "Upload to Imgur and copy URL" }
             };
             string performerName = "TextSendToImgurAnonymous";
             // The generator takes only the performer name. No provider or URL is passed, so the
@@ -393,10 +393,10 @@ namespace VelriNia.Manager.Managers
             object performer = CreateCSharpPerformerObjectTextSendToImgurAnonymous(out string sourceCode, performerName);
             if (performer == null)
                 return null;
-            // Input is restricted to DefaultImage entries, and OutputEntryType is also set to
-            // DefaultImage. Every other action here leaves OutputEntryType at its default. The
+            // Input is restricted to Image entries, and OutputEntryType is also set to
+            // Image. Every other action here leaves OutputEntryType at its default. The
             // mission is ImageUploadService rather than TextUploadService.
-            return new CopyMenuAction(new Bitmap(Properties.Resources.imgur_icon_20x20), id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.DefaultImage }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.ImageUploadService) { OutputEntryType = EntryType.DefaultImage };
+            return new CopyMenuAction(new Bitmap(Properties.Resources.imgur_icon_20x20), id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.Image }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.ImageUploadService) { OutputEntryType = EntryType.Image };
         }
     }
 }

@@ -109,9 +109,9 @@ namespace VelriNia.Manager.Managers
             ClearImageList(_images);
             _scaledSize = Size.Empty;
             _totalMilliSeconds = 0;
-            // Prepare is the state the tick handler checks for while capturing. Setting it here
+            // Run is the state the tick handler checks for while capturing. Setting it here
             // resets any earlier Stop or Stopping.
-            _userCommand = ActionCommand.Prepare;
+            _userCommand = ActionCommand.Run;
 
             // NOte: Because we just need the startup coordinate of the selected area to calculate the relative area when creating the screenshot.
             _screenshotDimension = new ScreenshotDimension(screenshotDimension.Size,
@@ -288,7 +288,7 @@ namespace VelriNia.Manager.Managers
             ClearImageList(images);
             // This is raised from the encoding thread. Subscribers that touch UI must marshal to
             // their own thread.
-            Monitor?.Invoke(null, new ActionCommandEventArgs(ActionCommand.GifCreated, null, outputImageFileName));
+            Monitor?.Invoke(null, new ActionCommandEventArgs(ActionCommand.Done, null, outputImageFileName));
         }
 
         /// <summary>
@@ -313,7 +313,7 @@ namespace VelriNia.Manager.Managers
 
             _timer.Start();
 
-            Monitor?.Invoke(null, new ActionCommandEventArgs(ActionCommand.StartInProgress, string.Format(Strings.ScreenRecordingIsRunning, 0), null));
+            Monitor?.Invoke(null, new ActionCommandEventArgs(ActionCommand.Start, string.Format(Strings.ScreenRecordingIsRunning, 0), null));
         }
 
 
@@ -368,7 +368,7 @@ namespace VelriNia.Manager.Managers
             {
                 // The equality check means capture runs one tick past the limit. At 7 s and 100 ms
                 // that is 71 frames.
-                if (_userCommand == ActionCommand.Prepare && _totalMilliSeconds <= (_seconds * 1000))
+                if (_userCommand == ActionCommand.Run && _totalMilliSeconds <= (_seconds * 1000))
                 {
                     _totalMilliSeconds += _interval;
 
@@ -381,7 +381,7 @@ namespace VelriNia.Manager.Managers
                     // Progress is reported once per full second, which is every tenth tick.
                     if (_totalMilliSeconds % 1000 == 0)
                     {
-                        Monitor?.Invoke(null, new ActionCommandEventArgs(ActionCommand.Prepare, string.Format(Strings.ScreenRecordingIsRunning, _totalMilliSeconds / 1000), null));
+                        Monitor?.Invoke(null, new ActionCommandEventArgs(ActionCommand.Run, string.Format(Strings.ScreenRecordingIsRunning, _totalMilliSeconds / 1000), null));
                     }
                 }
                 else
@@ -390,8 +390,8 @@ namespace VelriNia.Manager.Managers
 
                     switch (_userCommand)
                     {
-                        case ActionCommand.Prepare:
-                        case ActionCommand.Create:
+                        case ActionCommand.Run:
+                        case ActionCommand.Finish:
                             if (_images.Count > 0)
                             {
                                 // Copy required parameters before a new thread begins.
@@ -410,7 +410,7 @@ namespace VelriNia.Manager.Managers
                                 
                                 // NOTE: Normal GIF Tray Icon freezes for a while that depends on the time the gif animation takes to create the gif image.
                                 new Thread(() => { CreateGifImage(images, scaledSize, compressionPercentages, newFileName); }).Start();
-                                Monitor?.Invoke(null, new ActionCommandEventArgs(ActionCommand.CreateInProgress, Strings.CreatingGifFrames, null));
+                                Monitor?.Invoke(null, new ActionCommandEventArgs(ActionCommand.Finish, Strings.CreatingGifFrames, null));
                             }
                             else
                             {
@@ -435,7 +435,7 @@ namespace VelriNia.Manager.Managers
 
                 string info = ex.Message;
                 Log.Error("GifAnimatorManager._timer_Elapsed(): Error - " + info, ex);
-                Monitor?.Invoke(null, new ActionCommandEventArgs(ActionCommand.Failed, Strings.CreatingGifImageFailed, null));
+                Monitor?.Invoke(null, new ActionCommandEventArgs(ActionCommand.Error, Strings.CreatingGifImageFailed, null));
             }
         }
     }

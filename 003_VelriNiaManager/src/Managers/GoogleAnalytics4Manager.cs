@@ -142,13 +142,13 @@ namespace VelriNia.Manager.Managers
                 Dictionary<string, object> eventParamsGA4 = new Dictionary<string, object>();
                 // Like the cloud folders, every clip type is sent, with 0 when it is absent.
                 AssignCountForClipTypeParameter(eventParamsGA4, EntryType.Text, usedEntryTypes);
-                AssignCountForClipTypeParameter(eventParamsGA4, EntryType.Screenshot, usedEntryTypes);
-                AssignCountForClipTypeParameter(eventParamsGA4, EntryType.Link, usedEntryTypes);
+                AssignCountForClipTypeParameter(eventParamsGA4, EntryType.Image, usedEntryTypes);
+                AssignCountForClipTypeParameter(eventParamsGA4, EntryType.Shortcut, usedEntryTypes);
                 AssignCountForClipTypeParameter(eventParamsGA4, EntryType.File, usedEntryTypes);
-                AssignCountForClipTypeParameter(eventParamsGA4, EntryType.Csv, usedEntryTypes);
+                AssignCountForClipTypeParameter(eventParamsGA4, EntryType.CommaSeparatedValue, usedEntryTypes);
                 AssignCountForClipTypeParameter(eventParamsGA4, EntryType.Html, usedEntryTypes);
-                AssignCountForClipTypeParameter(eventParamsGA4, EntryType.GifImage, usedEntryTypes);
-                AssignCountForClipTypeParameter(eventParamsGA4, EntryType.RestApi, usedEntryTypes);
+                AssignCountForClipTypeParameter(eventParamsGA4, EntryType.Rtf, usedEntryTypes);
+                AssignCountForClipTypeParameter(eventParamsGA4, EntryType.UnicodeText, usedEntryTypes);
 
                 _ = await SendEventAsync(eventName, eventLabel, eventParamsGA4);
             }
@@ -272,7 +272,7 @@ namespace VelriNia.Manager.Managers
         /// <summary>
         /// Csv gets its label spelled out here, so it does not depend on the enum member's name.
         /// </summary>
-        internal static string GetEntryTypeEventLabel(EntryType entryType) => entryType == EntryType.Csv ? "Csv" : entryType.ToString();
+        internal static string GetEntryTypeEventLabel(EntryType entryType) => entryType == EntryType.CommaSeparatedValue ? "Csv" : entryType.ToString();
 
         internal static void AssignCountForClipTypeParameter(Dictionary<string, object> parameters, EntryType entryType, Dictionary<EntryType, int> entryTypes)
         {

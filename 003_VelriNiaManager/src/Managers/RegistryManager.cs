@@ -306,7 +306,7 @@ namespace VelriNia.Manager.Managers
             {
                 // Only paths ending in ".exe", in any letter case, are accepted. Other paths and
                 // blank flags leave the registry untouched and return false.
-                if (appPath.EndsWith("." + FileFormat.exe.ToString(), StringComparison.OrdinalIgnoreCase) && !string.IsNullOrWhiteSpace(appCompatFlag))
+                if (appPath.EndsWith("." + FileFormat.Exe.ToString(), StringComparison.OrdinalIgnoreCase) && !string.IsNullOrWhiteSpace(appCompatFlag))
                 {
                     // The Layers key is opened in the current user hive and is not created. If it
                     // does not exist, nothing is written and the method returns false.

@@ -67,29 +67,29 @@ namespace VelriNia.Manager.Managers
         /// Retrieves the <see cref="WebViewInstallType"/> based on the provided version string.
         /// </summary>
         /// <param name="version">The version string to be evaluated.</param>
-        /// <returns>The corresponding <see cref="WebViewInstallType"/> for the provided version. Returns <see cref="WebViewInstallType.Unknown"/> for an empty version and <see cref="WebViewInstallType.Standard"/> for any other unrecognized one.</returns>
+        /// <returns>The corresponding <see cref="WebViewInstallType"/> for the provided version. Returns <see cref="WebViewInstallType.Undefined"/> for an empty version and <see cref="WebViewInstallType.WebView2"/> for any other unrecognized one.</returns>
         public static WebViewInstallType GetWebViewInstallTypeFromVersion(string version)
         {
-            // Null, empty or whitespace-only input yields Unknown, which is kept apart from
-            // Standard, the result for any other unrecognized name.
+            // Null, empty or whitespace-only input yields Undefined, which is kept apart from
+            // WebView2, the result for any other unrecognized name.
             if (string.IsNullOrWhiteSpace(version))
-                return WebViewInstallType.Unknown;
+                return WebViewInstallType.Undefined;
 
-            // Matching is exact and case-sensitive, so "Beta" or " dev" falls through to Standard
-            // rather than Beta or Dev.
+            // Matching is exact and case-sensitive, so "Beta" or " dev" falls through to WebView2
+            // rather than EdgeChromiumBeta or EdgeChromiumDev.
             switch (version)
             {
                 case _edgeChromiumDevVersion:
-                    return WebViewInstallType.Dev;
+                    return WebViewInstallType.EdgeChromiumDev;
 
                 case _edgeChromiumBetaVersion:
-                    return WebViewInstallType.Beta;
+                    return WebViewInstallType.EdgeChromiumBeta;
 
                 case _edgeChromiumCanaryVersion:
-                    return WebViewInstallType.Canary;
+                    return WebViewInstallType.EdgeChromiumCanary;
 
                 default:
-                    return WebViewInstallType.Standard;
+                    return WebViewInstallType.WebView2;
             }
 
         }
@@ -97,6 +97,6 @@ namespace VelriNia.Manager.Managers
         /// <summary>
         /// Holds the current install type of the WebView2 runtime.
         /// </summary>
-        public static WebViewInstallType InstalledEdgeEngine = WebViewInstallType.Standard;
+        public static WebViewInstallType InstalledEdgeEngine = WebViewInstallType.WebView2;
     }
 }

@@ -109,7 +109,7 @@ namespace VelriNia.Manager.Models
             // For Google Docs clips the content string itself becomes the URL, and the cast throws
             // if it is not a string. Shortcut clips wrap the target ClipModel in EntryObject. That
             // target receives this clip's file path, which makes its IsPinned true.
-            if (EntryType == EntryType.GDocs)
+            if (EntryType == EntryType.Gdoc)
             {
                 Url = string.Copy((string)EntryObject);
             }
@@ -225,11 +225,11 @@ namespace VelriNia.Manager.Models
         /// </summary>
         public bool IsText =>
             EntryType == EntryType.Text ||
-            EntryType == EntryType.RichText ||
+            EntryType == EntryType.Rtf ||
             EntryType == EntryType.Html ||
             EntryType == EntryType.Markdown ||
-            EntryType == EntryType.VelriNiaFormat ||
-            EntryType == EntryType.GDocs;
+            EntryType == EntryType.UnicodeText ||
+            EntryType == EntryType.Gdoc;
 
         /// <summary>
         /// Check whether the clip is in image format.
@@ -244,7 +244,7 @@ namespace VelriNia.Manager.Models
         /// <summary>
         /// Check whether the clip is in Google Docs format.
         /// </summary>
-        public bool IsGdoc => EntryType == EntryType.GDocs;
+        public bool IsGdoc => EntryType == EntryType.Gdoc;
 
         /// <summary>
         /// Gets a value indicating whether the entry is empty.
@@ -748,11 +748,11 @@ namespace VelriNia.Manager.Models
             switch (entryType)
             {
                 case EntryType.Text:
-                case EntryType.RichText:
+                case EntryType.Rtf:
                 case EntryType.Html:
                 case EntryType.Markdown:
-                case EntryType.VelriNiaFormat:
-                case EntryType.GDocs:
+                case EntryType.UnicodeText:
+                case EntryType.Gdoc:
                     // A content object whose runtime type does not match the entry type throws
                     // ArgumentException, and so does null.
                     if (!(entryObjectSource is string entryObjectSourceStr))
@@ -783,11 +783,11 @@ namespace VelriNia.Manager.Models
                     break;
 
                 case EntryType.Undefined:
-                case EntryType.Folder:
-                case EntryType.ClipsCollection:
-                case EntryType.Notes:
+                case EntryType.Zip:
+                case EntryType.Docx:
+                case EntryType.Odt:
                 case EntryType.Shortcut:
-                // Folder, collection, notes, shortcut and undefined entries cannot be duplicated.
+                // Zip, Docx, Odt, shortcut and undefined entries cannot be duplicated.
                 default:
                     throw new NotImplementedException($"{nameof(ClipModel)}.{nameof(EntryType)} == {nameof(EntryType)}.{nameof(EntryType.Undefined)}");
             }

@@ -18,12 +18,12 @@ namespace VelriNia.Manager.Models
         {
             // Each root folder has a null parent and takes its display name from localized
             // resources.
-            LatestRootFolder = new FolderClipModel(ClipFolderType.Latest, latestRootFolderPath, null, Strings.LatestClips);
+            LatestRootFolder = new FolderClipModel(ClipFolderType.LatestClipFolder, latestRootFolderPath, null, Strings.LatestClips);
             // Search results get a fixed descriptive text instead of a real folder path.
-            FoudClipsFolder = new FolderClipModel(ClipFolderType.SearchResult, "A fake path to pass a check in the constructor. This path will not be used.", null, Strings.FoundClips);
+            FoudClipsFolder = new FolderClipModel(ClipFolderType.FoundClipFolder, "A fake path to pass a check in the constructor. This path will not be used.", null, Strings.FoundClips);
             // Saved roots start empty, and nothing in this class adds to the list.
             SavedRootFolders = new List<FolderClipModel>();
-            FavoriteRootFolder = new FolderClipModel(ClipFolderType.Favorite, favoriteRootFolderPath, null, Strings.PinnedClips);
+            FavoriteRootFolder = new FolderClipModel(ClipFolderType.FavoriteClipFolder, favoriteRootFolderPath, null, Strings.PinnedClips);
         }
 
         /// <summary>

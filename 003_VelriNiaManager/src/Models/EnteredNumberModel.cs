@@ -50,7 +50,7 @@ namespace VelriNia.Manager.Models
         /// <returns>Returns a selected index associated with a full number.</returns>
         public int GetSelectedIndex()
         {
-            // Call this only after AddDigit returned Equals or NotEquals. With no matching value,
+            // Call this only after AddDigit returned One or More. With no matching value,
             // First throws InvalidOperationException.
             return IndexesNumbers.First(item => item.Value == CurrentNumber).Key;
         }
@@ -124,18 +124,18 @@ namespace VelriNia.Manager.Models
         /// <returns>Returns a <see cref="FoundItemsResult"/> status.</returns>
         private FoundItemsResult GetFoundItemsResult()
         {
-            FoundItemsResult result = FoundItemsResult.Unknown;
-            // A current number of 0 never matches, so the result stays Unknown.
+            FoundItemsResult result = FoundItemsResult.None;
+            // A current number of 0 never matches, so the result stays None.
             if (CurrentNumber > 0 && IndexesNumbers.Count != 0 && IsMatchedNumber(CurrentNumber))
             {
-                result = FoundItemsResult.Equals;
+                result = FoundItemsResult.One;
                 // This reads CurrentNumber without changing it and checks whether appending 0 also
-                // names an item. With numbers 1 and 10, typing 1 gives NotEquals, since 10 may
+                // names an item. With numbers 1 and 10, typing 1 gives More, since 10 may
                 // still follow.
                 int nextNumber = CreateNewNumber(0);
                 if (IsMatchedNumber(nextNumber))
                 {
-                    result = FoundItemsResult.NotEquals;
+                    result = FoundItemsResult.More;
                 }
             }
             return result;

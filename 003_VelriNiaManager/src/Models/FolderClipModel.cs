@@ -54,7 +54,7 @@ namespace VelriNia.Manager.Models
                 {
                     // Zip-type folders show their name without the file extension, while other
                     // folders show the full last path segment.
-                    return ClipFolderType != ClipFolderType.ZipParentClipFolder && ClipFolderType != ClipFolderType.ZipClipFolder ? FileManager.GetFileName(FolderPath) : FileManager.GetFileNameWithoutExtension(FolderPath);
+                    return ClipFolderType != ClipFolderType.UnlockedZipClipFolder && ClipFolderType != ClipFolderType.LockedZipClipFolder ? FileManager.GetFileName(FolderPath) : FileManager.GetFileNameWithoutExtension(FolderPath);
                 }
 
                 // Returns null when there is neither a custom name nor a path.
@@ -124,7 +124,7 @@ namespace VelriNia.Manager.Models
         {
             get
             {
-                return ClipFolderType == ClipFolderType.ZipClipFolder || ClipFolderType == ClipFolderType.ZipParentClipFolder || ClipFolderType == ClipFolderType.ZipChildClipFolder;
+                return ClipFolderType == ClipFolderType.LockedZipClipFolder || ClipFolderType == ClipFolderType.UnlockedZipClipFolder || ClipFolderType == ClipFolderType.ZipChildClipFolder;
             }
         }
 
@@ -177,8 +177,8 @@ namespace VelriNia.Manager.Models
 
             switch (ClipFolderType)
             {
-                case ClipFolderType.ZipClipFolder:
-                case ClipFolderType.ZipParentClipFolder:
+                case ClipFolderType.LockedZipClipFolder:
+                case ClipFolderType.UnlockedZipClipFolder:
                     folder = this;
                     break;
                 case ClipFolderType.ZipChildClipFolder:
@@ -190,7 +190,7 @@ namespace VelriNia.Manager.Models
 
                         folder = ParentFolder;
 
-                        while (folder.ClipFolderType != ClipFolderType.ZipParentClipFolder && folder.ClipFolderType != ClipFolderType.ZipClipFolder)
+                        while (folder.ClipFolderType != ClipFolderType.UnlockedZipClipFolder && folder.ClipFolderType != ClipFolderType.LockedZipClipFolder)
                         {
                             if (folder.ParentFolder == null)
                             {

@@ -87,16 +87,16 @@ namespace VelriNia.Manager.Models
         {
             var result = FoundItemsResult.None;
 
-            // Match means the number is in range. CorrectNumber means that appending a 0 would
+            // One means the number is in range. More means that appending a 0 would
             // still be in range, so more digits could follow; with a maximum of 25, typing 2 gives
-            // CorrectNumber, and typing 3 gives Match.
+            // More, and typing 3 gives One.
             if (CurrentNumber > 0 && MaxNumber != 0 && CurrentNumber <= MaxNumber)
             {
-                result = FoundItemsResult.Match;
+                result = FoundItemsResult.One;
 
                 if (CreateNewNumber(0) <= MaxNumber)
                 {
-                    result = FoundItemsResult.CorrectNumber;
+                    result = FoundItemsResult.More;
                 }
             }
 

@@ -91,17 +91,17 @@ namespace VelriNia.Manager.Models
         {
             var result = FoundItemsResult.None;
 
-            // CorrectNumber is given only when the number with a 0 appended is itself an assigned
+            // More is given only when the number with a 0 appended is itself an assigned
             // number; for example, 1 gives it only if 10 is assigned.
             if (CurrentNumber > 0 && MenuItemIndexesWithNumbers.Count > 0 && MenuItemIndexesWithNumbers.Values.Contains(CurrentNumber))
             {
-                result = FoundItemsResult.Match;
+                result = FoundItemsResult.One;
 
                 var number = CreateNewNumber(0);
 
                 if (MenuItemIndexesWithNumbers.Values.Contains(number))
                 {
-                    result = FoundItemsResult.CorrectNumber;
+                    result = FoundItemsResult.More;
                 }
             }
 

@@ -50,6 +50,23 @@ namespace VelriNia.Common.Managers
         public static string[] GetAllLines(string filePath) => File.ReadAllLines(filePath);
 
         /// <summary>
+        /// The full path of a Dropbox settings file given under the application data folder (e.g.
+        /// "Dropbox\host.dbx"): looked for in the local one (%LOCALAPPDATA%), then in the roaming one
+        /// (%APPDATA%); null when neither holds it.
+        /// </summary>
+        public static string GetDropboxConfigDatabasePath(string shortPath)
+        {
+            shortPath = shortPath.Replace('\\', Path.DirectorySeparatorChar);
+            foreach (var folder in new[] { Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolder.ApplicationData })
+            {
+                var filePath = Path.Combine(Environment.GetFolderPath(folder), shortPath);
+                if (File.Exists(filePath))
+                    return filePath;
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Bytes as text that gives the same bytes back (Base64), so encrypted data survives being
         /// stored as a string.
         /// </summary>

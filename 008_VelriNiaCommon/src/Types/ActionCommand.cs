@@ -53,5 +53,15 @@ public enum ActionCommand
     /// <summary>
     /// Represents an action to indicate an error has occurred.
     /// </summary>
-    Error = 9
+    Error = 9,
+
+    /// <summary>
+    /// Represents a stopping operation, during which queued work is ignored.
+    /// </summary>
+    Stopping = 10,
+
+    /// <summary>
+    /// Represents an action to initialize a window region from the given region data.
+    /// </summary>
+    InitializeRegion = 11
 }

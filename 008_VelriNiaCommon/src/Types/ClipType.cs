@@ -41,5 +41,15 @@ public enum ClipType : uint
     /// <summary>
     /// Represents an unlocked clip type.
     /// </summary>
-    Unlocked = 32
+    Unlocked = 32,
+
+    /// <summary>
+    /// Represents a text clip, whose menu item allows mouse scrolling.
+    /// </summary>
+    Text = 64,
+
+    /// <summary>
+    /// Represents a trimmed text clip, whose menu item allows mouse scrolling.
+    /// </summary>
+    Trimmed = 128
 }

@@ -18,5 +18,10 @@ public enum ContextMenuType
     /// <summary>
     /// Represents the global context menu for copying operations.
     /// </summary>
-    GlobalCopyMenu = 2
+    GlobalCopyMenu = 2,
+
+    /// <summary>
+    /// Represents the copy menu of a text cell, which stays open when the other popup menus close.
+    /// </summary>
+    TextCell = 3
 }

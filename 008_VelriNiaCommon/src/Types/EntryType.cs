@@ -76,5 +76,10 @@ public enum EntryType
     /// <summary>
     /// Represents a shortcut (.lnk or.url) file.
     /// </summary>
-    Shortcut = 13
+    Shortcut = 13,
+
+    /// <summary>
+    /// Represents a Markdown text, edited in the HTML editor.
+    /// </summary>
+    Markdown = 14
 }

@@ -23,7 +23,8 @@ namespace VelriNia.Common.Types {
 			Information,
 			Question,
 			Warning,
-			Idle 
+			Idle,
+			Unchanged 
                 }
 
                 public enum PlaceholderType

@@ -18,18 +18,18 @@ namespace VelriNia.Manager.Components.ScreenRecordingToolbox
 
         private void InitializeMembers()
         {
-            pictureBoxClose.Tag = ActionCommand.Close;
+            pictureBoxClose.Tag = ActionCommand.Cancel;
             pictureBoxClose.Image = Properties.Resources.close_button;
             pictureBoxClose.Click += PictureBoxButton_Click;
 
             pictureBoxProgress.BackColor = _pictureBoxProgressBackColor;
             pictureBoxProgress.Paint += PictureBoxProgress_Paint;
 
-            pictureBoxStop.Tag = ActionCommand.STOP;
+            pictureBoxStop.Tag = ActionCommand.Stop;
             pictureBoxStop.Image = Properties.Resources.stop_button;
             pictureBoxStop.Click += PictureBoxButton_Click;
 
-            pictureBoxPausePlay.Tag = ActionCommand.PAUSE;
+            pictureBoxPausePlay.Tag = ActionCommand.Pause;
             pictureBoxPausePlay.Image = Properties.Resources.pause_button;
             pictureBoxPausePlay.Click += PictureBoxButton_Click;
         }

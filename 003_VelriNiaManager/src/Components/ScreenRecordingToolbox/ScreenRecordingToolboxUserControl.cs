@@ -64,7 +64,7 @@ namespace VelriNia.Manager.Components.ScreenRecordingToolbox
         /// Tries below the area, then above; on each side it first extends rightward from the left
         /// edge, else leftward from the right edge. Example: Bottom 500, border 2, screen bottom
         /// 600 gives 546 &lt;= 600, so below fits; Left 100 gives 350 &lt;= right edge 1920, so
-        /// BottomRigth. default(AnchorStyle) is returned when nothing fits.
+        /// BottomHorizontalRight. default(AnchorStyle) is returned when nothing fits.
         /// </summary>
         public static AnchorStyle CalculateUserControlAnchorStyle(ScreenshotDimension screenshotDimension, int border)
         {
@@ -76,13 +76,13 @@ namespace VelriNia.Manager.Components.ScreenRecordingToolbox
                 {
                     if (screenshotDimension.SelectedArea.Left - border + _fixedHorizontalWidth <= screenshotDimension.Size.Right)
                     {
-                        anchorStyle = AnchorStyle.BottomRigth;
+                        anchorStyle = AnchorStyle.BottomHorizontalRight;
                     }
 
                     // Try to anchor in the left
                     else if (screenshotDimension.SelectedArea.Right + border - _fixedHorizontalWidth >= screenshotDimension.Size.Left)
                     {
-                        anchorStyle = AnchorStyle.BottomLeft;
+                        anchorStyle = AnchorStyle.BottomHorizontalLeft;
                     }
                 }
 
@@ -92,13 +92,13 @@ namespace VelriNia.Manager.Components.ScreenRecordingToolbox
                 {
                     if (screenshotDimension.SelectedArea.Left - border + _fixedHorizontalWidth <= screenshotDimension.Size.Right)
                     {
-                        anchorStyle = AnchorStyle.TopRigth;
+                        anchorStyle = AnchorStyle.TopHorizontalRight;
                     }
 
                     // Try to anchor in the left
                     else if (screenshotDimension.SelectedArea.Right + border - _fixedHorizontalWidth >= screenshotDimension.Size.Left)
                     {
-                        anchorStyle = AnchorStyle.TopLeft;
+                        anchorStyle = AnchorStyle.TopHorizontalLeft;
                     }
                 }
 
@@ -116,13 +116,13 @@ namespace VelriNia.Manager.Components.ScreenRecordingToolbox
                     {
                         if (screenshotDimension.SelectedArea.Right + border + _fixedHorizontalHeight <= screenshotDimension.Size.Right)
                         {
-                            anchorStyle = AnchorStyle.RigthTop;
+                            anchorStyle = AnchorStyle.TopVerticalRight;
                         }
 
                         // Try to anchor in the left
                         else if (screenshotDimension.SelectedArea.Left - border - _fixedHorizontalHeight >= screenshotDimension.Size.Left)
                         {
-                            anchorStyle = AnchorStyle.LeftTop;
+                            anchorStyle = AnchorStyle.TopVerticalLeft;
                         }
                     }
                 }
@@ -155,22 +155,22 @@ namespace VelriNia.Manager.Components.ScreenRecordingToolbox
         }
 
         /// <summary>
-        /// Swaps tag and image so the next click sends the opposite command: after PAUSE the button
-        /// shows the record image and sends PLAY.
+        /// Swaps tag and image so the next click sends the opposite command: after Pause the button
+        /// shows the record image and sends Run.
         /// </summary>
         private void InitPictureBoxPausePlay(PictureBox sender, ActionCommand actionCommand)
         {
             switch (actionCommand)
             {
-                case ActionCommand.PAUSE:
+                case ActionCommand.Pause:
                     {
-                        sender.Tag = ActionCommand.PLAY;
+                        sender.Tag = ActionCommand.Run;
                         sender.Image = Properties.Resources.record_button;
                         break;
                     }
-                case ActionCommand.PLAY:
+                case ActionCommand.Run:
                     {
-                        sender.Tag = ActionCommand.PAUSE;
+                        sender.Tag = ActionCommand.Pause;
                         sender.Image = Properties.Resources.pause_button;
                         break;
                     }
@@ -186,8 +186,8 @@ namespace VelriNia.Manager.Components.ScreenRecordingToolbox
 
             switch (actionCommand)
             {
-                case ActionCommand.Close:
-                case ActionCommand.STOP:
+                case ActionCommand.Cancel:
+                case ActionCommand.Stop:
                     {
                         if (Monitor != null)
                         {
@@ -195,8 +195,8 @@ namespace VelriNia.Manager.Components.ScreenRecordingToolbox
                         }
                         break;
                     }
-                case ActionCommand.PAUSE:
-                case ActionCommand.PLAY:
+                case ActionCommand.Pause:
+                case ActionCommand.Run:
                     {
                         // The button is switched before Monitor runs, but actionCommand still
                         // holds the clicked command.
