@@ -347,7 +347,6 @@ namespace VelriNia.Pastebin
             // 
             // buttonSend
             // 
-            buttonSend.DialogResult = DialogResult.OK;
             buttonSend.Location = new Point(222, 171);
             buttonSend.Margin = new Padding(2);
             buttonSend.Name = "buttonSend";

@@ -382,7 +382,7 @@ namespace VelriNia.Pastebin
                     var button = (Button)sender;
                     button.Enabled = false;
 
-                    this.labelLoginFormMessage.Text = string.Format(Strings.ConnectingTo, "https://pastebin.com/");
+                    this.labelLoginFormMessage.Text = string.Format(Strings.ConnectingTo, PastebinManager.URL);
                     this.labelLoginFormMessage.ForeColor = SystemColors.ControlText;
                     // Refresh repaints the label at once so the connecting message is visible
                     // before the await.

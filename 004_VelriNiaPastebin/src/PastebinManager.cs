@@ -30,11 +30,15 @@ namespace VelriNia.Pastebin
 		private static User _pastebinUser;
 
 		public const string ERROR = "Bad API request";
-		public const string URL = "https://pastebin.com/";
-		public const string URL_API = "https://pastebin.com/api/api_post.php";
-		public const string URL_LOGIN = "https://pastebin.com/api/api_login.php";
-		public const string URL_RAW = "https://pastebin.com/raw.php?i=";
-		public const string URL_SIGNUP = "https://pastebin.com/signup";
+		/// <summary>
+		/// The site's base URL: the appSettings value "PastebinUrl" of the running program's config
+		/// when set, else _url. The other URLs follow it.
+		/// </summary>
+		public static string URL { get; set; } = System.Configuration.ConfigurationManager.AppSettings["PastebinUrl"] ?? _url;
+		public static string URL_API => URL + "api/api_post.php";
+		public static string URL_LOGIN => URL + "api/api_login.php";
+		public static string URL_RAW => URL + "raw.php?i=";
+		public static string URL_SIGNUP => URL + "signup";
 
 		public const string ApiDevKey = "api_dev_key";
 		public const string ApiOption = "api_option";
@@ -294,7 +298,7 @@ namespace VelriNia.Pastebin
                 {
                     // The ID is matched by building a full link and comparing it with each paste's
                     // Url, ignoring case.
-                    var pasteUrl = "https://pastebin.com/" + pasteId;
+                    var pasteUrl = URL + pasteId;
                     Paste existedPaste = null;
                     var existedPastes = await _pastebinUser.ListPastesAsync(50);
                     foreach (var item in existedPastes)
@@ -414,7 +418,7 @@ namespace VelriNia.Pastebin
 					syntax = Syntax.GetSyntaxByValue(Syntax._html5.Key);
 					break;
 				case ".rtf":
-					syntax = Syntax.GetSyntaxByValue(Syntax._csharp.Key);
+					syntax = Syntax.GetSyntaxByValue(Syntax._text.Key);
 					break;
 				case ".txt":
 					syntax = Syntax.GetSyntaxByValue(Syntax._text.Key);

@@ -36,7 +36,7 @@ namespace VelriNia.Manager.Forms
 
         #region private methods
 
-        private string GetDataFromClip(Velrinia)
+        private string GetDataFromClip(Clip clip)
         {
             string result = null;
             try

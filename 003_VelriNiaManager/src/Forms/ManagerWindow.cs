@@ -194,7 +194,7 @@ namespace VelriNia.Manager.Forms
         /// <param name="saved">If true the clip model will assign to the saved folder otherwise to the latest folder.</param>
         /// <param name="folderClipModel">The parent folder.</param>
         /// <returns>Returns the replica clip model.</returns>
-        private ClipModel CreateClipModel(Velrinia, string data, bool saved, FolderClipModel folderClipModel)
+        private ClipModel CreateClipModel(Clip clip, string data, bool saved, FolderClipModel folderClipModel)
         {
             // Builds a deep copy so the replica shares no string, array or Bitmap with the source
             // clip. Disposing one then cannot affect the other.
@@ -652,7 +652,7 @@ namespace VelriNia.Manager.Forms
                                         // This timing is not guaranteed.
                                         Thread.Sleep(1000);
 
-                                        Velrinia = FileManager.GetClip(savedClipFilePath, false);
+                                        Clip clip = FileManager.GetClip(savedClipFilePath, false);
                                         if (!(clip is null))
                                         {
                                             string data = GetDataFromClip(clip);

@@ -585,7 +585,7 @@ namespace VelriNia.Manager.Managers
             return collectionsStatus;
         }
 
-        public static void AddClipModel(FolderClipModel folderClipModel, string data, Velrinia)
+        public static void AddClipModel(FolderClipModel folderClipModel, string data, Clip clip)
         {
             // The key starts as the current count. SortClips then reorders the list and may change
             // keys.
