@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
+using System.IO.Compression;
 using System.Reflection;
 using System.Security.Cryptography;
 using VelriNia.Common.Converters;
@@ -84,6 +86,38 @@ namespace VelriNia.Tests
             main.Invoke(null, new object[] { new[] { installer } });
 
             Assert.Equal(kept, File.Exists(installer));
+        }
+    
+        [Fact]
+        public void PdfExportHoldsTheTextAndTheImage()
+        {
+            var textPdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
+            PdfManager.CreatePdfDocument(textPdf, EntryType.Text, "Exported clip text");
+            var pdfToText = Process.Start(new ProcessStartInfo("pdftotext", textPdf + " -") { UseShellExecute = false, RedirectStandardOutput = true });
+            Assert.Contains("Exported clip text", pdfToText.StandardOutput.ReadToEnd());
+
+            var imagePdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
+            using (var image = new Bitmap(40, 30))
+            {
+                PdfManager.CreatePdfDocument(imagePdf, EntryType.Image, image);
+            }
+            var images = PdfManager.ExtractImagesFromPdfFile(imagePdf);
+            Assert.Equal(new Size(40, 30), Assert.Single(images).Size);
+            Assert.Throws<Exception>(() => PdfManager.CreatePdfDocument(textPdf, EntryType.File, "x"));
+        }
+
+        [Fact]
+        public void OdtExportIsAZipHoldingTheText()
+        {
+            var odt = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".odt");
+            OpenOfficeManager.CreateOpenOfficeDocument(odt, EntryType.Text, "Exported clip text");
+            using (var zip = ZipFile.OpenRead(odt))
+            using (var content = new StreamReader(zip.GetEntry("content.xml").Open()))
+            {
+                Assert.Equal("mimetype", zip.Entries[0].FullName);
+                Assert.Contains("Exported clip text", content.ReadToEnd());
+            }
+            Assert.Throws<ArgumentException>(() => OpenOfficeManager.CreateOpenOfficeDocument(odt, EntryType.Html, "<b>x</b>"));
         }
     }
 }

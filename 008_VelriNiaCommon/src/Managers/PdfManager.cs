@@ -13,6 +13,7 @@ using VelriNia.Common.Exceptions;
 using Spire.Pdf;
 using Spire.Pdf.Graphics;
 using Spire.Pdf.HtmlConverter;
+using FileFormat = Spire.Pdf.FileFormat;
 
 #endregion
 
