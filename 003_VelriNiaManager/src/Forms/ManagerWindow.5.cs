@@ -105,9 +105,9 @@ namespace VelriNia.Manager.Forms
 				{
 					try
 					{
-						// Close the opened WatermarkViewerWindow form, if it exists
+						// Close the opened WatermarksWindow form, if it exists
 						var openedWatermarkViewerWindowForms = Application.OpenForms.Cast<Form>()
-							.Where(i => i.GetType() != typeof(ManagerWindow) && i.GetType() == typeof(WatermarkViewerWindow)).Select(i => ((WatermarkViewerWindow)i)).ToList();
+							.Where(i => i.GetType() != typeof(ManagerWindow) && i.GetType() == typeof(WatermarksWindow)).Select(i => ((WatermarksWindow)i)).ToList();
 
 						// Any earlier preview window is closed first, on its own thread through
 						// Invoke when needed, so at most one preview stays open.
@@ -795,7 +795,7 @@ namespace VelriNia.Manager.Forms
 			// Run in background
 			ThreadPool.QueueUserWorkItem((thread) =>
 			{
-				var asyncData = OcrSpaceManager.ExtractText(entryType, bytes, expectedLanguage);
+				var asyncData = OCR.OcrSpaceManager.ExtractText(entryType, bytes, expectedLanguage);
 
 				// Waiting on a pool thread keeps the UI free; the result is used on the main
 				// thread.

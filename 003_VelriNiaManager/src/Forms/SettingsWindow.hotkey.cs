@@ -11,40 +11,6 @@ using VelriNia.Manager.Models;
 
 namespace VelriNia.Manager.Forms {
     public partial class SettingsWindow : Form {
-        List<Control> _globalHotKeysCheckBoxes;
-
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components;
-
-        private TextBox textBoxEnablePinnedHotKeys;
-        private CheckBox checkBoxEnablePinnedHotKeys;
-        private TextBox textBoxGlobalContextMenuPinnedClipsHotKeys;
-        private CheckBox checkBoxEnablePinnedClipsHotKeys;
-        private TextBox textBoxGlobalScreenshotKeys;
-        private CheckBox checkBoxEnableScreenshotKeys;
-        private TextBox textBoxSimplifyFormattingKeys;
-        private TextBox textBoxCreateNewBlankClipKeys;
-        private TextBox textBoxOpenRecentClipInEditorKeys;
-        private TextBox textBoxSaveRecentClipAsFileKeys;
-        private TextBox textBoxShowActionMenuKeys;
-        private TextBox textBoxShowTranslateMenuKeys;
-        private CheckBox checkBoxSimplifyFormattingKeys;
-        private CheckBox checkBoxCreateNewBlankClipKeys;
-        private CheckBox checkBoxOpenRecentClipInEditorKeys;
-        private CheckBox checkBoxSaveRecentClipAsFileKeys;
-        private CheckBox checkBoxShowActionMenuKeys;
-        private CheckBox checkBoxShowTranslateMenuKeys;
-        private TextBox textBoxAttachToClipboardKeys;
-        private CheckBox checkBoxEnableAttachToClipboardKeys;
-        private CheckBox checkBoxScreenRecordGifKeys;
-        private TextBox textBoxScreenRecordGifKeys;
-        private CheckBox checkBoxScreenRecordMp4Keys;
-        private TextBox textBoxScreenRecordMp4Keys;
-        private TextBox textBoxOpenGlobalContextMenuKeys;
-        private CheckBox checkBoxEnableOpenGlobalContextMenuKeys;
-        private CheckBox checkBoxEnableAll;
 
         /// <summary>
         /// Points a hotkey text box at a fresh model and mirrors that model's Enabled flag in its

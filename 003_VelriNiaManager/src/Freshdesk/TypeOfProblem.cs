@@ -1,4 +1,5 @@
 using System;
+using VelriNia.Manager.Reporting;
 
 namespace VelriNia.Manager.Freshdesk
 {

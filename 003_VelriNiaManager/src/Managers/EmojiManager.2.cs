@@ -13,11 +13,6 @@ namespace VelriNia.Manager.Managers
             public String Unicode { get; set; }
             public Boolean IsUsed { get; set; }
         }
-        #region VARIABLES
-        private static List<Emoji> _emojies;
-        public static int NumberVisibleEmojies = 0;
-        const int MaxNumberVisibleEmojies = 20;
-        #endregion
 
         /// <summary>
         /// Puts the given emoji first, marks it used and keeps the rest in their order, dropping
