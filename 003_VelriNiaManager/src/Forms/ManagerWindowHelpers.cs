@@ -1,4 +1,4 @@
-using VelriNia.Clouds.Google.App;
+using VelriNia.Common.Exceptions;
 using VelriNia.Common;
 using VelriNia.Common.Helpers;
 using VelriNia.Common.Log;
