@@ -13,6 +13,7 @@ using VelriNia.Common.Types;
 using VelriNia.Localization;
 using VelriNia.Manager.Core;
 using VelriNia.Manager.Forms;
+using VelriNia.Manager.License;
 using VelriNia.Manager.Managers;
 
 namespace VelriNia.Manager
@@ -77,6 +78,9 @@ namespace VelriNia.Manager
                 Application.SetCompatibleTextRenderingDefault(false);
 
                 VersionsManager.InitializeVersion();
+
+                // Runs as the edition the licence grants: the free edition without a genuine one.
+                LicenseHelper.Initialize();
 
                 InitializeLog(args);
 

@@ -65,18 +65,15 @@ namespace VelriNia.Manager.Forms
             // capped at 50 even when the main list allows 1000.
             switch (Common.Managers.VersionsManager.CurrentVersion)
             {
-                case Common.Managers.VersionsManager.Version.Favorites:
-                case Common.Managers.VersionsManager.Version.NoCloud:
+                case Common.Managers.VersionsManager.Version.Free:
                     numericUpDownMaxNumberLatestClips.Maximum = 10;
                     numericUpDownMaxNumberLatestClipsContextMenu.Maximum = 10;
                     break;
-                case Common.Managers.VersionsManager.Version.Cloud50:
-                case Common.Managers.VersionsManager.Version.Synchronization:
+                case Common.Managers.VersionsManager.Version.VelriNiaPlus:
                     numericUpDownMaxNumberLatestClips.Maximum = 50;
                     numericUpDownMaxNumberLatestClipsContextMenu.Maximum = 50;
                     break;
-                case Common.Managers.VersionsManager.Version.CloudPersonal:
-                case Common.Managers.VersionsManager.Version.Ultimate:
+                case Common.Managers.VersionsManager.Version.VelriNiaPro:
                     numericUpDownMaxNumberLatestClips.Maximum = 1000;
                     numericUpDownMaxNumberLatestClipsContextMenu.Maximum = 50;
                     break;
@@ -201,7 +198,7 @@ namespace VelriNia.Manager.Forms
             checkBoxDisplayImageThumbnailsInsteadOfIcons.Checked = Core.Settings.Instance.DisplayImageThumbnailsInsteadOfIcons;
             checkBoxShowEmojisInPasteMenu.Checked = Core.Settings.Instance.ShowEmojisInPasteMenu;
             checkBoxActivateSearchBarInPasteMenu.Checked = Core.Settings.Instance.ActivateSearchBarInPasteMenu;
-            checkBoxShowEmojisInPasteMenu.Enabled = Common.Managers.VersionsManager.IsCurrentVersionEqualsOrHigher(Common.Managers.VersionsManager.Version.Cloud50);
+            checkBoxShowEmojisInPasteMenu.Enabled = Common.Managers.VersionsManager.IsCurrentVersionEqualsOrHigher(Common.Managers.VersionsManager.Version.VelriNiaPlus);
 
             // The stored search-result count must be 5 or more, or the Value setter throws.
             numericUpDownMaxNumberSearchResultsInContextMenu.Minimum = 5;
@@ -222,7 +219,7 @@ namespace VelriNia.Manager.Forms
 
             // Any value other than Default counts as an override. The combo itself starts at its
             // first item whenever Default is stored.
-            chkOverrideHighDPIScaling.Checked = (Core.Settings.Instance.AppDpiScaling != Common.Managers.HighDPIScalingManager.DpiScalingOptions.Default);
+            chkOverrideHighDPIScaling.Checked = (Core.Settings.Instance.AppDpiScaling != Common.Types.DpiScaling.DefaultDpiScaling);
             cmbOverrideHighDPIScaling.Enabled = chkOverrideHighDPIScaling.Checked;
             checkBoxResetMainWindowLocation.Checked = Core.Settings.Instance.ResetMainWindowLocation;
         }
@@ -261,7 +258,7 @@ namespace VelriNia.Manager.Forms
         {
             cmbOverrideHighDPIScaling.Items.Clear();
 
-            foreach (Common.Managers.HighDPIScalingManager.DpiScalingOptions dpiScalingOption in System.Enum.GetValues(typeof(Common.Managers.HighDPIScalingManager.DpiScalingOptions)))
+            foreach (Common.Types.DpiScaling dpiScalingOption in System.Enum.GetValues(typeof(Common.Types.DpiScaling)))
             {
                 string scalingOptionName = GetScalingOptionName(dpiScalingOption);
                 if (scalingOptionName != null)
@@ -290,19 +287,19 @@ namespace VelriNia.Manager.Forms
         /// <summary>
         /// Returns null for any option not listed here. The combo builder skips such options.
         /// </summary>
-        private static string GetScalingOptionName(Common.Managers.HighDPIScalingManager.DpiScalingOptions scalingOption)
+        private static string GetScalingOptionName(Common.Types.DpiScaling scalingOption)
         {
             string scalingOptionName = null;
 
             switch (scalingOption)
             {
-                case Common.Managers.HighDPIScalingManager.DpiScalingOptions.Application:
+                case Common.Types.DpiScaling.ApplicationDpiScaling:
                     scalingOptionName = Localization.Strings.ScalingOptionApplication;
                     break;
-                case Common.Managers.HighDPIScalingManager.DpiScalingOptions.System:
+                case Common.Types.DpiScaling.SystemDpiScaling:
                     scalingOptionName = Localization.Strings.ScalingOptionSystem;
                     break;
-                case Common.Managers.HighDPIScalingManager.DpiScalingOptions.SystemEnhanced:
+                case Common.Types.DpiScaling.SystemEnhancedDpiScaling:
                     scalingOptionName = Localization.Strings.ScalingOptionSystemEnhanced;
                     break;
             }
@@ -599,7 +596,7 @@ namespace VelriNia.Manager.Forms
             foreach (var keyValuePair in Common.Managers.FileManager.AdditionalFiles.OrderBy(f => f.Key).ToDictionary(f => f.Key, f => f.Value))
             {
                 // ".gdoc" is shown only from Cloud50 upward.
-                if (keyValuePair.Key == ".gdoc" && Common.Managers.VersionsManager.IsCurrentVersionEqualsOrHigher(Common.Managers.VersionsManager.Version.Cloud50) == false)
+                if (keyValuePair.Key == ".gdoc" && Common.Managers.VersionsManager.IsCurrentVersionEqualsOrHigher(Common.Managers.VersionsManager.Version.VelriNiaPlus) == false)
                 {
                     continue;
                 }

@@ -403,8 +403,8 @@ namespace VelriNia.Manager.Forms
             Core.Settings.SaveApplicationFontSize(Managers.ScalingManager.ApplicationFontSize);
 
             Core.Settings.Instance.AppDpiScaling = !chkOverrideHighDPIScaling.Checked
-                ? Common.Managers.HighDPIScalingManager.DpiScalingOptions.None
-                : (Common.Managers.HighDPIScalingManager.DpiScalingOptions)(Enum.GetValues(typeof(Common.Managers.HighDPIScalingManager.DpiScalingOptions)).GetValue(cmbOverrideHighDPIScaling.SelectedIndex + 1));
+                ? Common.Types.DpiScaling.DefaultDpiScaling
+                : (Common.Types.DpiScaling)(Enum.GetValues(typeof(Common.Types.DpiScaling)).GetValue(cmbOverrideHighDPIScaling.SelectedIndex + 1));
 
             Core.Settings.Instance.ResetMainWindowLocation = checkBoxResetMainWindowLocation.Checked;
             Core.Settings.Instance.InitializeImageTitleFormats(textBoxImageTitleFormat.Text);

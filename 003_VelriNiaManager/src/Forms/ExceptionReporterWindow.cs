@@ -801,7 +801,7 @@ namespace VelriNia.Manager.Forms
 
             stringBuilder.AppendLine(string.Format(TableRowTemplate,
                 "RecoverClipboard",
-                Settings.Instance.RecoverClipboard));
+                Settings.Instance.RemoveAllLatestClipsOnProgramExit));
 
             stringBuilder.AppendLine(string.Format(TableRowTemplate,
                 "RtfEditorWordWrapOption",

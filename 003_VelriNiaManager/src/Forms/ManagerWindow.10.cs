@@ -30,7 +30,7 @@ namespace VelriNia.Manager.Forms
                 // The Google document entry needs three things: version 2.0 or higher, a root
                 // folder shared through Google Drive or Google Photos, and ".gdoc" enabled in
                 // AdditionalFiles.
-                if (VersionsManager.IsCurrentVersionEqualsOrHigher(VersionsManager.Version.V2_0))
+                if (VersionsManager.IsCurrentVersionEqualsOrHigher(VersionsManager.Version.V2))
                 {
                     // OwnerItem.Tag must be a FolderClipModel, or this cast throws.
                     var rootSelectedFolder = ((FolderClipModel)drop.OwnerItem.Tag).GetRootFolder();

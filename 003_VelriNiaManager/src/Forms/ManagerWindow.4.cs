@@ -343,7 +343,7 @@ namespace VelriNia.Manager.Forms
                                 prevContext = currentContext;
                             }
 
-                            HighDPIScalingManager.DpiScalingOptions keepVirtualScreens = HighDPIScalingManager.KeepVirtualScreens();
+                            DpiScaling keepVirtualScreens = HighDPIScalingManager.KeepVirtualScreens();
 
                             // An open watermarks window is closed first so it does not appear
                             // inside the captured region.

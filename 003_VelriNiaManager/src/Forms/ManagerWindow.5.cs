@@ -696,7 +696,7 @@ namespace VelriNia.Manager.Forms
 		{
 			// From v2 on, favorites are loaded and their folder is watched; older versions clear
 			// the favorites list and delete the files in that folder.
-			if (VersionsManager.IsCurrentVersionEqualsOrHigher(VersionsManager.Version.v2))
+			if (VersionsManager.IsCurrentVersionEqualsOrHigher(VersionsManager.Version.V2))
 			{
 				InitFavoriteClipModels(worker);
 

@@ -190,7 +190,7 @@ namespace VelriNia.Manager.Forms
 
             // The favorites root is shown only from Version2 onward, and only while the search box
             // is blank or whitespace.
-            if (VersionsManager.IsCurrentVersionEqualsOrHigher(VersionsManager.Version.Version2) && string.IsNullOrWhiteSpace(textBoxSearch.Text))
+            if (VersionsManager.IsCurrentVersionEqualsOrHigher(VersionsManager.Version.V2) && string.IsNullOrWhiteSpace(textBoxSearch.Text))
             {
                 var treeNodeFavoriteRootFolder = new TreeNode
                 {
@@ -339,7 +339,7 @@ namespace VelriNia.Manager.Forms
                 // clip actions. They keep refresh and "unpin all".
                 if (!folderClipModel.IsFavoriteClipFolder)
                 {
-                    if (VersionsManager.IsCurrentVersionEqualsOrHigher(VersionsManager.Version.Version2))
+                    if (VersionsManager.IsCurrentVersionEqualsOrHigher(VersionsManager.Version.V2))
                     {
                         // Protection items depend on the current protection state. An unprotected
                         // folder can be protected. A locked folder can be unlocked or have its

@@ -303,17 +303,14 @@ namespace VelriNia.Manager.Forms
             {
                 //Global settings
                 case VersionsManager.Version.Free:
-                case VersionsManager.Version.FreeV2:
                     this.numericUpDownMaxNumberLatestClips.Maximum = 10;
                     this.numericUpDownMaxNumberLatestClipsContextMenu.Maximum = 10;
                     break;
-                case VersionsManager.Version.Premium:
-                case VersionsManager.Version.PremiumV2:
+                case VersionsManager.Version.VelriNiaPlus:
                     this.numericUpDownMaxNumberLatestClips.Maximum = 50;
                     this.numericUpDownMaxNumberLatestClipsContextMenu.Maximum = 50;
                     break;
-                case VersionsManager.Version.Ultimate:
-                case VersionsManager.Version.UltimateV2:
+                case VersionsManager.Version.VelriNiaPro:
                     this.numericUpDownMaxNumberLatestClips.Maximum = 1000;
                     this.numericUpDownMaxNumberLatestClipsContextMenu.Maximum = 50;
                     break;
@@ -434,9 +431,9 @@ namespace VelriNia.Manager.Forms
             this.checkBoxDisplayFileExtensions.Checked = Settings.Instance.DisplayFileExtensions;
             this.checkBoxDisplayImageThumbnailsInsteadOfIcons.Checked = Settings.Instance.DisplayImageThumbnailsInsteadOfIcons;
             this.checkBoxShowEmojisInPasteMenu.Checked = Settings.Instance.ShowEmojisInPasteMenu;
-            // Emojis in the paste menu are only offered from the PremiumV2 tier up; the stored
+            // Emojis in the paste menu are only offered from the Plus tier up; the stored
             // choice is still shown when disabled.
-            this.checkBoxShowEmojisInPasteMenu.Enabled = VersionsManager.IsCurrentVersionEqualsOrHigher(VersionsManager.Version.PremiumV2);
+            this.checkBoxShowEmojisInPasteMenu.Enabled = VersionsManager.IsCurrentVersionEqualsOrHigher(VersionsManager.Version.VelriNiaPlus);
             this.InitComboBoxUIFontSize();
 
             this.toolTip.SetToolTip(this.pictureBoxUIFontSizeInfo, string.Format(Strings.ApplicationFontSizeChangedMessage, Strings.Save));
@@ -447,7 +444,7 @@ namespace VelriNia.Manager.Forms
             // The CheckedChanged handler is attached before Checked is set so the combo's enabled
             // state follows; the next line sets it again in case the value did not change and the
             // event did not fire.
-            this.chkOverrideHighDPIScaling.Checked = Settings.Instance.AppDpiScaling != HighDPIScalingManager.DpiScalingOptions.System;
+            this.chkOverrideHighDPIScaling.Checked = Settings.Instance.AppDpiScaling != DpiScaling.DefaultDpiScaling;
             this.cmbOverrideHighDPIScaling.Enabled = this.chkOverrideHighDPIScaling.Checked;
 
             // Search results in the context menu need at least 5 entries; a stored value below 5
@@ -486,9 +483,9 @@ namespace VelriNia.Manager.Forms
         {
             this.cmbOverrideHighDPIScaling.Items.Clear();
 
-            foreach (object value in System.Enum.GetValues(typeof(HighDPIScalingManager.DpiScalingOptions)))
+            foreach (object value in System.Enum.GetValues(typeof(DpiScaling)))
             {
-                string scalingText = GetScalingOptionName((HighDPIScalingManager.DpiScalingOptions)value);
+                string scalingText = GetScalingOptionName((DpiScaling)value);
 
                 if (scalingText != null) this.cmbOverrideHighDPIScaling.Items.Add(scalingText);
             }

@@ -81,7 +81,10 @@ namespace VelriNia.Manager.License
 
                 CheckGenuineness();
 
-                VersionsManager.InitializeVersion(VersionsManager.Version.VelriNiaPro, addUpdateMessage: false);
+                // The edition is the plan of a genuine licence; without one SubscriptionPlanName is
+                // "Free".
+                Enum.TryParse(SubscriptionPlanName, true, out SubscriptionPlans plan);
+                VersionsManager.InitializeVersion(SubscriptionPlan2Version(plan), addUpdateMessage: false);
             }
             catch (TurboActivateException)
             {
@@ -109,7 +112,7 @@ namespace VelriNia.Manager.License
         public static string GetAppTitle(bool includeLicenseHolder = false)
         {
             var suffix = Enum.GetName(typeof(VersionsManager.Version), VersionsManager.CurrentVersion);
-            return AppName + " " + suffix + " " + WinApiManager.Version;
+            return AppName + " " + suffix + " " + Core.Settings.ApplicationProductVersion;
         }
 
         public static string SubscriptionPlanName

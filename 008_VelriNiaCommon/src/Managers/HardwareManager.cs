@@ -515,6 +515,14 @@ namespace VelriNia.Common.Managers
 
         private static string GetMachineGuid()
         {
+            // Off Windows the registry has no MachineGuid; the machine id that systemd/dbus keep
+            // in /etc/machine-id is the same kind of per-installation identifier.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                const string machineIdFilePath = "/etc/machine-id";
+                return System.IO.File.Exists(machineIdFilePath) ? System.IO.File.ReadAllText(machineIdFilePath).Trim() : string.Empty;
+            }
+
             using (var key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Cryptography"))
             {
                 // Yields an empty string when the key or value is absent, which makes
