@@ -90,9 +90,11 @@ namespace VelriNia.Tests
             Settings.Instance.UseFriendlyTimeInGrid = false;
             Settings.Instance.LanguageCode = "de";
             Settings.Instance.GlobalScreenshotKeys.Enabled = false;
+            ScalingManager.ApplicationFontSize = 130;
             var filePath = Path.Combine(_tempFolder, "settings.xml");
             Settings.ExportSettings(filePath);
 
+            ScalingManager.ApplicationFontSize = 100;
             Settings.Instance.UseFriendlyTimeInGrid = true;
             Settings.Instance.LanguageCode = "fr";
             Settings.Instance.GlobalScreenshotKeys.Enabled = true;
@@ -112,6 +114,7 @@ namespace VelriNia.Tests
             Reload();
             Assert.False(Settings.Instance.UseFriendlyTimeInGrid);
             Assert.Equal("de", Settings.Instance.LanguageCode);
+            Assert.Equal(130, ScalingManager.ApplicationFontSize);
         }
 
         [Fact]
@@ -144,6 +147,7 @@ namespace VelriNia.Tests
         {
             Assert.True(Settings.FirstAppRun);
             Assert.Equal("en", Settings.Instance.LanguageCode);
+            Assert.Equal(ScalingManager.NormalFontSizeInPercent, ScalingManager.ApplicationFontSize);
             Assert.True(Settings.Instance.DisplayDeleteConfirmationDialog);
             Assert.True(Settings.Instance.AttachToClipboard);
             Assert.Equal(CloseAppActions.Prompt, Settings.Instance.CloseAppAction);

@@ -163,6 +163,8 @@ namespace VelriNia.Manager.Core
                 root.Add(new XElement(SettingsXmlItemName, new XAttribute(SettingsXmlNameAttribute, name), Serialize(name)));
             }
 
+            root.Add(new XElement(SettingsXmlItemName, new XAttribute(SettingsXmlNameAttribute, ApplicationFontSizeValueName), ScalingManager.ApplicationFontSize));
+
             new XDocument(root).Save(filePath);
         }
 
@@ -184,6 +186,13 @@ namespace VelriNia.Manager.Core
             foreach (var item in root.Elements(SettingsXmlItemName))
             {
                 var name = (string)item.Attribute(SettingsXmlNameAttribute);
+                if (name == ApplicationFontSizeValueName && int.TryParse(item.Value, out var applicationFontSize))
+                {
+                    ScalingManager.ApplicationFontSize = applicationFontSize;
+                    SaveApplicationFontSize(applicationFontSize);
+                    continue;
+                }
+
                 if (name == null || !PersistedNames.Contains(name) || InstallationNames.Contains(name))
                 {
                     continue;
@@ -226,10 +235,11 @@ namespace VelriNia.Manager.Core
                 }
             }
 
-            if (RegistryManager.GetValue(Registry.CurrentUser, RegistrySubKey, ApplicationFontSizeValueName) is string fontSize && int.TryParse(fontSize, out var applicationFontSize))
-            {
-                ScalingManager.ApplicationFontSize = applicationFontSize;
-            }
+            // The text size of the windows: the stored one, or 100 % before one is stored.
+            ScalingManager.ApplicationFontSize =
+                RegistryManager.GetValue(Registry.CurrentUser, RegistrySubKey, ApplicationFontSizeValueName) is string fontSize && int.TryParse(fontSize, out var applicationFontSize)
+                    ? applicationFontSize
+                    : ScalingManager.NormalFontSizeInPercent;
         }
 
         private static PropertyInfo GetProperty(string name) => typeof(Settings).GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
@@ -745,7 +755,8 @@ namespace VelriNia.Manager.Core
         public string PrimaryFolderPath { get; set; }
 
         public bool IsDefaultPrimaryFolderPath =>
-            PrimaryFolderPath == null || new FolderData(null, LatestClipsFolderName, ClipFolderType.LatestClipFolder).FolderPathEquals(PrimaryFolderPath);
+            PrimaryFolderPath == null ||
+            PrimaryFolderPath.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar).Equals(LatestClipsFolderName, StringComparison.OrdinalIgnoreCase);
 
         private static string ApplicationDataFolderPath =>
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ApplicationDataFolderName);
