@@ -589,7 +589,7 @@ namespace VelriNia.Manager.Managers
         {
             // The key starts as the current count. SortClips then reorders the list and may change
             // keys.
-            ClipModel clipModel = new(folderClipModel.Clips.Count, data, clip.EntryType, clip.FilePath, clip.FileSize, clip.DateTime, clip.UniqueHash, clip.EntryObject, parentFolder: folderClipModel);
+            ClipModel clipModel = new(folderClipModel.Clips.Count, data, clip.EntryType, clip.FilePath, clip.FileSize, clip.DateTime, clip.UniqueHash, clip.EntryObject, modified: false, saved: true, parentFolder: folderClipModel);
             folderClipModel.Clips.Add(clipModel);
 
             folderClipModel.SortClips();
@@ -694,7 +694,7 @@ namespace VelriNia.Manager.Managers
             bool isMatch = false;
             if (!clipModel.IsTitleEmpty)
             {
-                isMatch = clipModel.GetTitle().Contains(keyword, Settings.Instance.ClipsSearchOptions);
+                isMatch = clipModel.GetTitle(Settings.Instance.DisplayFileExtensions).Contains(keyword, Settings.Instance.ClipsSearchOptions);
             }
 
             if (!isMatch)
@@ -843,7 +843,7 @@ namespace VelriNia.Manager.Managers
                 if (clipModel.IsImage)
                 {
                     // NOTE: Note the Clipboard title for Image.
-                    fileNameWithExtension = clipModel.GetTitle();
+                    fileNameWithExtension = clipModel.GetTitle(true);
                     if (string.IsNullOrWhiteSpace(fileNameWithExtension))
                     {
                         // NOTE: Can't use only the file name (without extensoin),
@@ -973,7 +973,8 @@ namespace VelriNia.Manager.Managers
 
         /// <summary>
         /// Column 0 is title, 1 is type, 2 is date and 3 is size. Any other column leaves the order
-        /// but still renumbers keys.
+        /// but still renumbers keys. The folder's own sorter does the work, so the order is kept
+        /// by the folder and applied again when clips are added to it.
         /// </summary>
         public static void SortClips(FolderClipModel folderClipModel, int columnIndex, SortOrder sortOrder)
         {
@@ -981,39 +982,36 @@ namespace VelriNia.Manager.Managers
             {
                 case 0:
                 {
-                    folderClipModel.Clips = sortOrder == SortOrder.Ascending
-                                                ? folderClipModel.Clips.OrderBy(clip => clip.GetTitle(Settings.Instance.DisplayFileExtensions)).ToList()
-                                                : folderClipModel.Clips.OrderByDescending(clip => clip.GetTitle(Settings.Instance.DisplayFileExtensions)).ToList();
+                    folderClipModel.SortClips(ClipModel.Field.Title, sortOrder);
                     break;
                 }
                 case 1:
                 {
-                    folderClipModel.Clips = sortOrder == SortOrder.Ascending
-                                                ? folderClipModel.Clips.OrderBy(clip => clip.EntryType).ToList()
-                                                : folderClipModel.Clips.OrderByDescending(clip => clip.EntryType).ToList();
+                    folderClipModel.SortClips(ClipModel.Field.EntryType, sortOrder);
                     break;
                 }
                 case 2:
                 {
-                    folderClipModel.Clips = sortOrder == SortOrder.Ascending
-                                                ? folderClipModel.Clips.OrderBy(clip => clip.DateTime).ToList()
-                                                : folderClipModel.Clips.OrderByDescending(clip => clip.DateTime).ToList();
+                    folderClipModel.SortClips(ClipModel.Field.DateTime, sortOrder);
                     break;
                 }
                 case 3:
                 {
-                    folderClipModel.Clips = sortOrder == SortOrder.Ascending
-                                                ? folderClipModel.Clips.OrderBy(clip => clip.FileSize).ToList()
-                                                : folderClipModel.Clips.OrderByDescending(clip => clip.FileSize).ToList();
+                    folderClipModel.SortClips(ClipModel.Field.FileSize, sortOrder);
                     break;
                 }
             }
 
-            folderClipModel.RestoreKeys();
-
-            if (VersionsManager.InternalTesting)
+            // The found-clips folder keeps the original keys, which identify clips in their own
+            // folders, so it is not renumbered.
+            if (!folderClipModel.IsFoundClipFolder)
             {
-                CheckClipModelKeysOrder("SortClips", folderClipModel.Clips);
+                folderClipModel.RestoreKeys();
+
+                if (VersionsManager.InternalTesting)
+                {
+                    CheckClipModelKeysOrder("SortClips", folderClipModel.Clips);
+                }
             }
         }
 
@@ -1116,7 +1114,7 @@ namespace VelriNia.Manager.Managers
                 }
                 case EntryType.Image:
                 {
-                    sourceText = clipModel.GetTitle();
+                    sourceText = clipModel.GetTitle(false);
                     break;
                 }
                 case EntryType.Gdoc:

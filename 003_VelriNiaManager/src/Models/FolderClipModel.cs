@@ -234,7 +234,7 @@ namespace VelriNia.Manager.Models
         /// <summary>
         /// With SortOrder.None, asking for the same field again flips the direction, and a new
         /// field starts ascending. With one clip or none, the stored order is left unchanged and
-        /// only the keys are renumbered.
+        /// only the keys are renumbered (never those of the found-clips folder).
         /// </summary>
         public void SortClips(ClipModel.Field field, SortOrder sortOrder = SortOrder.None)
         {
@@ -376,7 +376,12 @@ namespace VelriNia.Manager.Models
                 }
             }
 
-            RestoreKeys();
+            // The found-clips folder holds clips of other folders, whose keys must keep matching
+            // their indexes there, so it is not renumbered.
+            if (!IsFoundClipFolder)
+            {
+                RestoreKeys();
+            }
         }
 
         /// <summary>
