@@ -36,6 +36,7 @@ namespace VelriNia.Helpers
 
             foreach (HtmlNode node in document.DocumentNode.Descendants().Where(n => BlockElements.Contains(n.Name)).ToList())
             {
+                node.PrependChild(document.CreateTextNode("\n"));
                 node.AppendChild(document.CreateTextNode("\n"));
             }
 
