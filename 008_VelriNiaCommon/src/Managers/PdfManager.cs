@@ -14,6 +14,7 @@ using Spire.Pdf;
 using Spire.Pdf.Graphics;
 using Spire.Pdf.HtmlConverter;
 using FileFormat = Spire.Pdf.FileFormat;
+using Clip = Spire.Pdf.HtmlConverter.Clip;
 
 #endregion
 
