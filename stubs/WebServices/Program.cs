@@ -40,7 +40,11 @@ namespace VelriNia.WebServices
         public string BaseUrl => $"http://127.0.0.1:{Port}/";
 
         /// <summary>Every service the stand-in answers.</summary>
-        public static IRoute[] AllRoutes() => new IRoute[] { new OcrSpaceRoute(), new PastebinRoute() };
+        public static IRoute[] AllRoutes() => new IRoute[]
+        {
+            new OcrSpaceRoute(),
+            new PastebinRoute(),
+        };
 
         public static void Main(string[] args)
         {
