@@ -84,6 +84,10 @@ namespace VelriNia.Manager
 
                 InitializeLog(args);
 
+                // The program's own encryption (latest clips, protected folders) needs its password
+                // before any clip is read or written.
+                CryptographyManager.InitializerCryptors(Settings.CryptoPassword);
+
                 // Debug versions leave exceptions unhandled so they reach the debugger.
                 if (VersionsManager.IsNotDebugVersion)
                 {
