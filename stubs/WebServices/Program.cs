@@ -44,6 +44,9 @@ namespace VelriNia.WebServices
         {
             new OcrSpaceRoute(),
             new PastebinRoute(),
+            new AnalyticsRoute(),
+            new CrispRoute(),
+            new UpdatesRoute(),
         };
 
         public static void Main(string[] args)

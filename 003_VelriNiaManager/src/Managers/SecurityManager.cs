@@ -1,6 +1,5 @@
 namespace VelriNia.Manager.Managers
 {
-    using VelriNia.Common.Accounts;
     using System;
     using System.Security.Principal;
     using System.Threading;

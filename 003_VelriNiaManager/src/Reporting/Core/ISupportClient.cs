@@ -1,5 +1,3 @@
-using VelriNia.Manager.Reporting.Core.RequestModels;
-using VelriNia.Manager.Reporting.Core.ResponseModels;
 using System.Net.Http;
 using System.Net.Http.Headers;
 

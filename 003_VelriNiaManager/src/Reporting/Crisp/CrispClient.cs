@@ -1,7 +1,5 @@
 using VelriNia.Common.Extensions;
 using VelriNia.Common.Log;
-using VelriNia.Common.Manager.Cache;
-using VelriNia.Common.Util;
 using VelriNia.Manager.Reporting.Core;
 using H.Socket.IO;
 using H.WebSockets.Utilities;
@@ -27,16 +25,25 @@ namespace VelriNia.Manager.Reporting.Crisp
         private const string WebSiteAPI = "YOUR_CRISP_WEBSITE_ID";
 
         private static CrispClient _instance;
-        private const string CrispApiURL = "https://api.crisp.chat/v1/website/" + WebSiteAPI; 
-        private const string CrispPluginInfoURL = "https://api.crisp.chat/v1/plugin/connect/account";
-        private const string CreateConversationURL = CrispApiURL + "/conversation";
-        private const string SearchPeopleURLTemplate = CrispApiURL + "/people/profiles?search_text={0}";
-        private const string UpdateConversationMetaURLTemplate = CrispApiURL + "/conversation/{0}/meta";
-        private const string CreateMessageURLTemplate = CrispApiURL + "/conversation/{0}/message";
-        private const string CreateSegmentURLTemplate = CrispApiURL + "/conversation/{0}/session";
+        /// <summary>
+        /// The REST API's base URL: the appSettings value "CrispApiUrl" of the running program's
+        /// config, else the helpdesk's own. A run or test may point it at a local stand-in.
+        /// </summary>
+        public static string ApiUrl { get; set; } = System.Configuration.ConfigurationManager.AppSettings["CrispApiUrl"] ?? "https://api.crisp.chat/";
+        /// <summary>
+        /// The socket relay's URL: the appSettings value "CrispRelayUrl", else the helpdesk's own.
+        /// </summary>
+        public static string RelayUrl { get; set; } = System.Configuration.ConfigurationManager.AppSettings["CrispRelayUrl"] ?? "https://app.relay.crisp.chat/";
+        private static string CrispApiURL => ApiUrl + "v1/website/" + WebSiteAPI; 
+        private static string CrispPluginInfoURL => ApiUrl + "v1/plugin/connect/account";
+        private static string CreateConversationURL => CrispApiURL + "/conversation";
+        private static string SearchPeopleURLTemplate => CrispApiURL + "/people/profiles?search_text={0}";
+        private static string UpdateConversationMetaURLTemplate => CrispApiURL + "/conversation/{0}/meta";
+        private static string CreateMessageURLTemplate => CrispApiURL + "/conversation/{0}/message";
+        private static string CreateSegmentURLTemplate => CrispApiURL + "/conversation/{0}/session";
 
-        private const string CreateGenerateBucketURL = "https://api.crisp.chat/v1/bucket/url/generate";
-        private const string CreateRelayCrispChatURL = "https://app.relay.crisp.chat/";
+        private static string CreateGenerateBucketURL => ApiUrl + "v1/bucket/url/generate";
+        private static string CreateRelayCrispChatURL => RelayUrl;
 
         private static string _pluginId = null;
 
@@ -529,6 +536,12 @@ namespace VelriNia.Manager.Reporting.Crisp
                     {
                         sw.Write(body);
                     }
+                }
+                else
+                {
+                    // An empty POST states its length as .NET Framework does by itself; Mono
+                    // would send none, and servers answer 411 Length Required.
+                    httpWebRequest.ContentLength = 0;
                 }
             }
 
