@@ -12,6 +12,9 @@ using VelriNia.Common.Managers;
 using VelriNia.Common.Types;
 using Xunit;
 
+// The tests share the program's static state (settings, log, encryption password), so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace VelriNia.Tests
 {
     public class CommonTests
