@@ -57,8 +57,8 @@ namespace VelriNia.Manager.Managers
                                 .Where(
                                     i =>
                                         i.GetType() != typeof(ManagerWindow) &&
-                                        i.GetType() == typeof(WatermarkViewerWindow))
-                                .Select(i => (WatermarkViewerWindow)i).ToList())
+                                        i.GetType() == typeof(WatermarksWindow))
+                                .Select(i => (WatermarksWindow)i).ToList())
                     {
                         // A viewer that belongs to another UI thread must be closed on that
                         // thread, so the call is marshalled through Invoke. Invoke blocks until
@@ -75,7 +75,7 @@ namespace VelriNia.Manager.Managers
                     // The viewer gets its own Bitmap built from the input, so the caller's Image
                     // is not the object the window draws on or disposes. The using block disposes
                     // the form once the dialog returns.
-                    using (var watermarkViewerWindowForm = new WatermarkViewerWindow(new Bitmap(newImage))
+                    using (var watermarkViewerWindowForm = new WatermarksWindow(new Bitmap(newImage))
                     {
                         Icon = global::VelriNia.Manager.Properties.Resources.VelriNia,
                         ShowIcon = true,
@@ -163,7 +163,7 @@ namespace VelriNia.Manager.Managers
             // CodeDomManager produces both the runnable performer and the C# text shown to the
             // user through the out parameter. Both come from the same marginPx and name.
             var copyMenuActionPerformerObj =
-                CodeDomManager.CreateCopyMenuActionImageResize2MarginPx(out sourceCodeHumanView,  marginPx, name);
+                CodeDomManager.CreateCSharpPerformerObjectImageResize2MarginPx(out sourceCodeHumanView,  marginPx, name);
 
             // Without a performer there is nothing to run, so no action is registered for this
             // value.

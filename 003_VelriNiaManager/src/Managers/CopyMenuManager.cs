@@ -119,8 +119,9 @@ namespace VelriNia.Manager.Managers
         private static CopyMenuAction CreateCopyMenuActionTextSearch(int id, bool disabled, SearchProvider searchProvider)
         {
             // The lambda captures searchProvider and forwards the out parameter, so the code
-            // generator's source text reaches the shared overload unchanged.
-            return CreateCopyMenuActionTextSearch(id, disabled, searchProvider, (out string p) => CodeDomManager.TextSearchJScriptPerformerCode(searchProvider, out p));
+            // generator's source text reaches the shared overload unchanged. The shared overload
+            // tags the action C#, so the generator is the C# one.
+            return CreateCopyMenuActionTextSearch(id, disabled, searchProvider, (out string p) => CodeDomManager.CreateCSharpPerformerObjectTextSearch(out p, searchProvider.Url, "TextSearch" + searchProvider.Name));
         }
         /// <summary>
         /// Shared builder for search actions. The caller supplies how the performer is produced,
@@ -393,10 +394,10 @@ namespace VelriNia.Manager.Managers
             object performer = CreateCSharpPerformerObjectTextSendToImgurAnonymous(out string sourceCode, performerName);
             if (performer == null)
                 return null;
-            // Input is restricted to Image entries, and OutputEntryType is also set to
-            // Image. Every other action here leaves OutputEntryType at its default. The
-            // mission is ImageUploadService rather than TextUploadService.
-            return new CopyMenuAction(new Bitmap(Properties.Resources.imgur_icon_20x20), id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.Image }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.ImageUploadService) { OutputEntryType = EntryType.Image };
+            // Input is restricted to Image entries, and OutputEntryType is Text: the result is
+            // the URL of the uploaded image. Every other action here leaves OutputEntryType at its
+            // default. The mission is ImageUploadService rather than TextUploadService.
+            return new CopyMenuAction(new Bitmap(Properties.Resources.imgur_icon_20x20), id, displayTextPairs, searchTextPairs, performer, sourceCode, CodeDomProviderLanguages.CSharp, new EntryType[] { EntryType.Image }, disabled, CopyMenuActionTypes.Basic, false, 0, System.DateTime.Now, performerName, false, CopyMenuActionMission.ImageUploadService) { OutputEntryType = EntryType.Text };
         }
     }
 }

@@ -1,12 +1,4 @@
 using System.Collections.Generic;
-using VelriNia.Common.ApplicationResources;
-using VelriNia.Common.General;
-using VelriNia.Common.Logging;
-using VelriNia.Common.Threading;
-using VelriNia.Common.UserInterface.PopupEditor;
-using VelriNia.Common.UserInterface.Themes;
-using VelriNia.Common.UserInterface.Utilities;
-using GoogleAnalytics;
 using Newtonsoft.Json;
 
 namespace VelriNia.Manager.Managers
