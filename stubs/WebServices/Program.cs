@@ -44,6 +44,7 @@ namespace VelriNia.WebServices
         {
             new OcrSpaceRoute(),
             new PastebinRoute(),
+            new TranslatorRoute(),
         };
 
         public static void Main(string[] args)
