@@ -47,6 +47,7 @@ namespace VelriNia.WebServices
             new AnalyticsRoute(),
             new CrispRoute(),
             new UpdatesRoute(),
+            new TranslatorRoute(),
         };
 
         public static void Main(string[] args)
