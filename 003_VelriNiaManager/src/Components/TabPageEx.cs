@@ -491,6 +491,8 @@ namespace VelriNia.Manager.Components
             editorRtf.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             editorRtf.Location = new Point(0, 0);
             editorRtf.Size = new Size(_clientSize.Width, _clientSize.Height - bottomEmptySpace);
+            // A save in the editor (Save button, Ctrl+S) saves the clip, as the web editor's message does.
+            editorRtf.EditorContentChanged += (s, e) => EditorContentChanged();
         }
 
         private async void InitializeWebView2()

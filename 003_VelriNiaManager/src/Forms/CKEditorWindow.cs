@@ -101,7 +101,7 @@ namespace VelriNia.Manager.Forms
 
         protected override void InitializeData(Models.ClipModel clipModel)
         {
-            _cKEditorFilePath = Settings.ApplicationDirectoryPath.PathCombine(CkEditorFolderName, CkEditorFileName);
+            _cKEditorFilePath = FileManager.PathCombine(Settings.ApplicationDirectoryPath, CkEditorFolderName, CkEditorFileName);
 
             _clipModel = clipModel;
 
@@ -145,7 +145,7 @@ namespace VelriNia.Manager.Forms
                 }
                 else
                 {
-                    _clipModel.UpdateContent(_clipModel.EntryType, previewData, bodyHtml, bodyHtml.Length, bodyHtmlHash);
+                    _clipModel.UpdateContent(_clipModel.EntryType, previewData, bodyHtml, bodyHtml.Length, bodyHtmlHash, true);
 
                     DialogResult = DialogResult.OK;
                 }

@@ -14,7 +14,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using VelriNia.Common.Managers;
-using VelriNia.Manager.Configurations;
 using Log = VelriNia.Common.Log.Log;
 using Settings = VelriNia.Manager.Core.Settings;
 
@@ -194,7 +193,7 @@ namespace VelriNia.Manager.Forms
                 // Saving goes through the ManagerWindow that hosts the list view. If the list sits
                 // in any other form, nothing happens.
                 ManagerWindow managerWindow = FormHelper.GetParentForm(this._listView) as ManagerWindow;
-                managerWindow?.SaveSelectedClipModel(this.CurrentClipModel, parentForm: this);
+                managerWindow?.SaveSelectedClipModel(this.CurrentClipModel, null, this);
             }
         }
 

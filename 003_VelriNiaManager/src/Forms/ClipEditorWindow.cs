@@ -143,7 +143,7 @@ namespace VelriNia.Manager.Forms
                     var editor = (TabPageEx)tabControlEx.SelectedTab;
                     if (editor.ClipModel != null)
                     {
-                        string title = editor.ClipModel.GetTitle().GetUserFriendlyText(1000);
+                        string title = editor.ClipModel.GetTitle(false).GetUserFriendlyText(1000);
                         // The bare "product Editor" title is used only when both the derived title
                         // and the dummy title are Untitled; any other title is appended after " -
                         // ".
@@ -243,7 +243,7 @@ namespace VelriNia.Manager.Forms
             }
             else
             {
-                _textBoxRenameTabPage.Text = tabPage.ClipModel.GetTitle().GetUserFriendlyText(100);
+                _textBoxRenameTabPage.Text = tabPage.ClipModel.GetTitle(false).GetUserFriendlyText(100);
             }
 
             _textBoxRenameTabPage.Bounds = bounds;

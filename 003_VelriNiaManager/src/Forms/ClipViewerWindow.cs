@@ -1,10 +1,7 @@
 using VelriNia.Common.Extensions;
-using VelriNia.Common.Helpers;
 using VelriNia.Common.Log;
 using VelriNia.Common.Managers;
-using VelriNia.Common.Models;
 using VelriNia.Common.Types;
-using VelriNia.Common.VariousControls;
 using VelriNia.Manager.Components;
 using VelriNia.Manager.Core;
 using VelriNia.Manager.Extensions;
