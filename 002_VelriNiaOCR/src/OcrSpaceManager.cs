@@ -8,6 +8,9 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
 using System.Text;
+using System.Linq;
+using System.Threading.Tasks;
+using VelriNia.Common.Types;
 
 namespace VelriNia.OCR
 {
@@ -65,6 +68,78 @@ namespace VelriNia.OCR
             var stream = new MemoryStream();
             image.Save(stream, ImageFormat.Png);
             return DoOcr(stream, ImageName);
+        }
+
+        /// <summary>
+        /// The largest image the service accepts, 1 MB.
+        /// </summary>
+        private const int MaxFileSizeInBytes = 1024 * 1024;
+
+        /// <summary>
+        /// Reads the text of an image clip (its file bytes) in the background, through DoOcr.
+        /// Item1 is true when the service read the image, and Item2 then holds the text (empty
+        /// when none was found); otherwise Item2 is the message saying why. expectedLanguage is an
+        /// OcrSpaceLanguages name ("eng") or a program language code ("en").
+        /// </summary>
+        public static Task<Tuple<bool, string>> ExtractText(EntryType entryType, byte[] bytes, string expectedLanguage)
+        {
+            return Task.Run(() =>
+            {
+                if (entryType != EntryType.Image || bytes == null || bytes.Length == 0)
+                {
+                    return Tuple.Create(false, StringsManager.ExtractingTextHasBeenFailed);
+                }
+
+                if (bytes.Length > MaxFileSizeInBytes)
+                {
+                    return Tuple.Create(false, StringsManager.FileSizeIsLimited1Mb);
+                }
+
+                OcrSpaceLanguages language;
+                if (string.IsNullOrWhiteSpace(expectedLanguage))
+                {
+                    return Tuple.Create(false, StringsManager.SelectExpectedLanguage);
+                }
+
+                if (!Enum.TryParse(expectedLanguage.Trim(), true, out language) || !Enum.IsDefined(typeof(OcrSpaceLanguages), language))
+                {
+                    if (!Enum.TryParse(expectedLanguage.Trim(), true, out VelriNiaLanguages uiLanguage) || !Enum.IsDefined(typeof(VelriNiaLanguages), uiLanguage))
+                    {
+                        return Tuple.Create(false, StringsManager.SelectExpectedLanguage);
+                    }
+
+                    language = GetOcrSpaceLanguage(uiLanguage);
+                }
+
+                OcrSpaceResponse response;
+                try
+                {
+                    using (var stream = new MemoryStream(bytes))
+                    using (var image = new Bitmap(stream))
+                    {
+                        response = new OcrSpaceManager(language).DoOcr(image);
+                    }
+                }
+                catch (ArgumentException)
+                {
+                    // The bytes are no image.
+                    return Tuple.Create(false, StringsManager.ExtractingTextHasBeenFailed);
+                }
+
+                if (response == null)
+                {
+                    return Tuple.Create(false, StringsManager.WebServiceReturnedNull);
+                }
+
+                if (response.IsErroredOnProcessing)
+                {
+                    return Tuple.Create(false, string.IsNullOrWhiteSpace(response.ErrorMessage)
+                        ? StringsManager.ResponseContainsError
+                        : $"{StringsManager.ResponseContainsError} {response.ErrorMessage}");
+                }
+
+                return Tuple.Create(true, response.ParsedResults?.FirstOrDefault()?.ParsedText ?? string.Empty);
+            });
         }
 
         /// <summary>

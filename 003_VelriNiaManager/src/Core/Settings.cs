@@ -75,6 +75,7 @@ namespace VelriNia.Manager.Core
             // Screenshots
             nameof(ImageTitleFormat), nameof(HideWindowBeforeScreenRecording), nameof(CapturedAreaTransparentValue),
             nameof(EnableScreenshots), nameof(WatermarkFile), nameof(WatermarkPosition), nameof(WatermarkTransparencyLevel),
+            nameof(ScreenRecordGif), nameof(ScreenRecordMp4),
             // Actions
             nameof(CopyMenuActionsShowDescriptions),
             // Main window
@@ -858,6 +859,16 @@ namespace VelriNia.Manager.Core
         /// The alpha of the captured area while recording: 255 opaque, 160 see-through.
         /// </summary>
         public byte CapturedAreaTransparentValue { get; set; } = 255;
+
+        /// <summary>
+        /// Limit, compression, resolution and folder of GIF recordings.
+        /// </summary>
+        public ScreenCapture.Recording.ScreenRecord ScreenRecordGif { get; set; } = ScreenCapture.Recording.ScreenRecord.CreateDefaultGif();
+
+        /// <summary>
+        /// Limit, compression, resolution and folder of MP4 recordings.
+        /// </summary>
+        public ScreenCapture.Recording.ScreenRecord ScreenRecordMp4 { get; set; } = ScreenCapture.Recording.ScreenRecord.CreateDefaultMp4();
 
         public bool EnableScreenshots { get; set; } = true;
 
