@@ -141,7 +141,7 @@ namespace VelriNia.Manager.Forms
 
             foreach (var formatPair in Core.Settings.ScreenshotTitleFormats)
             {
-                textBoxImageTitleFormat.Items.Add(new Components.ComboBoxItem(formatPair.Value, formatPair.Key));
+                textBoxImageTitleFormat.Items.Add(new Common.Types.ComboBoxItem(formatPair.Value, formatPair.Key));
             }
 
             checkBoxHideWindowBeforeScreenRecording.Checked = Core.Settings.Instance.HideWindowBeforeScreenRecording;

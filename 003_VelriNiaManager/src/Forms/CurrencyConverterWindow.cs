@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
+using ComboBoxItem = VelriNia.Common.Types.ComboBoxItem;
 
 namespace VelriNia.Manager.Forms
 {
@@ -143,12 +144,12 @@ namespace VelriNia.Manager.Forms
 
                 if(sourceAmount > 0)
                 {
-                    string sourceCurrencyCode = (comboBoxPrimaryCurrency.SelectedItem as ComboBoxItem)?.Value;
+                    string sourceCurrencyCode = (comboBoxPrimaryCurrency.SelectedItem as ComboBoxItem)?.Value as string;
 
                     if(!string.IsNullOrWhiteSpace(sourceCurrencyCode))
                     {
                         string sourceCurrencyName = (comboBoxPrimaryCurrency.SelectedItem as ComboBoxItem).Name;
-                        string targetCurrencyCode = (comboBoxOutputCurrency.SelectedItem as ComboBoxItem)?.Value;
+                        string targetCurrencyCode = (comboBoxOutputCurrency.SelectedItem as ComboBoxItem)?.Value as string;
 
                         if(!string.IsNullOrWhiteSpace(targetCurrencyCode))
                         {

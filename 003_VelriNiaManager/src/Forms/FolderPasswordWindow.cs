@@ -36,7 +36,7 @@ namespace VelriNia.Manager.Forms
         private TableLayoutPanel tableLayoutPanelMainContainer;
 
 
-        public FolderPasswordWindow(string folderName, bool createNewPassword)
+        public FolderPasswordWindow(string folderName, bool createNewPassword = false)
         {
             InitializeComponent();
 

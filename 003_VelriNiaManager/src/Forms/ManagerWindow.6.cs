@@ -596,7 +596,7 @@ namespace VelriNia.Manager.Forms
                 // one at once. The restart happens only when the user presses OK on the notice
                 // bar.
                 NoticeBar.ButtonData buttonData = new NoticeBar.ButtonData(Strings.Ok, null, () => { Application.Restart(); Environment.Exit(0); });
-                noticeBar.ShowNoticeBar(NoticeBarIconStatus.Error, null, Strings.DisplaySettingsChangedNotification, null, buttonData, buttonDataSecondary: null);
+                noticeBar.ShowNoticeBar(NoticeBarIconStatus.Error, null, Strings.DisplaySettingsChangedNotification, null, buttonData, buttonData2: null);
             }
             catch (Exception exc)
             {

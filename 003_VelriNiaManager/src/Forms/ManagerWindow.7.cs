@@ -330,7 +330,7 @@ namespace VelriNia.Manager.Forms
       }
       else
       {
-        InformationManager.ShowMessageBox(informationMessage: Strings.InternetIsNotAvailable,
+        InformationManager.ShowMessageBox(text: Strings.InternetIsNotAvailable,
                          owner: this,
                          icon: MessageBoxIcon.Exclamation);
       }

@@ -179,7 +179,7 @@ namespace VelriNia.Manager.Managers
             string caption,
             string text,
             MessageBoxIcon icon,
-            MessageBoxButtons buttons)
+            MessageBoxButtons buttons = MessageBoxButtons.OK)
         {
             DialogResult result;
             var velriNiaMessageBox = new VelriNiaMessageBox();

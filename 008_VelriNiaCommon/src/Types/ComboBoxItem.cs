@@ -5,7 +5,7 @@ namespace VelriNia.Common.Types
     /// </summary>
     public class ComboBoxItem
     {
-        public ComboBoxItem(string name, object value)
+        public ComboBoxItem(string name, object value = null)
         {
             Name = name;
             Value = value;
