@@ -114,9 +114,14 @@ namespace VelriNia.Manager.Components
         public override void Refresh()
         {
             // Names may have changed in place (a new language), so the list is redrawn with them.
-            _dropdown.List.DisplayMember = string.Empty;
-            _dropdown.List.DisplayMember = DisplayMember;
-            _dropdown.List.Refresh();
+            // The base constructor may refresh before the list exists.
+            if (_dropdown != null)
+            {
+                _dropdown.List.DisplayMember = string.Empty;
+                _dropdown.List.DisplayMember = DisplayMember;
+                _dropdown.List.Refresh();
+            }
+
             base.Refresh();
         }
 

@@ -161,8 +161,9 @@ namespace VelriNia.Manager.Forms
             textBoxZipFolderPassword2.Clear();
             lblMessage.Text = errorMessage;
 
-            // The designer gives btnOk a DialogResult of Yes, so the click would close the form.
-            // Resetting it to None here keeps the dialog open after a rejected entry.
+            // btnOk closes the form with Yes only once the entry has passed (see btnOk_Click), so
+            // a rejected entry leaves the dialog open. (A Yes set on the button itself would close
+            // it under Mono, where setting a modal form's DialogResult closes at once.)
             DialogResult = DialogResult.None;
             ActiveControl = textBoxZipFolderPassword;
         }
@@ -207,6 +208,8 @@ namespace VelriNia.Manager.Forms
                     return;
                 }
             }
+
+            DialogResult = DialogResult.Yes;
         }
 
         private void folderPasswordWindow_FormClosing(object sender, FormClosingEventArgs e)
@@ -263,7 +266,7 @@ namespace VelriNia.Manager.Forms
             // 
             this.btnOk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.tableLayoutPanelMainContainer.SetColumnSpan(this.btnOk, 2);
-            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.Yes;
+            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnOk.Location = new System.Drawing.Point(233, 119);
             this.btnOk.Margin = new System.Windows.Forms.Padding(0);
             this.btnOk.Name = "btnOk";
