@@ -14,10 +14,20 @@ using Xunit;
 namespace VelriNia.Tests
 {
     /// <summary>
+    /// WinForms under Mono runs one message queue per thread over one X connection, so these
+    /// dialogs are not shown while another test class shows its own windows on another thread.
+    /// </summary>
+    [CollectionDefinition(nameof(UiComponentsTests), DisableParallelization = true)]
+    public class UiComponentsTestsCollection
+    {
+    }
+
+    /// <summary>
     /// The dialogs and controls the windows are built from, shown under Xvfb. A dialog is driven
     /// from a WinForms timer that runs in its modal loop: each tick performs the next step (typing,
     /// clicking a button) while the dialog is open.
     /// </summary>
+    [Collection(nameof(UiComponentsTests))]
     public class UiComponentsTests
     {
         [Fact]
