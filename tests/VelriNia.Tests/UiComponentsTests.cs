@@ -306,6 +306,55 @@ namespace VelriNia.Tests
         }
 
         [Fact]
+        public void TabControlExSharesItsWidthAndLeavesClosingToItsOwner()
+        {
+            using (var form = new Form { ClientSize = new System.Drawing.Size(700, 300) })
+            using (var tabControl = new VelriNia.Manager.Components.TabControlEx.TabControlEx
+            {
+                Dock = DockStyle.Fill,
+                DrawMode = TabDrawMode.OwnerDrawFixed,
+                SizeMode = TabSizeMode.Fixed,
+                ItemSize = new System.Drawing.Size(300, 28)
+            })
+            {
+                tabControl.DisplayStyleProvider.ShowTabCloser = true;
+                form.Controls.Add(tabControl);
+                form.Show();
+
+                tabControl.CalculateItemSize(1);
+                tabControl.AddTabPage(new TabPage("First"));
+                Assert.Equal(300, tabControl.ItemSize.Width);
+
+                // Four tabs no longer fit at 300 pixels: they narrow to share the width with the
+                // "+" icon, and widen again, at most to the designer's width, when tabs go.
+                for (var i = 0; i < 3; i++)
+                {
+                    tabControl.CalculateItemSize(1);
+                    tabControl.AddTabPage(new TabPage("Tab " + i));
+                }
+                Assert.InRange(tabControl.ItemSize.Width * 4, 1, tabControl.ClientSize.Width);
+                Assert.Same(tabControl.TabPages[3], tabControl.SelectedTab);
+
+                tabControl.TabPages.RemoveAt(3);
+                tabControl.TabPages.RemoveAt(2);
+                tabControl.CalculateItemSize();
+                Assert.Equal(300, tabControl.ItemSize.Width);
+                Assert.True(tabControl.AddNewTabIconRectangle.Left >= tabControl.GetTabRect(1).Right);
+
+                // Closing only asks: the page stays until the owner removes it.
+                var closing = new List<TabControlCancelEventArgs>();
+                tabControl.TabClosing += (s, e) => closing.Add(e);
+                tabControl.CloseTabPageEx(tabControl.TabPages[1]);
+                Assert.Equal(2, tabControl.TabCount);
+                Assert.Equal(TabControlAction.Deselecting, closing.Single().Action);
+                Assert.Equal(1, closing.Single().TabPageIndex);
+
+                Application.DoEvents();
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void LinkLabelExLinksEveryWebAddress()
         {
             using (var label = new LinkLabelEx())
