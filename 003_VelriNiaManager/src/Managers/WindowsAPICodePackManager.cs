@@ -12,6 +12,7 @@ using VelriNia.Common.Types;
 using VelriNia.Localization;
 
 using Microsoft.WindowsAPICodePack.Taskbar;
+using VelriNia.WindowsHost;
 
 using ManagerProperties = VelriNia.Manager.Properties;
 
@@ -40,7 +41,7 @@ namespace VelriNia.Manager.Managers {
         #endregion
 
         #region Values
-        public static bool IsPlatformSupported { get { return TaskbarManager.IsPlatformSupported; } }
+        public static bool IsPlatformSupported { get { return Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.IsPlatformSupported; } }
         #endregion
         #endregion
 
@@ -72,23 +73,39 @@ namespace VelriNia.Manager.Managers {
         #endregion
 
         #region API Declarations
-        [DllImport("dwmapi.dll")]
-        private static extern int DwmSetWindowAttribute(IntPtr hwnd, DWMWINDOWATTRIBUTE attr, ref int attrValue, int attrSize);
+        // Without Windows these calls hand on to the Windows host stand-in, which has no desktop
+        // window manager and answers as Windows does when composition is off.
+        [DllImport("dwmapi.dll", EntryPoint = "DwmSetWindowAttribute")]
+        private static extern int DwmSetWindowAttributeNative(IntPtr hwnd, DWMWINDOWATTRIBUTE attr, ref int attrValue, int attrSize);
+        private static int DwmSetWindowAttribute(IntPtr hwnd, DWMWINDOWATTRIBUTE attr, ref int attrValue, int attrSize) =>
+            Platform.IsWindows ? DwmSetWindowAttributeNative(hwnd, attr, ref attrValue, attrSize) : Dwmapi.DwmSetWindowAttribute(hwnd, (int)attr);
 
-        [DllImport("Dwmapi.dll", SetLastError = true)]
-        private static extern int DwmSetIconicThumbnail(IntPtr hwnd, IntPtr hBitmap, int flags);
+        [DllImport("Dwmapi.dll", SetLastError = true, EntryPoint = "DwmSetIconicThumbnail")]
+        private static extern int DwmSetIconicThumbnailNative(IntPtr hwnd, IntPtr hBitmap, int flags);
+        private static int DwmSetIconicThumbnail(IntPtr hwnd, IntPtr hBitmap, int flags) =>
+            Platform.IsWindows ? DwmSetIconicThumbnailNative(hwnd, hBitmap, flags) : Dwmapi.DwmSetIconicThumbnail(hwnd, hBitmap, flags);
 
-        [DllImport("dwmapi.dll")]
-        internal static extern int DwmSetIconicLivePreviewBitmap(IntPtr hwnd, IntPtr hbitmap, IntPtr ptClient, uint flags);
+        [DllImport("dwmapi.dll", EntryPoint = "DwmSetIconicLivePreviewBitmap")]
+        private static extern int DwmSetIconicLivePreviewBitmapNative(IntPtr hwnd, IntPtr hbitmap, IntPtr ptClient, uint flags);
+        internal static int DwmSetIconicLivePreviewBitmap(IntPtr hwnd, IntPtr hbitmap, IntPtr ptClient, uint flags) =>
+            Platform.IsWindows ? DwmSetIconicLivePreviewBitmapNative(hwnd, hbitmap, ptClient, flags) : Dwmapi.DwmSetIconicLivePreviewBitmap(hwnd, hbitmap, ptClient, flags);
 
-        [DllImport("gdi32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
-        private static extern bool DeleteObject(IntPtr hObject);
+        [DllImport("gdi32.dll", CharSet = CharSet.Unicode, SetLastError = true, EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObjectNative(IntPtr hObject);
+        private static bool DeleteObject(IntPtr hObject) => Platform.IsWindows ? DeleteObjectNative(hObject) : Gdi32.DeleteObject(hObject);
 
-        [DllImport("dwmapi.dll", PreserveSig = false)]
-        private static extern bool DwmIsCompositionEnabled();
+        [DllImport("dwmapi.dll", PreserveSig = false, EntryPoint = "DwmIsCompositionEnabled")]
+        private static extern bool DwmIsCompositionEnabledNative();
+        private static bool DwmIsCompositionEnabled() => Platform.IsWindows ? DwmIsCompositionEnabledNative() : Dwmapi.DwmIsCompositionEnabled();
 
-        [DllImport("dwmapi.dll")]
-        private static extern int DwmGetWindowAttribute(IntPtr hwnd, int dwAttribute, out RECT pvAttribute, int cbAttribute);
+        [DllImport("dwmapi.dll", EntryPoint = "DwmGetWindowAttribute")]
+        private static extern int DwmGetWindowAttributeNative(IntPtr hwnd, int dwAttribute, out RECT pvAttribute, int cbAttribute);
+        private static int DwmGetWindowAttribute(IntPtr hwnd, int dwAttribute, out RECT pvAttribute, int cbAttribute)
+        {
+            if (Platform.IsWindows) return DwmGetWindowAttributeNative(hwnd, dwAttribute, out pvAttribute, cbAttribute);
+            pvAttribute = default(RECT);
+            return Dwmapi.DwmGetWindowAttribute(hwnd, dwAttribute);
+        }
         #endregion
 
         #region Initialization
@@ -130,7 +147,7 @@ namespace VelriNia.Manager.Managers {
             thumbnailToolbarButtonDeleteClip = new ThumbnailToolbarButton(Icon.FromHandle(new Bitmap(ManagerProperties.Resources.document_delete_20x20).GetHicon()), Strings.DeleteClip.TrimEnd('.'));
             thumbnailToolbarButtonDeleteClip.Click += thumbnailToolbarButtonDeleteClipClick;
 
-            TaskbarManager.Instance.ThumbnailToolbars.AddButtons(_windowHandle, thumbnailToolbarButtonOpenClipInAnotherApp, thumbnailToolbarButtonEditClip, thumbnailToolbarButtonDeleteClip);
+            Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.Instance.ThumbnailToolbars.AddButtons(_windowHandle, thumbnailToolbarButtonOpenClipInAnotherApp, thumbnailToolbarButtonEditClip, thumbnailToolbarButtonDeleteClip);
         }
 
         public static void SetWindowAttributes() {
@@ -498,7 +515,7 @@ namespace VelriNia.Manager.Managers {
 
         #region Methods
         public static void SetOverlayIcon(IntPtr windowHandle, Icon icon, string accessibiliticonyText) {
-            TaskbarManager.Instance.SetOverlayIcon(icon, accessibiliticonyText);
+            Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.Instance.SetOverlayIcon(icon, accessibiliticonyText);
         }
 
         public static int GetWindowShadowWidth(Form form) {
