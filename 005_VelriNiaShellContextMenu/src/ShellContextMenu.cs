@@ -22,7 +22,7 @@ namespace VelriNia.ShellContextMenu
     {
         #region Consts
 
-        private const string ApplicationName = "VelriNia.exe";
+        private const string ApplicationName = "VelriNia.Manager.exe";
 
         private const string VerbNameOpenInVelriNia             = "openinvelrinia";
         private const string VerbCanonicalNameOpenInVelriNia    = "OpenInVelriNia";
@@ -468,7 +468,7 @@ namespace VelriNia.ShellContextMenu
 
             var format = new FORMATETC
             {
-                cfFormat    = (ushort)CF.CF_HDROP,
+                cfFormat    = (short)CF.CF_HDROP,
                 ptd         = IntPtr.Zero,
                 dwAspect    = DVASPECT.DVASPECT_CONTENT,
                 lindex      = -1,

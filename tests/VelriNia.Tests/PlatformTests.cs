@@ -287,5 +287,69 @@ namespace VelriNia.Tests
             Assert.Equal(EntryType.File, model.EntryType);
             Assert.Equal(new[] { first, second }, (string[])model.EntryObject);
         }
+
+        /// <summary>
+        /// Runs the shell-extension example (it plays Explorer) from a copy of its folder, where
+        /// a script stands in the Manager's place (VelriNia.Manager.exe) so that the started
+        /// command line can be seen. Returns what the example printed.
+        /// </summary>
+        private string RunShellExtensionExample(params string[] files)
+        {
+            // The original folder of the tests (the runner may run a copy of them).
+            var testFolder = Path.GetDirectoryName(new Uri(typeof(PlatformTests).Assembly.CodeBase).LocalPath);
+            var configuration = Path.GetFileName(Path.GetDirectoryName(testFolder));
+            var root = Path.GetFullPath(Path.Combine(testFolder, "..", "..", "..", "..", ".."));
+            var exampleFolder = Path.Combine(root, "005_VelriNiaShellContextMenu", "example", "bin", configuration, "net48");
+
+            var installation = Path.Combine(_folder, "installation");
+            Directory.CreateDirectory(installation);
+            foreach (var file in Directory.GetFiles(exampleFolder))
+                File.Copy(file, Path.Combine(installation, Path.GetFileName(file)), true);
+
+            var manager = Path.Combine(installation, "VelriNia.Manager.exe");
+            File.WriteAllText(manager, "#!/bin/sh\nexec >/dev/null 2>&1 </dev/null\nsleep 3\n");
+            Shell($"chmod +x '{manager}'");
+
+            var arguments = string.Join(" ", new[] { Path.Combine(installation, "ShellContextMenuExample.exe") }.Concat(files).Select(a => "\"" + a + "\""));
+            using (var example = Process.Start(new ProcessStartInfo("mono", arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                var output = example.StandardOutput.ReadToEnd();
+                Assert.True(example.WaitForExit(30000));
+                return output;
+            }
+        }
+
+        [Fact]
+        public void ShellExtensionExampleHandsTheExplorerCommandToTheManager()
+        {
+            var text = Path.Combine(_folder, "notes file.txt");
+            var image = Path.Combine(_folder, "picture.png");
+            var program = Path.Combine(_folder, "tool.exe");
+            foreach (var file in new[] { text, image, program }) File.WriteAllText(file, "content");
+
+            var output = RunShellExtensionExample(text, image, program);
+
+            Assert.Contains("0: Open in &VelriNia", output);
+            Assert.Contains("1: Apply &action with VelriNia", output);
+
+            // The Manager receives the command flag and the supported files, one argument each, as
+            // Program.ProcessCommandArgs and CheckArgumentsForShellContextMenuCommands read them.
+            var received = output.Substring(output.IndexOf("The Manager received:", StringComparison.Ordinal))
+                .Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).Select(line => line.Trim()).ToArray();
+            Assert.Equal(new[] { "-openinvelrinia", text, image }, received.Skip(1).ToArray());
+            Assert.EndsWith("VelriNia.Manager.exe", received[0]);
+        }
+
+        [Fact]
+        public void ShellExtensionOffersNoCommandForUnsupportedFiles()
+        {
+            var program = Path.Combine(_folder, "tool.exe");
+            File.WriteAllText(program, "content");
+
+            var output = RunShellExtensionExample(program);
+
+            Assert.DoesNotContain("Open in &VelriNia", output);
+            Assert.Contains("The extension started no program", output);
+        }
     }
 }
