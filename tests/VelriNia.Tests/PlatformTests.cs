@@ -288,6 +288,58 @@ namespace VelriNia.Tests
             Assert.Equal(new[] { first, second }, (string[])model.EntryObject);
         }
 
+        [Fact]
+        public void WatchedFolderReportsAChangeUnlessWatchingIsPaused()
+        {
+            var id = Guid.NewGuid();
+            var changes = new BlockingCollection<string>();
+            FileSystemEventHandler handler = (sender, e) => { if ((Guid)sender == id) changes.Add(e.Name); };
+            FileSystemManager.Monitor += handler;
+            try
+            {
+                FileSystemManager.AddFileSystemMonitor(id, _folder);
+                Assert.True(FileSystemManager.IsFileSystemMonitorEnabled(id));
+
+                FileSystemManager.StopWatching();
+                File.WriteAllText(Path.Combine(_folder, "while paused.txt"), "1");
+                Thread.Sleep(500);
+                Assert.Empty(changes);
+
+                FileSystemManager.StartWatching();
+                File.WriteAllText(Path.Combine(_folder, "clip.txt"), "2");
+                Assert.True(changes.TryTake(out var name, 10000));
+                Assert.Equal("clip.txt", name);
+
+                FileSystemManager.RemoveFileSystemMonitor(id);
+                Assert.Null(FileSystemManager.IsFileSystemMonitorEnabled(id));
+            }
+            finally
+            {
+                FileSystemManager.Monitor -= handler;
+                FileSystemManager.RemoveFileSystemMonitor(id);
+            }
+        }
+
+        [Fact]
+        public void PinnedClipShortcutPointsAtTheClipFile()
+        {
+            var clipFile = Path.Combine(_folder, "clip.txt");
+            File.WriteAllText(clipFile, "pinned");
+            var pinnedFolder = Path.Combine(_folder, "Pinned clips");
+            Directory.CreateDirectory(pinnedFolder);
+
+            ShortcutManager.CreateShortcutFile(pinnedFolder, clipFile, "My clip", "Created by VelriNia");
+
+            var shortcutFile = Path.Combine(pinnedFolder, "My clip.lnk");
+            var shortcut = (IWshRuntimeLibrary.IWshShortcut)new IWshRuntimeLibrary.WshShell().CreateShortcut(shortcutFile);
+            Assert.Equal(clipFile, shortcut.TargetPath);
+            Assert.Equal("Created by VelriNia", shortcut.Description);
+            // The Shell Link header Windows reads: its size and the link class id.
+            var bytes = File.ReadAllBytes(shortcutFile);
+            Assert.Equal(0x4C, BitConverter.ToInt32(bytes, 0));
+            Assert.Equal(new Guid("00021401-0000-0000-C000-000000000046"), new Guid(bytes.Skip(4).Take(16).ToArray()));
+        }
+
         /// <summary>
         /// Runs the shell-extension example (it plays Explorer) from a copy of its folder, where
         /// a script stands in the Manager's place (VelriNia.Manager.exe) so that the started
