@@ -58,6 +58,7 @@ namespace VelriNia.WindowsHost
         // set only around the stand-in's own calls that can fail, and errors of other connections
         // are passed on to the handler that was there before.
         private static readonly X11.XErrorHandler _errorHandler = OnXError;
+        private static readonly IntPtr _errorHandlerPointer = Marshal.GetFunctionPointerForDelegate(_errorHandler);
         private static IntPtr _previousErrorHandler;
         private static int _lastXError;
 
@@ -145,7 +146,8 @@ namespace VelriNia.WindowsHost
                     if (owner != _lastPolledOwner)
                     {
                         _lastPolledOwner = owner;
-                        HostClipboard.OnOwnerChanged(this, owner);
+                        // The program's own writes were counted when they were made.
+                        if (owner != Window) HostClipboard.OnOwnerChanged(this, owner);
                     }
                 }
             }
@@ -242,7 +244,10 @@ namespace VelriNia.WindowsHost
             }
             finally
             {
-                X11.XSetErrorHandlerPointer(_previousErrorHandler);
+                // A handler set meanwhile by someone else (the WinForms driver starting up) is
+                // kept.
+                var current = X11.XSetErrorHandlerPointer(_previousErrorHandler);
+                if (current != _errorHandlerPointer) X11.XSetErrorHandlerPointer(current);
             }
             return _lastXError;
         }
