@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography;
 using VelriNia.Common.Converters;
@@ -11,12 +12,25 @@ using VelriNia.Common.Log;
 using VelriNia.Common.Managers;
 using VelriNia.Common.Types;
 using Xunit;
+using Xunit.Abstractions;
 
 // The tests share the program's static state (settings, log, encryption password), so they run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("VelriNia.Tests.PastebinDialogFirst", "VelriNia.Tests")]
 
 namespace VelriNia.Tests
 {
+    /// <summary>
+    /// Runs the Pastebin tests first: the window they show writes through Mono's own clipboard,
+    /// which hangs once the Windows host stand-in or a screen overlay of another test has used
+    /// the display in this process.
+    /// </summary>
+    public class PastebinDialogFirst : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections) =>
+            testCollections.OrderBy(collection => collection.DisplayName.Contains(nameof(PastebinTests)) ? 0 : 1);
+    }
+
     public class CommonTests
     {
         [Fact]
