@@ -185,8 +185,10 @@ namespace VelriNia.Manager.Forms
         public static bool? AddRootFolder(
             Form form,
             List<string> savedRootFoldersPaths,
-            ref string rootFolderPath)
+            out string rootFolderPath)
         {
+            rootFolderPath = null;
+
             if (form == null)
             {
                 throw new ArgumentNullException(nameof(form));
@@ -963,7 +965,7 @@ namespace VelriNia.Manager.Forms
             // stops on success or on cancel.
             do
             {
-                result = AddRootFolder(this, savedRootFoldersPaths, ref rootFolderPath);
+                result = AddRootFolder(this, savedRootFoldersPaths, out rootFolderPath);
 
             } while (result.HasValue && !result.Value);
 

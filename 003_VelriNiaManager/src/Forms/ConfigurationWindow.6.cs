@@ -1,12 +1,6 @@
 using VelriNia.Common;
-using VelriNia.Common.Configuration;
 using VelriNia.Common.Extensions;
-using VelriNia.Common.Helpers;
-using VelriNia.Common.Http;
 using VelriNia.Common.Types;
-using VelriNia.GoogleApi;
-using VelriNia.GoogleApi.Drive;
-using VelriNia.GoogleApi.Drive.Components;
 using VelriNia.Localization;
 using VelriNia.Manager.Components;
 using VelriNia.Manager.Core;
@@ -15,8 +9,6 @@ using VelriNia.Manager.Managers;
 using VelriNia.Manager.Models;
 using VelriNia.ScreenCapture.ScreenOverlayEditor;
 using CommonMark;
-using Google.Apis.Drive.v3.Data;
-using IconExtractor;
 using Newtonsoft.Json;
 using System;
 using System.Linq;
@@ -31,7 +23,6 @@ using System.Speech.Recognition;
 using System.Speech.Synthesis;
 using System.Web;
 using System.Windows.Forms;
-using TranslateType = VelriNia.Common.Types.TranslateType;
 
 namespace VelriNia.Manager.Forms
 {
@@ -96,7 +87,7 @@ namespace VelriNia.Manager.Forms
                             // GetKeyByAbbreviation maps each modifier name back to a Keys value.
                             // Names it does not recognise are skipped.
                             Keys keyblValue = new Keys();
-                            if (value.GetKeyByAbbreviation(ref keyblValue))
+                            if (value.GetKeyByAbbreviation(out keyblValue))
                             {
                                 // Control is always put first, so a Ctrl+Shift combination comes
                                 // out as [Control, Shift, key] whatever order ToString gave the

@@ -3,12 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using VelriNia.Common.ClipTypes;
 using VelriNia.Common;
 using VelriNia.Manager.Helpers;
 
 using VelriNia.ScreenCapture;
-using Google.Apis.Drive.v3.Data;
 using Google.Cloud.Firestore;
 using VelriNia.Manager.Components;
 using System.ComponentModel;
