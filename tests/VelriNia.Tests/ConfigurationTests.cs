@@ -1,0 +1,141 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using VelriNia.Common.Managers;
+using VelriNia.Manager.Core;
+using VelriNia.Manager.Forms;
+using Xunit;
+
+namespace VelriNia.Tests
+{
+    /// <summary>
+    /// The Configuration window, opened as ManagerWindow opens it and driven through its controls.
+    /// Settings are kept under a registry key of the test's own under HKEY_CURRENT_USER (see
+    /// SettingsTests), and the folders the settings name point into a temp folder.
+    /// </summary>
+    public class ConfigurationTests : IDisposable
+    {
+        private static readonly FieldInfo RegistrySubKeyField = typeof(Settings).GetField("RegistrySubKey", BindingFlags.NonPublic | BindingFlags.Static);
+        private static readonly FieldInfo InstanceField = typeof(Settings).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
+
+        private readonly string _originalSubKey;
+        private readonly string _testSubKey = @"Software\VelriNia.Tests." + Guid.NewGuid().ToString("N");
+        private readonly string _tempFolder = Path.Combine(Path.GetTempPath(), "VelriNiaConfigurationTests" + Guid.NewGuid().ToString("N"));
+
+        public ConfigurationTests()
+        {
+            _originalSubKey = (string)RegistrySubKeyField.GetValue(null);
+            RegistrySubKeyField.SetValue(null, _testSubKey);
+            InstanceField.SetValue(null, null);
+            Directory.CreateDirectory(_tempFolder);
+        }
+
+        public void Dispose()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(_testSubKey, false);
+            RegistrySubKeyField.SetValue(null, _originalSubKey);
+            InstanceField.SetValue(null, null);
+            VersionsManager.InitializeVersion();
+            Directory.Delete(_tempFolder, true);
+        }
+
+        /// <summary>
+        /// Opens the dialog on its own UI thread, runs the action once it is shown, and returns
+        /// how it was closed. A watchdog closes it if the action leaves it open.
+        /// </summary>
+        private static DialogResult RunWindow(Action<ConfigurationWindow> whenShown)
+        {
+            DialogResult result = DialogResult.None;
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                    // As at the program's start, the UI thread runs in the saved language.
+                    ThreadManager.SetCultureInfoForCurrentThread(Settings.Instance.LanguageCode);
+                    using (var window = new ConfigurationWindow(-1, 3, IntPtr.Zero))
+                    {
+                        var watchdog = new System.Windows.Forms.Timer { Interval = 20000 };
+                        watchdog.Tick += (s, e) => window.Close();
+                        window.Shown += (s, e) =>
+                        {
+                            watchdog.Start();
+                            try
+                            {
+                                whenShown(window);
+                            }
+                            catch (Exception ex)
+                            {
+                                failure = ex;
+                                window.Close();
+                            }
+                        };
+                        result = window.ShowDialog();
+                        watchdog.Dispose();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    failure = failure ?? ex;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000), "The Configuration window did not close.");
+            if (failure != null)
+            {
+                throw new Exception("The Configuration window failed: " + failure, failure);
+            }
+
+            return result;
+        }
+
+        private static T Find<T>(Form window, string name) where T : Control => (T)window.Controls.Find(name, true).Single();
+
+        [Theory]
+        [InlineData(VersionsManager.Version.Free, 10)]
+        [InlineData(VersionsManager.Version.VelriNiaPro, 1000)]
+        public void LatestClipsLimitFollowsTheEdition(VersionsManager.Version edition, int expectedMaximum)
+        {
+            VersionsManager.InitializeVersion(edition, false);
+            decimal maximum = 0;
+            bool emojisEnabled = true;
+
+            var result = RunWindow(window =>
+            {
+                maximum = Find<NumericUpDown>(window, "numericUpDownMaxNumberLatestClips").Maximum;
+                emojisEnabled = Find<CheckBox>(window, "checkBoxShowEmojisInPasteMenu").Enabled;
+                Find<Button>(window, "btnCancel").PerformClick();
+            });
+
+            Assert.Equal(DialogResult.Cancel, result);
+            Assert.Equal(expectedMaximum, maximum);
+            Assert.Equal(edition != VersionsManager.Version.Free, emojisEnabled);
+        }
+
+        [Fact]
+        public void HotkeyTypedIntoItsBoxIsSaved()
+        {
+            string shown = null;
+            var result = RunWindow(window =>
+            {
+                var textBox = Find<TextBox>(window, "textBoxOpenGlobalContextMenuKeys");
+                typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(textBox, new object[] { new KeyEventArgs(Keys.Control | Keys.Alt | Keys.J) });
+                shown = textBox.Text;
+                Find<Button>(window, "btnSave").PerformClick();
+            });
+
+            Assert.Equal(DialogResult.Yes, result);
+            Assert.Equal("Ctrl + Alt + J", shown);
+            InstanceField.SetValue(null, null);
+            Assert.Equal("Ctrl+Alt+J", Settings.Instance.GlobalContextMenuKeys.GetHotKeysAsString(true));
+            Assert.True(Settings.Instance.GlobalContextMenuKeys.Enabled);
+        }
+    }
+}
