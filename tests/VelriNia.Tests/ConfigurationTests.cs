@@ -137,5 +137,23 @@ namespace VelriNia.Tests
             Assert.Equal("Ctrl+Alt+J", Settings.Instance.GlobalContextMenuKeys.GetHotKeysAsString(true));
             Assert.True(Settings.Instance.GlobalContextMenuKeys.Enabled);
         }
+            [Fact]
+        public void CancelUndoesAnEditedHotkey()
+        {
+            var before = Settings.Instance.GlobalContextMenuKeys.GetHotKeysAsString(true);
+
+            var result = RunWindow(window =>
+            {
+                var textBox = Find<TextBox>(window, "textBoxOpenGlobalContextMenuKeys");
+                typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(textBox, new object[] { new KeyEventArgs(Keys.Control | Keys.Alt | Keys.J) });
+                Find<Button>(window, "btnCancel").PerformClick();
+            });
+
+            Assert.Equal(DialogResult.Cancel, result);
+            Assert.Equal(before, Settings.Instance.GlobalContextMenuKeys.GetHotKeysAsString(true));
+            InstanceField.SetValue(null, null);
+            Assert.Equal(before, Settings.Instance.GlobalContextMenuKeys.GetHotKeysAsString(true));
+        }
     }
 }
