@@ -33,5 +33,17 @@ namespace VelriNia.Manager.Managers
                 return false;
             }
         }
+
+        /// <summary>
+        /// Runs a program with the given arguments, hidden, and waits until it has finished (the
+        /// GIF compressor writes its output file before the caller reads it).
+        /// </summary>
+        public static void RunExeFile(string exeFilePath, string arguments)
+        {
+            using (var process = Process.Start(new ProcessStartInfo(exeFilePath, arguments) { UseShellExecute = false, CreateNoWindow = true, WindowStyle = ProcessWindowStyle.Hidden }))
+            {
+                process?.WaitForExit();
+            }
+        }
     }
 }
