@@ -48,6 +48,8 @@ namespace VelriNia.WebServices
             new CrispRoute(),
             new UpdatesRoute(),
             new TranslatorRoute(),
+            new CurrencyRatesRoute(),
+            new BitlyRoute(),
         };
 
         public static void Main(string[] args)

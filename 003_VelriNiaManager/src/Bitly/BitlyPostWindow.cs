@@ -185,7 +185,7 @@ namespace VelriNia.Manager.Bitly
         {
           try
           {
-            url = BitlyManager.Instance.BitlyAnonimously(this.txtUrl.Text);
+            url = BitlyManager.Instance.BitlyShorten(this.txtUrl.Text);
           }
           catch (Exception ex)
           {
@@ -251,7 +251,7 @@ namespace VelriNia.Manager.Bitly
         {
           try
           {
-            url = BitlyManager.Instance.BitlyAnonimously(this.txtUrl.Text);
+            url = BitlyManager.Instance.BitlyShorten(this.txtUrl.Text);
           }
           catch (Exception ex)
           {

@@ -1,32 +1,17 @@
-using VelriNia.Common.Helpers;
 using VelriNia.Common.Managers;
 using VelriNia.Common.Types;
 using VelriNia.Manager.Core.Actions;
-using VelriNia.Manager.Core.Actions.UI;
-using VelriNia.Manager.Core.Clips;
-using VelriNia.Manager.Db;
-using VelriNia.Manager.Factories;
 using VelriNia.Manager.Helpers;
-using VelriNia.Manager.Helpers.Shadows;
-using VelriNia.Manager.Localization.Helpers;
 using VelriNia.Manager.Properties;
-using VelriNia.Manager.SharedCbSave;
 using VelriNia.Manager.UI;
-using VelriNia.Manager.UI.Controls;
-using VelriNia.Manager.UI.RoundedForms;
 using VelriNia.OCR;
-using VelriNia.ServiceIntegration.Helpers;
-using VelriNia.ServiceIntegration.IO.PacketTypes;
-using VelriNia.UI;
 using HtmlAgilityPack;
 using IWshRuntimeLibrary;
 
-using Microsoft.mshtml;
 using Microsoft.WindowsAPICodePack.Dialogs;
 
 
 using Svg;
-using SynTax;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.Eventing.Reader;
@@ -42,7 +27,6 @@ using System.Windows.Forms;
 using System.Windows.Threading;
 using ThoughtWorks.QRCode.Codec;
 using VelriNia.Manager.Bitly;
-using VelriNia.Manager.Enums;
 
 namespace VelriNia.Manager.Managers
 {
