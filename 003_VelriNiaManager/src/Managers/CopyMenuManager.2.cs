@@ -82,7 +82,7 @@ namespace VelriNia.Manager.Managers
                0,
                DateTime.Now,
                false,
-               "CreateCopyMenuActionReplaceAndRemovPerformer")
+               "CreateCopyMenuActionSeparateTextBySpecificDelimiterPerformer")
             {
                 // Mission stays Undefined because this entry neither uploads nor shortens
                 // anything.
