@@ -1,35 +1,20 @@
 using VelriNia.Common;
-using VelriNia.Common.Common;
 using VelriNia.Common.Extensions;
-using VelriNia.Common.Gui;
 using VelriNia.Common.Log;
 using VelriNia.Common.Managers;
-using VelriNia.Common.Structs;
 using VelriNia.Common.Types;
 using VelriNia.GoogleAnalytics;
 using VelriNia.Localization;
-using VelriNia.Manager.BlobStorage;
-using VelriNia.Manager.Common;
-using VelriNia.Manager.CopyMenuWindows;
 using VelriNia.Manager.Core;
 using VelriNia.Manager.Core.Actions;
-using VelriNia.Manager.Core.Workers;
-using VelriNia.Manager.EditWindows;
 using VelriNia.Manager.Extensions;
 using VelriNia.Manager.Helpers;
 using VelriNia.Manager.Managers;
 using VelriNia.Manager.Models;
-using VelriNia.Manager.Providers.Clouds;
 using VelriNia.Manager.Properties;
-using VelriNia.Manager.ScreenCapture;
 using VelriNia.Manager.ThumbnailImageViewer;
-using VelriNia.Manager.Views;
-using VelriNia.Manager.Views.EditorFullView;
 using VelriNia.ScreenCapture;
-using VelriNia.Scintilla.FileTags;
 using H.Socket.IO;
-using IconExtractor;
-using Microsoft.mshtml;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
 using Microsoft.WindowsAPICodePack.Dialogs;
@@ -55,16 +40,14 @@ using System.Windows.Forms;
 using Application = System.Windows.Forms.Application;
 using ContextMenuStrip = System.Windows.Forms.ContextMenuStrip;
 using DataFormats = System.Windows.DataFormats;
-using Firebase = VelriNia.Firebase;
 using Form = System.Windows.Forms.Form;
-using ImageStoragePath = VelriNia.Common.Constants.ImageStoragePath;
 using TextBox = System.Windows.Forms.TextBox;
 
 namespace VelriNia.Manager.Forms
 {
 	public partial class ManagerWindow : Form
 	{
-		private void UseCapturedScreenshot(ScreenCaptureTypes.ImageInfo imageInfo)
+		private void UseCapturedScreenshot(ScreenCapture.ScreenCaptureTypes.ImageInfo imageInfo)
 		{
 			if (imageInfo == null)
 			{

@@ -1,9 +1,7 @@
-using VelriNia.Common.Application;
 using VelriNia.Common.Converters;
 using VelriNia.Common.Extensions;
 using VelriNia.Common.Log;
 using VelriNia.Common.Managers;
-using VelriNia.Common.Models;
 using VelriNia.Common.Types;
 using VelriNia.Helpers;
 using VelriNia.Localization;
@@ -13,7 +11,6 @@ using VelriNia.Manager.Extensions;
 using VelriNia.Manager.Helpers;
 using VelriNia.Manager.Managers;
 using VelriNia.Manager.Models;
-using VelriNia.Subscriptions.Types;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,35 +1,22 @@
 #region U S A G E S
 
 using VelriNia.Common.Extensions;
-using VelriNia.Common.Helpers;
-using VelriNia.Common.Localization;
 using VelriNia.Common.Log;
 using VelriNia.Common.Managers;
-using VelriNia.Common.Providers;
 using VelriNia.Common.Types;
 using VelriNia.GoogleAnalytics;
 using VelriNia.Localization;
 using VelriNia.Manager.Components;
-using VelriNia.Manager.Components.HyperlinkDialog;
-using VelriNia.Manager.Components.SourceCodeEditor;
 using VelriNia.Manager.Core;
 using VelriNia.Manager.Core.Actions;
-using VelriNia.Manager.Core.Clouds;
-using VelriNia.Manager.Core.Elements;
-using VelriNia.Manager.Editors.ImageEditor;
-using VelriNia.Manager.Editors.ImageEditor.Toolbars;
 using VelriNia.Manager.Extensions;
-using VelriNia.Manager.Forms.LexerEditor;
 using VelriNia.Manager.Managers;
 using VelriNia.Manager.Models;
 using VelriNia.Pastebin;
-using VelriNia.Scintilla.Lexers;
 using VelriNia.ScreenCapture;
 using VelriNia.ScreenCapture.Recording;
 using VelriNia.ScreenCapture.Shapes;
 using VelriNia.ScintillaDiff;
-using H.WebSockets.Results;
-using IconExtractor;
 using Microsoft.Win32;
 using Microsoft.WindowsAPICodePack.Shell;
 using Newtonsoft.Json;

@@ -1,5 +1,4 @@
 using VelriNia.Common.Managers;
-using VelriNia.Common.Models;
 using VelriNia.Common.Types;
 using VelriNia.Localization;
 using VelriNia.Manager.Components;
@@ -11,7 +10,6 @@ using VelriNia.Manager.Models;
 using VelriNia.Manager.Properties;
 using VelriNia.ScreenCapture.Recording;
 using VelriNia.ScreenCapture.ScreenCaptureTypes;
-using Google.Apis.Drive.v3;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -19,9 +17,7 @@ using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using VelriNia.Pastebin.Models;
 using FileManager = VelriNia.Common.Managers.FileManager;
-using ParsingErrorException = VelriNia.Clouds.Parsers.ParsingErrorException;
 using Strings = VelriNia.Localization.Strings;
 
 namespace VelriNia.Manager.Forms

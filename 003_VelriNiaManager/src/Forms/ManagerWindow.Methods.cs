@@ -5,11 +5,9 @@ using VelriNia.Common.Types;
 using VelriNia.Localization;
 using VelriNia.Manager.Components;
 using VelriNia.Manager.Core;
-using VelriNia.Manager.Forms.Dialogs;
 using VelriNia.Manager.Managers;
 using VelriNia.Manager.Models;
 using VelriNia.Manager.Properties;
-using VelriNia.Manager.Utilities;
 using VelriNia.Pastebin;
 using mshtml;
 using System;
@@ -21,14 +19,8 @@ using System.Windows.Forms;
 
 namespace VelriNia.Manager.Forms
 {
-    using Common.Enums;
-    using global::VelriNia.Common.Managers.Firebase;
-    using global::VelriNia.Common.NamedPipes.Dto;
-    using global::VelriNia.Common.NamedPipes.Enums;
     using global::VelriNia.OCR;
     using global::VelriNia.Scintilla;
-    using Icons;
-    using Settings;
 
     public partial class ManagerWindow : Form
     {
