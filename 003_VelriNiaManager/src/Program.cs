@@ -15,6 +15,7 @@ using VelriNia.Manager.Core;
 using VelriNia.Manager.Forms;
 using VelriNia.Manager.License;
 using VelriNia.Manager.Managers;
+using VelriNia.Manager.Models;
 
 namespace VelriNia.Manager
 {
@@ -320,8 +321,8 @@ namespace VelriNia.Manager
 
                 Log.Fatal("[Program.OnThreadException]", threadExceptionEventArgs.Exception);
 
-                var problemReporter = new ProblemReporterWindow(null, threadExceptionEventArgs.Exception);
-                problemReporter.ShowDialog();
+                var problemReporter = new ExceptionReporterWindow();
+                problemReporter.Show(threadExceptionEventArgs.Exception, true);
             }
 
             Exit(true, true);
@@ -355,8 +356,8 @@ namespace VelriNia.Manager
 
                 Log.Fatal("[Program.OnUnhandledException]", exception);
 
-                var problemReporter = new ProblemReporterWindow(null, exception);
-                problemReporter.ShowDialog();
+                var problemReporter = new ExceptionReporterWindow();
+                problemReporter.Show(exception, true);
             }
 
             Exit(true, true);

@@ -25,6 +25,94 @@ namespace VelriNia.Manager.Forms
     /// </summary>
     public partial class ManagerWindow : Form
     {
+        #region Members
+        private const float _defaultDpi = 96f;
+
+        // Locks the rename timer's tag and the clip collections changed from worker threads.
+        private readonly object _locker = new object();
+
+        private System.Windows.Forms.TextBox _editBox;
+        private PasteMenuWindow _pasteMenuWindow;
+        private CopyMenuWindow _copyMenuWindow;
+        private TranslateMenuWindow _translateMenuWindow;
+        private ScreenRecordingWindow _screenRecordingWindow;
+        private LogListWindow _logListWindow;
+        private readonly Panel _settingsPanel = new Panel();
+        private readonly System.Windows.Forms.Timer _timerRenameClip = new System.Windows.Forms.Timer { Interval = 700, Tag = -1 };
+        private readonly System.Windows.Forms.Timer _timerActionProgress = new System.Windows.Forms.Timer { Interval = 150 };
+        private KeyboardWindowsHook _keyboardWindowsHook;
+        private ClipToolTipPopup _clipToolTip;
+        private ClipToolTipPopup _clipToolTipPopup;
+        private RichTextBoxEx richTextBoxConverter;
+        private KeysConverter _keysConverter;
+        private bool _showTooltip;
+        private bool _ignoreCopiedData;
+        private bool _hiddenStart;
+        private IntPtr _handle;
+        private int _defaultWidth;
+        private int _defaultHeight;
+        private int _defaultSplitterDistance;
+        private float _currentDpi;
+        private int _treeViewFilterItemHeight;
+        private Size _treeViewFilterImageSize;
+        private Size _listViewClipboardDataStoreImageSize;
+        // The delay (ms) before the target window gets the focus back for a paste.
+        private int numberOfTemporaryLogRecords = 450;
+
+        /// <summary>Set while the program itself writes the clipboard, so that change is not taken as a new clip.</summary>
+        public static bool IgnoreImageClipCreation { get; set; }
+
+        /// <summary>False while the window itself changes the clipboard; ClipboardChanged then ignores the change.</summary>
+        public bool CallClipboardChanged { get; set; } = true;
+
+        /// <summary>Start without showing the window (-hide, or it was hidden at the last exit).</summary>
+        public bool HiddenStart { get => _hiddenStart; set => _hiddenStart = value; }
+
+        /// <summary>A command from the shell context menu given on the command line, run once the clips are loaded.</summary>
+        public ShellContextMenuCommand ShellContextMenuCommand { get; set; }
+
+        public int FoldersTreeWidth
+        {
+            get => splitContainerMain.SplitterDistance;
+            set => splitContainerMain.SplitterDistance = value;
+        }
+
+        public float BasicDefaultFontSize { get; private set; }
+        public bool IsFirstDownloadLatestClips { get; private set; }
+        public bool IsInitialized { get; private set; }
+        public bool AlwaysOnTopState { get; private set; }
+        #endregion
+
+        public ManagerWindow()
+        {
+            InitializeComponent();
+
+            _timerRenameClip.Tick += timerRenameClip_Tick;
+            _timerActionProgress.Tick += timerActionProgress_Tick;
+            Controls.Add(_settingsPanel);
+        }
+
+        private void timerActionProgress_Tick(object sender, EventArgs e)
+        {
+            // Turns the tray icon a quarter round on each tick while an action runs.
+            if (!(_timerActionProgress.Tag is Bitmap bitmap))
+            {
+                return;
+            }
+
+            int step = ((int)bitmap.Tag + 1) % 4;
+            bitmap.Tag = step;
+            using (var frame = (Bitmap)bitmap.Clone())
+            {
+                for (int i = 0; i < step; i++)
+                {
+                    frame.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                }
+
+                notifyIcon.Icon = Icon.FromHandle(frame.GetHicon());
+            }
+        }
+
         #region ListViewClipboardDataStore
         /// <summary>
         /// Creates a new clip model from clipboardData.
