@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using VelriNia.Manager.Forms;
+using VelriNia.Manager.Managers;
 using Xunit;
 
 namespace VelriNia.Tests
@@ -18,6 +19,13 @@ namespace VelriNia.Tests
     public class Capture2Tests
     {
         private static readonly Color Background = Color.FromArgb(60, 60, 60);
+
+        static Capture2Tests()
+        {
+            // The built-in actions keep their on/off states there: a temporary folder, not the user's.
+            if (!CopyMenuManager.ActionsFolderPath.StartsWith(Path.GetTempPath()))
+                CopyMenuManager.ActionsFolderPath = Path.Combine(Path.GetTempPath(), "VelriNiaCapture2Tests" + Guid.NewGuid().ToString("N"));
+        }
 
         private static T RunOnSta<T>(Func<T> action)
         {
@@ -77,6 +85,29 @@ namespace VelriNia.Tests
                     for (int y = 150; y < 300 && !marked; y++)
                         marked = result.GetPixel(x, y).ToArgb() != Background.ToArgb();
                 Assert.True(marked, "No watermark was drawn in the bottom right corner.");
+            }
+        }
+
+        [Fact]
+        public void RotateLeftActionOfTheCopyMenuTurnsTheImage()
+        {
+            using (var image = new Bitmap(40, 20))
+            {
+                using (var graphics = Graphics.FromImage(image))
+                {
+                    graphics.Clear(Color.White);
+                    graphics.FillRectangle(Brushes.Red, 0, 0, 4, 4);
+                }
+
+                var rotateLeft = CopyMenuManager.GetCopyMenuAction(501);
+                using (var result = (Image)rotateLeft.Execute(image))
+                using (var bitmap = new Bitmap(result))
+                {
+                    Assert.Equal(new Size(20, 40), bitmap.Size);
+                    // Turned a quarter to the left, the top left corner comes to the bottom left.
+                    Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(1, 38).ToArgb());
+                    Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(1, 1).ToArgb());
+                }
             }
         }
     }
