@@ -218,6 +218,7 @@ namespace VelriNia.Manager.Bitly
 		private void pictureBoxPassportShowHide_Click(object sender, EventArgs e)
 		{
 			this.HidePassword = !this.HidePassword;
+			InitializePictureBoxPassportShowHide();
 		}
 
 		/// <summary>
