@@ -7,13 +7,16 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using VelriNia.Common.Managers;
 using VelriNia.Manager.Core;
+using VelriNia.Manager;
 using VelriNia.Manager.Forms;
+using VelriNia.Manager.Managers;
 using Xunit;
 
 namespace VelriNia.Tests
 {
     /// <summary>
-    /// The Configuration window, opened as ManagerWindow opens it and driven through its controls.
+    /// The Configuration window and its copy-menu action editor, opened as the program opens them
+    /// and driven through their controls.
     /// Settings are kept under a registry key of the test's own under HKEY_CURRENT_USER (see
     /// SettingsTests), and the folders the settings name point into a temp folder.
     /// </summary>
@@ -137,7 +140,8 @@ namespace VelriNia.Tests
             Assert.Equal("Ctrl+Alt+J", Settings.Instance.GlobalContextMenuKeys.GetHotKeysAsString(true));
             Assert.True(Settings.Instance.GlobalContextMenuKeys.Enabled);
         }
-            [Fact]
+
+        [Fact]
         public void CancelUndoesAnEditedHotkey()
         {
             var before = Settings.Instance.GlobalContextMenuKeys.GetHotKeysAsString(true);
@@ -154,6 +158,63 @@ namespace VelriNia.Tests
             Assert.Equal(before, Settings.Instance.GlobalContextMenuKeys.GetHotKeysAsString(true));
             InstanceField.SetValue(null, null);
             Assert.Equal(before, Settings.Instance.GlobalContextMenuKeys.GetHotKeysAsString(true));
+        }
+
+        [Fact]
+        public void EditedActionIsCompiledAndHandedBackOnSave()
+        {
+            var action = new CopyMenuAction();
+            CopyMenuAction changed = null;
+            string testResult = null;
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                    ThreadManager.SetCultureInfoForCurrentThread(Settings.Instance.LanguageCode);
+                    using (var window = new CopyMenuActionEditorWindow(action, "en"))
+                    {
+                        window.CopyMenuActionChanged += a => changed = a;
+                        var watchdog = new System.Windows.Forms.Timer { Interval = 20000 };
+                        watchdog.Tick += (s, e) => window.Close();
+                        window.Shown += (s, e) =>
+                        {
+                            watchdog.Start();
+                            try
+                            {
+                                Find<TextBox>(window, "textBoxTitleEn").Text = " Reverse ";
+                                Find<TextBox>(window, "textBoxTextParameter").Text = "abc";
+                                ScintillaManager.SetText("public class Reverse : VelriNia.Manager.Core.Actions.ISourceExec { public object Execute(object data) { var c = ((string)data).ToCharArray(); System.Array.Reverse(c); return new string(c); } }", true);
+                                Find<Button>(window, "btnRunCode").PerformClick();
+                                testResult = window.Controls.Find("textBoxTestSourceCodeResultMessage", true).Single().Text;
+                                Find<Button>(window, "btnSave").PerformClick();
+                            }
+                            catch (Exception ex)
+                            {
+                                failure = ex;
+                                window.Close();
+                            }
+                        };
+                        window.ShowDialog();
+                        watchdog.Dispose();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    failure = failure ?? ex;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000), "The editor did not close.");
+            Assert.Null(failure);
+
+            Assert.Contains("cba", testResult);
+            Assert.Same(action, changed);
+            Assert.Equal("Reverse", action.Titles[VelriNia.Common.Types.LanguageShortName.En]);
+            Assert.NotNull(action.Source);
+            Assert.Equal("cba", action.Execute("abc"));
         }
     }
 }

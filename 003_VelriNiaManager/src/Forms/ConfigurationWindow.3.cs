@@ -365,7 +365,7 @@ namespace VelriNia.Manager.Forms
             //Clear all and re-populate the list view
             lvIgnoredApplications.Clear();
             lvIgnoredApplications.Columns.Add(new ColumnHeader { Text = Strings.ApplicationName, TextAlign = HorizontalAlignment.Left, Width = 100 });
-            lvIgnoredApplications.Columns.Add(new ColumnHeader { Text = Strings.ExecutableFilePath, TextAlign = HorizontalAlignment.Left, Width = listViewCopyMenuActionExtensions.ClientSize.Width - 100 });
+            lvIgnoredApplications.Columns.Add(new ColumnHeader { Text = Strings.ExecutableFilePath, TextAlign = HorizontalAlignment.Left, Width = lvIgnoredApplications.ClientSize.Width - 100 });
 
             ReinitListViewIgnoredApplications();
 

@@ -48,6 +48,9 @@ namespace VelriNia.Manager.Forms
             {
                 components.Dispose();
             }
+            // A handler still waiting for the copy-menu actions to load would otherwise be run on
+            // this closed dialog when loading completes.
+            Managers.CopyMenuManager.ExtensionLoadingCompleted -= CopyMenuManager_ExtensionLoadingCompleted;
             base.Dispose(disposing);
         }
     }
