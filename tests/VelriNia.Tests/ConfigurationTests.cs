@@ -161,6 +161,27 @@ namespace VelriNia.Tests
         }
 
         [Fact]
+        public void ResetHotkeysPutsTheDefaultsBackOnSave()
+        {
+            Settings.Instance.GlobalContextMenuKeys = new Manager.Models.GlobalHotKeysModel(VelriNia.Common.Types.ModifierKeys.Control, VelriNia.Common.Types.ModifierKeys.Shift, Keys.K, true) { Id = Settings.Instance.GlobalContextMenuKeys.Id };
+            Settings.SaveSettings();
+            string shown = null;
+
+            var result = RunWindow(window =>
+            {
+                Find<Button>(window, "buttonTabHotkeys").PerformClick();
+                Find<Button>(window, "btnResetHotkeysToDefaults").PerformClick();
+                shown = Find<TextBox>(window, "textBoxOpenGlobalContextMenuKeys").Text;
+                Find<Button>(window, "btnSave").PerformClick();
+            });
+
+            Assert.Equal(DialogResult.Yes, result);
+            Assert.Equal("Ctrl + Alt + V", shown);
+            InstanceField.SetValue(null, null);
+            Assert.Equal("Ctrl+Alt+V", Settings.Instance.GlobalContextMenuKeys.GetHotKeysAsString(true));
+        }
+
+        [Fact]
         public void EditedActionIsCompiledAndHandedBackOnSave()
         {
             var action = new CopyMenuAction();

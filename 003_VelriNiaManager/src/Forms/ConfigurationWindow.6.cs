@@ -690,15 +690,15 @@ namespace VelriNia.Manager.Forms
                 throw new ArgumentException("globalHotKeysModel.Id");
 
             globalHotKeysModel.Modified = true;
-            textBox.Tag = globalHotKeysModel;
+            DisplayGlobalHotkeys(textBox, globalHotKeysModel);
 
             // Setting CheckState may raise the check box's own change handler.
             checkBox.CheckState = globalHotKeysModel.Enabled ? CheckState.Checked : CheckState.Unchecked;
         }
 
         /// <summary>
-        /// Replaces every hotkey in settings with its default. It updates each box's Tag and check
-        /// box but does not register the keys with Windows.
+        /// Replaces every hotkey in settings with its default. It updates each box's Tag, text and
+        /// check box but does not register the keys with Windows.
         /// </summary>
         private void btnResetHotkeysToDefaults_Click(object sender, EventArgs e)
         {
