@@ -717,9 +717,9 @@ namespace VelriNia.Manager.Forms
             {
                 // InitializeHotKeysRegistration is called only after a failed registration, ahead
                 // of building the warning.
-                InitializeHotKeysRegistration(Settings.Instance.GlobalContextMenuKeys);
+                InitializeHotKeysRegistration(Settings.Instance.GlobalContextMenuKeys, true);
 
-                var hotKeysAsString = Settings.Instance.GlobalContextMenuKeys.GetHotKeysAsString();
+                var hotKeysAsString = Settings.Instance.GlobalContextMenuKeys.GetHotKeysAsString(true, false);
 
                 Log.Warning($"{nameof(ManagerWindow)}.{nameof(RegisterPopupMenuWithFormattingHotKeys)} => Failed to register hotkeys ({hotKeysAsString}).");
 
@@ -747,9 +747,9 @@ namespace VelriNia.Manager.Forms
                     (uint)Settings.Instance.GlobalScreenRecordingGifKeys.Key1 | (uint)Settings.Instance.GlobalScreenRecordingGifKeys.Key2,
                     (uint)Settings.Instance.GlobalScreenRecordingGifKeys.Key3))
             {
-                InitializeHotKeysRegistration(Settings.Instance.GlobalScreenRecordingGifKeys);
+                InitializeHotKeysRegistration(Settings.Instance.GlobalScreenRecordingGifKeys, true);
 
-                var hotKeysAsString = Settings.Instance.GlobalScreenRecordingGifKeys.GetHotKeysAsString();
+                var hotKeysAsString = Settings.Instance.GlobalScreenRecordingGifKeys.GetHotKeysAsString(true, false);
 
                 Log.Warning($"{nameof(ManagerWindow)}.{nameof(RegisterScreenRecordingGif)} => Failed to register hotkeys ({hotKeysAsString}).");
 
@@ -777,9 +777,9 @@ namespace VelriNia.Manager.Forms
                     (uint)Settings.Instance.GlobalScreenRecordingMp4Keys.Key1 | (uint)Settings.Instance.GlobalScreenRecordingMp4Keys.Key2,
                     (uint)Settings.Instance.GlobalScreenRecordingMp4Keys.Key3))
             {
-                InitializeHotKeysRegistration(Settings.Instance.GlobalScreenRecordingMp4Keys);
+                InitializeHotKeysRegistration(Settings.Instance.GlobalScreenRecordingMp4Keys, true);
 
-                var hotKeysAsString = Settings.Instance.GlobalScreenRecordingMp4Keys.GetHotKeysAsString();
+                var hotKeysAsString = Settings.Instance.GlobalScreenRecordingMp4Keys.GetHotKeysAsString(true, false);
 
                 Log.Warning($"{nameof(ManagerWindow)}.{nameof(RegisterScreenRecordingMp4)} => Failed to register hotkeys ({hotKeysAsString}).");
 
@@ -862,9 +862,9 @@ namespace VelriNia.Manager.Forms
                     (uint)Settings.Instance.GlobalContextMenu2Keys.Key1 | (uint)Settings.Instance.GlobalContextMenu2Keys.Key2,
                     (uint)Settings.Instance.GlobalContextMenu2Keys.Key3))
             {
-                InitializeHotKeysRegistration(Settings.Instance.GlobalContextMenu2Keys);
+                InitializeHotKeysRegistration(Settings.Instance.GlobalContextMenu2Keys, true);
 
-                var hotKeysAsString = Settings.Instance.GlobalContextMenu2Keys.GetHotKeysAsString();
+                var hotKeysAsString = Settings.Instance.GlobalContextMenu2Keys.GetHotKeysAsString(true, false);
 
                 Log.Warning($"{nameof(ManagerWindow)}.{nameof(RegisterPopupMenuWithoutFormattingHotKeys)} => Failed to register hotkeys ({hotKeysAsString}).");
 
@@ -892,9 +892,9 @@ namespace VelriNia.Manager.Forms
                     (uint)Settings.Instance.GlobalContextMenuPinnedClipsHotKeys.Key1 | (uint)Settings.Instance.GlobalContextMenuPinnedClipsHotKeys.Key2,
                     (uint)Settings.Instance.GlobalContextMenuPinnedClipsHotKeys.Key3))
             {
-                InitializeHotKeysRegistration(Settings.Instance.GlobalContextMenuPinnedClipsHotKeys);
+                InitializeHotKeysRegistration(Settings.Instance.GlobalContextMenuPinnedClipsHotKeys, true);
 
-                var hotKeysAsString = Settings.Instance.GlobalContextMenuPinnedClipsHotKeys.GetHotKeysAsString();
+                var hotKeysAsString = Settings.Instance.GlobalContextMenuPinnedClipsHotKeys.GetHotKeysAsString(true, false);
 
                 Log.Warning($"{nameof(ManagerWindow)}.{nameof(RegisterPopupMenuPinnedClipsHotKeys)} => Failed to register hotkeys ({hotKeysAsString}).");
 

@@ -285,7 +285,7 @@ namespace VelriNia.Manager.Forms
                             // The model and list view are touched on the UI thread, and under
                             // _locker so clipboard and file-system events cannot interleave with
                             // the update.
-                            this.ExecuteOnMainThread(() =>
+                            FormHelper.ExecuteOnMainThread(this, () =>
                             {
                                 lock (_locker)
                                 {

@@ -305,7 +305,7 @@ namespace VelriNia.Manager.Forms
                 {
                     DisplayDelay(osWindowHandle, delay);
 
-                    this.ExecuteOnMainThread(() =>
+                    FormHelper.ExecuteOnMainThread(this, () =>
                     {
                         IntPtr prevContext = IntPtr.Zero;
 
@@ -449,7 +449,7 @@ namespace VelriNia.Manager.Forms
                                                 imageInfo.ScreenshotOptions.Title = FileManager.ReplaceInvalidFileNameChars(imageInfo.ScreenshotOptions.Title, "_");
                                             }
 
-                                            this.ExecuteOnMainThread(() => UseCapturedScreenshot(imageInfo));
+                                            FormHelper.ExecuteOnMainThread(this, () => UseCapturedScreenshot(imageInfo));
                                         }).Start();
                                     }
                                 }

@@ -110,7 +110,7 @@ namespace VelriNia.Manager.Forms
 						}
 
 						// Open the new WatermarkViewerWIndow form
-						WatermarkViewerWindow watermarkViewerWindow = new WatermarkViewerWindow(img)
+						WatermarksWindow watermarkViewerWindow = new WatermarksWindow(img)
 						{
 							Icon = VelriNia.Manager.Properties.Resources.VelriNia,
 							ShowIcon = true,
@@ -122,7 +122,7 @@ namespace VelriNia.Manager.Forms
 					}
 					catch (Exception ex)
 					{
-						Log.Error($"{nameof(ManagerWindow)}.{nameof(UseCapturedScreenshot)}(ScreenCapture.{nameof(ScreenCaptureTypes)}.{nameof(ScreenCaptureTypes.ImageInfo)}) => Error: {ex.Message}", ex);
+						Log.Error($"{nameof(ManagerWindow)}.{nameof(UseCapturedScreenshot)}(ScreenCapture.{nameof(ScreenCapture.ScreenCaptureTypes)}.{nameof(ScreenCapture.ScreenCaptureTypes.ImageInfo)}) => Error: {ex.Message}", ex);
 					}
 				})
 				{
@@ -147,7 +147,7 @@ namespace VelriNia.Manager.Forms
 				}
 				catch (Exception ex)
 				{
-					Log.Error($"{nameof(ManagerWindow)}.{nameof(UseCapturedScreenshot)}(ScreenCapture.{nameof(ScreenCaptureTypes)}.{nameof(ScreenCaptureTypes.ImageInfo)}) => Error: {ex.Message}", ex);
+					Log.Error($"{nameof(ManagerWindow)}.{nameof(UseCapturedScreenshot)}(ScreenCapture.{nameof(ScreenCapture.ScreenCaptureTypes)}.{nameof(ScreenCapture.ScreenCaptureTypes.ImageInfo)}) => Error: {ex.Message}", ex);
 				}
 
 				return;
@@ -257,7 +257,7 @@ namespace VelriNia.Manager.Forms
 							}
 							catch (Exception ex)
 							{
-								Log.Error($"{nameof(ManagerWindow)}.{nameof(UseCapturedScreenshot)}(ScreenCapture.{nameof(ScreenCaptureTypes)}.{nameof(ScreenCaptureTypes.ImageInfo)})[case Keys.T] ==> Error: {ex.Message}", ex);
+								Log.Error($"{nameof(ManagerWindow)}.{nameof(UseCapturedScreenshot)}(ScreenCapture.{nameof(ScreenCapture.ScreenCaptureTypes)}.{nameof(ScreenCapture.ScreenCaptureTypes.ImageInfo)})[case Keys.T] ==> Error: {ex.Message}", ex);
 							}
 							finally
 							{
@@ -314,7 +314,7 @@ namespace VelriNia.Manager.Forms
 							}
 							catch (Exception ex)
 							{
-								Log.Error($"{nameof(ManagerWindow)}.{nameof(UseCapturedScreenshot)}(ScreenCapture.{nameof(ScreenCaptureTypes)}.{nameof(ScreenCaptureTypes.ImageInfo)})[case Keys.U] ==> Error: {ex.Message}", ex);
+								Log.Error($"{nameof(ManagerWindow)}.{nameof(UseCapturedScreenshot)}(ScreenCapture.{nameof(ScreenCapture.ScreenCaptureTypes)}.{nameof(ScreenCapture.ScreenCaptureTypes.ImageInfo)})[case Keys.U] ==> Error: {ex.Message}", ex);
 							}
 							finally
 							{

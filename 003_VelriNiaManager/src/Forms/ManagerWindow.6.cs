@@ -575,7 +575,7 @@ namespace VelriNia.Manager.Forms
                 // when reading the clipboard fails.
                 if (clipboardDataModel != null && clipboardDataModel.EntryType != EntryType.File)
                 {
-                    clipModel = CreateClipModel(clipboardDataModel, saveInHistory: false);
+                    clipModel = CreateClipModel(clipboardDataModel, isScreenshot: false);
                 }
             }
             catch (Exception exc)
@@ -798,7 +798,7 @@ namespace VelriNia.Manager.Forms
                                         string imageData = ImageManager.GetImageMetada(clipModel);
                                         if (string.IsNullOrWhiteSpace(imageData))
                                         {
-                                            SetClipboard(clipModel);
+                                            ClipboardManager.SetClipboard(clipModel);
                                         }
                                         else
                                         {
@@ -806,12 +806,12 @@ namespace VelriNia.Manager.Forms
                                             ClipModel cm = new ClipModel(EntryType.Text);
                                             cm.Data = string.Copy(imageData);
                                             cm.EntryObject = string.Copy(imageData);
-                                            SetClipboard(cm);
+                                            ClipboardManager.SetClipboard(cm);
                                         }
                                     }
                                     else
                                     {
-                                        SetClipboard(clipModel);
+                                        ClipboardManager.SetClipboard(clipModel);
                                     }
 
                                     if (hideWindowAfterClipWasSelected)

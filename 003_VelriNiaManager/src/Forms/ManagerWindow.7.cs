@@ -300,7 +300,7 @@ namespace VelriNia.Manager.Forms
 
       if (WinApiManager.IsInternetAvailable())
       {
-        TranslatorManager.TranslatedData translatedData = TranslatorManager.Translate(sourceText: sourceText, sourceLanguage: null, targetLanguage: language, saveUsage: true);
+        TranslatorManager.TranslatedData translatedData = TranslatorManager.Translate(text: sourceText, sourceLanguage: null, targetLanguage: language, saveUsage: true);
 
         if (translatedData.Status == HttpStatusCode.OK)
         {
@@ -431,7 +431,7 @@ namespace VelriNia.Manager.Forms
                 WindowState = FormWindowState.Normal;
               }
 
-              WindowsAPICodePackManager.SetIconicPreviewThumbnail(clientAreaWidth: this.ClientRectangle.Width, clientAreaHeight: this.ClientRectangle.Height);
+              WindowsAPICodePackManager.SetIconicPreviewThumbnail(previewThumbnailWidth: this.ClientRectangle.Width, previewThumbnailHeight: this.ClientRectangle.Height);
             }
             else
             {
@@ -708,7 +708,7 @@ namespace VelriNia.Manager.Forms
 
           // The clip is moved to the top with a 450 argument, and the simulated Ctrl+V follows 500
           // ms later.
-          this.PutSelectedClipModelToTop(item, null, 450);
+          this.PutSelectedClipModelToTop(item, null, 450, Settings.Instance.HideWindowAfterClipWasSelected);
 
           // While this flag is false, WndProc ignores every global hotkey and
           // HandleClipboardChanges treats all clipboard updates as unhandled. It is restored only

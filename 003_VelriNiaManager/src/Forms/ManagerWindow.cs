@@ -329,8 +329,8 @@ namespace VelriNia.Manager.Forms
                 clip.DateTime,
                 clip.UniqueHash is null ? null : string.Copy(clip.UniqueHash),
                 entryObject,
-                isHighlighted: false,
-                isSaved: saved,
+                modified: false,
+                saved: saved,
                 folderClipModel);
         }
 
@@ -756,8 +756,8 @@ namespace VelriNia.Manager.Forms
                                                     clip.DateTime,
                                                     clip.UniqueHash,
                                                     clip.EntryObject,
-                                                    isHighlighted: false,
-                                                    isSaved: true,
+                                                    modified: false,
+                                                    saved: true,
                                                     null)
                                                 {
                                                     IsAlien = clipModel.IsAlien

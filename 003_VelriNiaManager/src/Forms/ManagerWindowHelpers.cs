@@ -62,7 +62,7 @@ namespace VelriNia.Manager.Forms
             NotifyIconContextMenuStripClose();
             PasteMenuWindowClose();
             CopyMenuWindowClose();
-            GarbageCollectionManager.RunFullGarbageCollection(this);
+            GarbageCollectionManager.RunFullGarbageCollection(this, 0);
         }
 
         private void NotifyIconContextMenuStripClose()
