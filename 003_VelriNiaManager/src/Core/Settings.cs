@@ -324,6 +324,11 @@ namespace VelriNia.Manager.Core
         public static object GetLastWindowLocation() => ReadValue(nameof(WindowLocation), typeof(WindowLocation));
 
         /// <summary>
+        /// The paths a second copy of the program handed to the running one, or null.
+        /// </summary>
+        public static string[] GetReceivedFilePaths() => RegistryManager.GetValue(Registry.CurrentUser, RegistrySubKey, ReceivedFilePathsValueName) as string[];
+
+        /// <summary>
         /// Stores the paths a second copy of the program hands to the running one; null clears
         /// them.
         /// </summary>

@@ -4,6 +4,7 @@ using VelriNia.Common.Types;
 using VelriNia.Localization;
 using VelriNia.Manager.Components;
 using VelriNia.Manager.Core;
+using VelriNia.Manager.Extensions;
 using VelriNia.Manager.Helpers;
 using VelriNia.Manager.Managers;
 using VelriNia.Manager.Models;
@@ -176,7 +177,7 @@ namespace VelriNia.Manager.Forms
         {
             bw?.ReportProgress(0, folderData.FolderPath);
 
-            var rootFolder = new FolderClipModel(folderData.ClipFolderType, folderData.FolderPath, null, folderData.Name);
+            var rootFolder = new FolderClipModel(folderData.FolderType, folderData.FolderPath, null, folderData.CustomName) { SharedFolderType = folderData.SharedFolderType };
             if (!FileManager.DirectoryExists(folderData.FolderPath))
             {
                 rootFolder.MarkAsMissing();
@@ -185,7 +186,7 @@ namespace VelriNia.Manager.Forms
                 return false;
             }
 
-            var folderClip = new FolderClip(folderData.FolderPath, folderData.ClipFolderType);
+            var folderClip = new FolderClip(folderData.FolderPath, folderData.FolderType);
             try
             {
                 if (!FileManager.InitClipFolder(folderClip, Strings.MemorySizeOverflowExceptionMessage, Strings.ThisFolderTypeIsNotSupported, warningMessages))
@@ -286,28 +287,29 @@ namespace VelriNia.Manager.Forms
             });
         }
 
-        private void ClipboardManager_Monitor(object sender, ActionCommandEventArgs e)
+        private void ClipboardManager_Monitor(object sender, ErrorEventArgs e)
         {
-            Log.Trace($"{nameof(ManagerWindow)}.{nameof(ClipboardManager_Monitor)}: {e.ActionCommand}");
+            Log.Error($"{nameof(ManagerWindow)}.{nameof(ClipboardManager_Monitor)}: {e.GetException()?.Message}", e.GetException());
         }
 
-        private void FileSystemManager_Monitor(object sender, ActionCommandEventArgs e)
+        private void FileSystemManager_Monitor(object sender, FileSystemEventArgs e)
         {
             // A watched folder changed on disk: its clips are read again.
-            FormHelper.ExecuteOnMainThread(this, () => UpdateRootFolders());
+            FormHelper.ExecuteOnMainThread(this, () => UpdateRootFolders(ClipboardHistoryManager.SavedRootFolders));
         }
 
-        private void NotificationManager_Monitor(object sender, ActionCommandEventArgs e)
+        private void NotificationManager_Monitor(object sender, NotificationData e)
         {
-            FormHelper.ExecuteOnMainThread(this, ShowManagerWindow);
+            // A notice of the program is shown as the tray icon's balloon.
+            FormHelper.ExecuteOnMainThread(this, () => ShowBalloon(e.Title, e.Text, ToolTipIcon.Info, e.Timeout));
         }
 
-        private void UpdatesManager_Monitor(object sender, ActionCommandEventArgs e)
+        private void UpdatesManager_Monitor(object sender, UpdatesEventArgs e)
         {
             FormHelper.ExecuteOnMainThread(this, () => InitializeStatusBar(e.Message));
         }
 
-        private void ScreenRecordManager_Monitor(object sender, ActionCommandEventArgs e)
+        private void ScreenRecordManager_Monitor(object sender, ScreenCapture.Models.ScreenRecordEventArgs e)
         {
             FormHelper.ExecuteOnMainThread(this, () => InitializeStatusBar(e.Message));
         }
@@ -366,7 +368,7 @@ namespace VelriNia.Manager.Forms
 
         private void ShowBackgroundWorkerPanel(string text)
         {
-            labelBackgroundWorker.Text = text;
+            lblBackgroundWorkerMessage.Text = text;
             panelBackgroundWorker.Visible = true;
         }
 
@@ -392,7 +394,8 @@ namespace VelriNia.Manager.Forms
         {
             if (recommended || OpenConfirmationWindow(message) == DialogResult.Yes)
             {
-                Program.Restart();
+                Application.Restart();
+                Environment.Exit(0);
             }
         }
         #endregion
@@ -509,7 +512,7 @@ namespace VelriNia.Manager.Forms
                     break;
 
                 default:
-                    InformationManager.ShowMessageBox(Strings.NotImplementedYet, this, MessageBoxIcon.Information);
+                    Log.Warning($"{nameof(ManagerWindow)}.{nameof(ProcessShellContextMenuCommand)}: command {shellContextMenuCommand.CommandId} is not implemented.");
                     break;
             }
         }
@@ -587,6 +590,551 @@ namespace VelriNia.Manager.Forms
             {
                 Log.Error($"{nameof(ManagerWindow)}.{nameof(ExecutePath)}({path}) ==> Error: {ex.Message}", ex);
             }
+        }
+        #endregion
+
+        #region Tree of folders
+        private FolderClipModel SelectedFolderClipModel => treeViewFilter.SelectedNode?.Tag as FolderClipModel;
+
+        private void treeViewFilterContextMenuStrip_Closed(object sender, ToolStripDropDownClosedEventArgs e)
+        {
+            treeViewFilter.ContextMenuStrip = null;
+        }
+
+        private void treeViewFilter_BeforeLabelEdit(object sender, NodeLabelEditEventArgs e)
+        {
+            // Only saved folders (not the roots the program owns) can be renamed.
+            if (!(e.Node.Tag is FolderClipModel folderClipModel) || folderClipModel.IsLatestClipFolder || folderClipModel.IsFavoriteClipFolder || folderClipModel.IsFoundClipFolder)
+            {
+                e.CancelEdit = true;
+            }
+        }
+
+        private void treeViewFilter_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
+        {
+            // A node without a path yet is a folder just created by "Create folder".
+            bool newFolder = e.Node.Tag is FolderClipModel folderClipModel && !FileManager.DirectoryExists(folderClipModel.FolderPath);
+            if (!ActionSavedFolder(newFolder, e))
+            {
+                e.CancelEdit = true;
+            }
+        }
+
+        private void treeViewFilter_ItemDrag(object sender, ItemDragEventArgs e)
+        {
+            if (e.Item is TreeNode treeNode && treeNode.Tag is FolderClipModel folderClipModel && folderClipModel.IsSavedClipFolder && folderClipModel.ParentFolder != null)
+            {
+                DoDragDrop(treeNode, DragDropEffects.Move);
+            }
+        }
+
+        /// <summary>
+        /// Creates the folder named in the edited label beside the selected folder's clips.
+        /// </summary>
+        private bool CreateSavedFolder(NodeLabelEditEventArgs e)
+        {
+            if (!(e.Node.Tag is FolderClipModel folderClipModel) || string.IsNullOrWhiteSpace(e.Label) || FileManager.CheckFileNameHasInvalidChars(e.Label.Trim(), out _))
+            {
+                return false;
+            }
+
+            string folderPath = Path.Combine(folderClipModel.ParentFolder.FolderPath, e.Label.Trim());
+            if (FileManager.DirectoryExists(folderPath))
+            {
+                InformationManager.ShowMessageBox(string.Format("{0}: {1}", Strings.CreateFolder, folderPath), this, MessageBoxIcon.Warning);
+                return false;
+            }
+
+            Directory.CreateDirectory(folderPath);
+            folderClipModel.UpdateFolderPath(folderPath);
+            return true;
+        }
+
+        private void createFolderItem_Click(object sender, EventArgs e)
+        {
+            FolderClipModel parentFolderClipModel = SelectedFolderClipModel;
+            if (parentFolderClipModel == null)
+            {
+                return;
+            }
+
+            // The new folder gets a path once its name is typed (AfterLabelEdit).
+            var folderClipModel = new FolderClipModel(ClipFolderType.SavedClipFolder, Path.Combine(parentFolderClipModel.FolderPath, Guid.NewGuid().ToString("N")), parentFolderClipModel);
+            parentFolderClipModel.Folders.Add(folderClipModel);
+
+            TreeViewEx.CreateChildNode(out TreeNode treeNode, folderClipModel);
+            treeViewFilter.SelectedNode.Nodes.Add(treeNode);
+            treeViewFilter.SelectedNode = treeNode;
+            treeNode.BeginEdit();
+        }
+
+        private void renameFolderItem_Click(object sender, EventArgs e) => StartRenameFolder(treeViewFilter);
+
+        private void deleteFolderItem_Click(object sender, EventArgs e) => DeleteFolder();
+
+        private void DeleteFolder()
+        {
+            FolderClipModel folderClipModel = SelectedFolderClipModel;
+            if (folderClipModel == null || folderClipModel.IsLatestClipFolder || folderClipModel.IsFavoriteClipFolder)
+            {
+                return;
+            }
+
+            if (Settings.Instance.DisplayDeleteConfirmationDialog && OpenConfirmationWindow(folderClipModel.IsSharedClipFolder ? Strings.DisconnectFolder : Strings.DeleteFolder) != DialogResult.Yes)
+            {
+                return;
+            }
+
+            if (folderClipModel.ParentFolder == null)
+            {
+                // A root folder is only disconnected: its files stay on disk.
+                FileSystemManager.RemoveFileSystemMonitor(folderClipModel.Id);
+                ClipboardHistoryManager.RemoveSavedRootFolder(folderClipModel);
+                Settings.Instance.SavedRootFolders.RemoveAll(folderData => folderData.FolderPathEquals(folderClipModel.FolderPath));
+                Settings.SaveSavedRootFolders();
+            }
+            else if (FileManager.DirectoryExists(folderClipModel.FolderPath))
+            {
+                Directory.Delete(folderClipModel.FolderPath, true);
+                ClipboardHistoryManager.DeleteFolderClipModel(folderClipModel);
+            }
+
+            ReloadTreeViewFilter();
+        }
+
+        private void emptyFolderItem_Click(object sender, EventArgs e)
+        {
+            if (SelectedFolderClipModel != null)
+            {
+                EmptyFolder(SelectedFolderClipModel);
+            }
+        }
+
+        /// <summary>
+        /// Deletes every clip of a folder (the latest clips, or unpins all pinned clips).
+        /// </summary>
+        private void EmptyFolder(FolderClipModel folderClipModel)
+        {
+            if (folderClipModel.IsLatestClipFolder)
+            {
+                ClipboardHistoryManager.DeleteLatestClips();
+            }
+            else
+            {
+                ClipboardHistoryManager.DeleteClipModels(folderClipModel, folderClipModel.Clips.Select(c => c.Key).ToList()).ToList();
+            }
+
+            ReloadListViewClipboardData(folderClipModel);
+            ChangeClipsCounter(folderClipModel);
+        }
+
+        private void openFolderItem_Click(object sender, EventArgs e)
+        {
+            if (SelectedFolderClipModel != null)
+            {
+                OpenFolder(SelectedFolderClipModel.FolderPath, true);
+            }
+        }
+
+        private void refreshFolderItem_Click(object sender, EventArgs e)
+        {
+            if (SelectedFolderClipModel != null)
+            {
+                RefreshFolder(SelectedFolderClipModel);
+            }
+        }
+
+        private void viewFolderOnlineItem_Click(object sender, EventArgs e)
+        {
+            FolderClipModel folderClipModel = SelectedFolderClipModel;
+            if (folderClipModel != null)
+            {
+                OpenFolderOnline(folderClipModel.GetRootFolder().SharedFolderType, folderClipModel.FolderPath);
+            }
+        }
+
+        private void lockFolderItem_Click(object sender, EventArgs e)
+        {
+            if (SelectedFolderClipModel != null)
+            {
+                LockSavedFolder(SelectedFolderClipModel, treeViewFilter.SelectedNode);
+            }
+        }
+
+        private void unlockFolderItem_Click(object sender, EventArgs e)
+        {
+            if (SelectedFolderClipModel != null)
+            {
+                UnlockProtectedFolder(SelectedFolderClipModel, treeViewFilter.SelectedNode);
+            }
+        }
+
+        private void protectFolderItem_Click(object sender, EventArgs e)
+        {
+            if (SelectedFolderClipModel != null && EnterProtectedFolderPassword(SelectedFolderClipModel))
+            {
+                LockSavedFolder(SelectedFolderClipModel, treeViewFilter.SelectedNode);
+            }
+        }
+
+        private void deleteFolderProtectionItem_Click(object sender, EventArgs e)
+        {
+            if (SelectedFolderClipModel != null)
+            {
+                DeleteFolderProtection(SelectedFolderClipModel);
+            }
+        }
+
+        private void primaryFolderToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (SelectedFolderClipModel != null)
+            {
+                Settings.Instance.PrimaryFolderPath = SelectedFolderClipModel.FolderPath;
+                Settings.SaveDefaultSavedFolder(SelectedFolderClipModel.FolderPath);
+                ReloadTreeViewFilter(SelectedFolderClipModel);
+            }
+        }
+
+        private void saveLatestClipsItem_Click(object sender, EventArgs e) => ShowSelectSavedFolderWindow(true);
+
+        private void clearLatestClipsItem_Click(object sender, EventArgs e) => EmptyFolder(ClipboardHistoryManager.LatestRootFolder);
+
+        private void CreateCollapseAllNodesItem(ContextMenuStrip contextMenuStrip)
+        {
+            var collapseAllNodesItem = new ToolStripMenuItem { Name = "CollapseAllNodesItem", Text = Strings.CollapseAllNodes };
+            collapseAllNodesItem.Click += (s, e) => treeViewFilter.CollapseAll();
+            contextMenuStrip.Items.Add(collapseAllNodesItem);
+        }
+
+        private static bool IsOnlineFolder(SharedFolderType sharedFolderType) => sharedFolderType != SharedFolderType.None;
+
+        /// <summary>
+        /// A drive arrived or was removed: the saved folders on it are read again.
+        /// </summary>
+        private void CheckRootFolders(IntPtr lParam, bool arrival = true)
+        {
+            UpdateRootFolders(ClipboardHistoryManager.SavedRootFolders);
+        }
+        #endregion
+
+        #region List of clips: mouse and keys
+        private ClipModel SelectedClipModel => listViewClipboardDataStore.SelectedItems.Count > 0 ? listViewClipboardDataStore.SelectedItems[0].Tag as ClipModel : null;
+
+        private void listViewClipboardDataStore_DoubleClick(object sender, EventArgs e) => UseSelectedClip(UsageFormat.Default);
+
+        private void listViewClipboardDataStore_MouseClick(object sender, MouseEventArgs e)
+        {
+            // A second click on the selected row starts renaming its clip (see InitTimerRenameClip).
+            if (e.Button == MouseButtons.Left && listViewClipboardDataStore.SelectedItems.Count == 1)
+            {
+                InitTimerRenameClip(listViewClipboardDataStore.SelectedItems[0].Index);
+            }
+        }
+
+        private void listViewClipboardDataStore_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Left || e.Clicks > 1)
+            {
+                InitTimerRenameClip(-1);
+            }
+        }
+
+        /// <summary>
+        /// Puts the selected clip on the clipboard in the given form and pastes it where the user was.
+        /// </summary>
+        private bool UseSelectedClip(UsageFormat usageFormat)
+        {
+            ClipModel clipModel = SelectedClipModel;
+            if (clipModel == null)
+            {
+                return false;
+            }
+
+            if (usageFormat == UsageFormat.Default || !clipModel.IsText)
+            {
+                PutSelectedClipModelToTop(clipModel, null, numberOfTemporaryLogRecords, Settings.Instance.HideWindowAfterClipWasSelected);
+            }
+            else
+            {
+                CallClipboardChanged = false;
+                ClipboardManager.SetText(usageFormat == UsageFormat.TextOnly ? clipModel.Data : clipModel.Data);
+                CallClipboardChanged = true;
+            }
+
+            return true;
+        }
+
+        private bool CopySelectedClipData()
+        {
+            ClipModel clipModel = SelectedClipModel;
+            if (clipModel == null || !listViewClipboardDataStore.Focused)
+            {
+                return false;
+            }
+
+            CallClipboardChanged = false;
+            ClipboardManager.SetClipboard(clipModel);
+            CallClipboardChanged = true;
+            return true;
+        }
+
+        /// <summary>
+        /// Joins the selected clips into one new latest clip.
+        /// </summary>
+        private bool CreateMergedClip(bool allClips)
+        {
+            List<ClipModel> clipModels = (allClips ? listViewClipboardDataStore.Items.Cast<ListViewItem>() : listViewClipboardDataStore.SelectedItems.Cast<ListViewItem>())
+                .Select(i => i.Tag as ClipModel).Where(c => c != null).ToList();
+            if (clipModels.Count < 2)
+            {
+                return false;
+            }
+
+            ClipModel mergedClipModel = ClipboardHistoryManager.CreateMergedClipModel(clipModels);
+            if (mergedClipModel != null)
+            {
+                ClipboardManager.SetClipboard(mergedClipModel, true);
+            }
+
+            return true;
+        }
+
+        private void DeleteSelectedClips()
+        {
+            FolderClipModel folderClipModel = SelectedFolderClipModel;
+            List<int> keys = listViewClipboardDataStore.SelectedItems.Cast<ListViewItem>().Select(i => (i.Tag as ClipModel)?.Key ?? -1).Where(k => k >= 0).ToList();
+            if (folderClipModel == null || keys.Count == 0)
+            {
+                return;
+            }
+
+            if (Settings.Instance.DisplayDeleteConfirmationDialog && ShowDeleteConfirmationDialog(Strings.DeleteClipsConfirmation, Strings.RememberAction) != DialogResult.Yes)
+            {
+                return;
+            }
+
+            ClipboardHistoryManager.DeleteClipModels(folderClipModel, keys).ToList();
+            ReloadListViewClipboardData(folderClipModel);
+        }
+
+        private void SearchClips()
+        {
+            string keyword = textBoxSearch.Text;
+            FolderClipModel foundClipsFolder = ClipboardHistoryManager.FoudClipsFolder;
+            foundClipsFolder.Clips = ClipboardHistoryManager.LatestRootFolder.Clips
+                .Concat(ClipboardHistoryManager.SavedRootFolders.SelectMany(f => FileManager.SelectAll(new[] { f }, x => x.Folders)).SelectMany(f => f.Clips))
+                .GetFoundClipModels(keyword).ToList();
+
+            ReloadListViewClipboardData(foundClipsFolder);
+            InitializeStatusBar(foundClipsFolder.Clips.Count > 0 ? Strings.TextWasFound : Strings.TextWasNotFound);
+        }
+
+        private void textBoxSearch_TextChanged(object sender, EventArgs e)
+        {
+            if (string.IsNullOrEmpty(textBoxSearch.Text))
+            {
+                InitDefaultPositionFolderClipsControls();
+            }
+            else
+            {
+                StartSearchClips();
+            }
+        }
+
+        private void pictureBoxSearchIcon_Click(object sender, EventArgs e) => textBoxSearch.Focus();
+
+        private void splitContainerMain_SplitterMoved(object sender, SplitterEventArgs e)
+        {
+            SetListViewClipboardDataStoreFirstColumnWidth(listViewClipboardDataStore);
+        }
+
+        private void splitContainerMain_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            // A double click on the splitter puts it back where it was at start.
+            splitContainerMain.SplitterDistance = _defaultSplitterDistance;
+        }
+
+        private void editBox_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == (char)Keys.Return)
+            {
+                e.Handled = true;
+                listViewClipboardDataStore.Focus();
+            }
+            else if (e.KeyChar == (char)Keys.Escape)
+            {
+                e.Handled = true;
+                _editBox.Tag = null;
+                _editBox.Visible = false;
+            }
+        }
+
+        private void editBox_LostFocus(object sender, EventArgs e)
+        {
+            if (_editBox.Visible && _editBox.Tag is ClipModel clipModel && !string.IsNullOrWhiteSpace(_editBox.Text))
+            {
+                SaveNewClipTitle(_editBox.Text.Trim(), clipModel, this);
+            }
+
+            _editBox.Visible = false;
+        }
+        #endregion
+
+        #region New clips
+        private void plainTextDocumentMenuItem_Click(object sender, EventArgs e) => CreateNewClip(SelectedFolderClipModel ?? ClipboardHistoryManager.LatestRootFolder, EntryType.Text, ".txt");
+
+        private void additionalPlainTextDocumentMenuItem_Click(object sender, EventArgs e)
+        {
+            string fileExtension = (sender as ToolStripItem)?.Tag as string ?? ".txt";
+            CreateNewClip(SelectedFolderClipModel ?? ClipboardHistoryManager.LatestRootFolder, EntryType.Text, fileExtension);
+        }
+
+        private void richTextDocumentMenuItem_Click(object sender, EventArgs e) => CreateNewClip(SelectedFolderClipModel ?? ClipboardHistoryManager.LatestRootFolder, EntryType.Rtf, ".rtf");
+
+        private void htmlDocumentMenuItem_Click(object sender, EventArgs e) => CreateNewClip(SelectedFolderClipModel ?? ClipboardHistoryManager.LatestRootFolder, EntryType.Html, ".html");
+
+        private void imageMenuItem_Click(object sender, EventArgs e) => CreateNewClip(SelectedFolderClipModel ?? ClipboardHistoryManager.LatestRootFolder, EntryType.Image, ".png");
+
+        private void googleDocumentMenuItem_Click(object sender, EventArgs e) => PreparingForExecution("https://docs.google.com/document/create");
+
+        private void clipModelMenuItem_Click(object sender, EventArgs e)
+        {
+            if ((sender as ToolStripItem)?.Tag is ClipModel clipModel)
+            {
+                EditClipModel(clipModel);
+            }
+        }
+
+        private void ContextMenuItemClipModel_MouseEnter(object sender, EventArgs e) { }
+
+        private void ContextMenuItemClipModel_MouseMove(object sender, MouseEventArgs e) { }
+
+        private void ContextMenuItemClipModel_MouseLeave(object sender, EventArgs e) => _clipToolTipPopup?.Hide();
+        #endregion
+
+        #region Menu states
+        private CheckState GetAlwaysOnTopState() => Settings.Instance.WindowLocation != null && TopMost ? CheckState.Checked : CheckState.Unchecked;
+
+        private CheckState GetEnableScreenshotsState() => Settings.Instance.EnableScreenshots ? CheckState.Checked : CheckState.Unchecked;
+
+        public void InitAttachToClipboardState(bool attachToClipboard)
+        {
+            Settings.Instance.AttachToClipboard = attachToClipboard;
+            enabledToolStripMenuItem.Checked = attachToClipboard;
+            InitializeAppStateIcons();
+        }
+
+        private void InitHideWindowAfterClipWasSelectedState(bool hideWindowAfterClipWasSelected)
+        {
+            Settings.Instance.HideWindowAfterClipWasSelected = hideWindowAfterClipWasSelected;
+            enableInstantPasteToolStripMenuItem.Checked = hideWindowAfterClipWasSelected;
+        }
+
+        public void InitSimplifyFormattingState(bool simplifyFormatting)
+        {
+            Settings.Instance.SimplifyFormatting = simplifyFormatting;
+            simplifyFormattingToolStripMenuItem.Checked = simplifyFormatting;
+            InitializeAppStateIcons();
+        }
+
+        private void SimplifyFormattingState(bool simplifyFormatting) => InitSimplifyFormattingState(simplifyFormatting);
+        #endregion
+
+        #region Help and contribute menus
+        private void openLogFileLocationToolStripMenuItem_Click(object sender, EventArgs e) => OpenFolder(Path.GetDirectoryName(Settings.Instance.LogFileFullName), true);
+
+        private void reportAProblemToolStripMenuItem_Click(object sender, EventArgs e) => new ExceptionReporterWindow().ShowDialog(this);
+
+        private void showPrincipalRolesInformationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var principal = new System.Security.Principal.WindowsPrincipal(System.Security.Principal.WindowsIdentity.GetCurrent());
+            InformationManager.ShowMessageBox($"{principal.Identity.Name}: {principal.IsInRole(System.Security.Principal.WindowsBuiltInRole.Administrator)}", this, MessageBoxIcon.Information);
+        }
+
+        private void runFirstWindowNextTime_Click(object sender, EventArgs e) => Settings.FirstAppRun = true;
+
+        private void donateToVelriNiaToolStripMenuItem_Click(object sender, EventArgs e) => PreparingForExecution(Settings.PreparedUrlAccordingToAppUILanguage("https://www.product.example/donate"));
+
+        private void makeADonationToolStripMenuItem_Click(object sender, EventArgs e) => PreparingForExecution(Settings.PreparedUrlAccordingToAppUILanguage("https://www.product.example/donate"));
+
+        private void shareUsOnFacebookToolStripMenuItem_Click(object sender, EventArgs e) => PreparingForExecution("https://www.facebook.com/sharer/sharer.php?u=https://www.product.example");
+
+        private void followUsOnFacebookToolStripMenuItem_Click(object sender, EventArgs e) => PreparingForExecution("https://www.facebook.com/");
+
+        private void googleDriveInformation_Click(object sender, EventArgs e) => PreparingForExecution(Settings.PreparedUrlAccordingToAppUILanguage("https://www.product.example/documentation"));
+
+        private void OpenJoinOurBetaTestOfferUrl() => PreparingForExecution(Settings.PreparedUrlAccordingToAppUILanguage("https://www.product.example/beta"));
+
+        private void DisableJoinOurBetaTestOfferNotfications() => HideNoticeBar();
+
+        private void SendGoogleAnalyticsCloudFoldersDataAndUsedClipsByTypes()
+        {
+            Log.Debug($"{nameof(ManagerWindow)}: saved folders {ClipboardHistoryManager.SavedRootFolders.Count}, clips by types {string.Join(", ", ClipboardHistoryManager.UsedClipsByTypes.Select(p => p.Key + "=" + p.Value))}.");
+        }
+        #endregion
+
+        #region Clip titles
+        /// <summary>
+        /// Renames the clip's file after a new title: a saved clip's file takes the title as its
+        /// name, a latest clip keeps the title inside its encrypted file name.
+        /// </summary>
+        public bool SaveNewClipTitle(string title, ClipModel clipModel, IWin32Window owner)
+        {
+            if (string.IsNullOrWhiteSpace(title) || clipModel?.FilePath == null || !FileManager.FileExists(clipModel.FilePath))
+            {
+                return false;
+            }
+
+            string fileName = clipModel.Saved
+                ? FileManager.PrepareFileName(title.Trim(), 50) + FileManager.GetExtension(clipModel.FilePath)
+                : FileManager.CreateEncryptedFileName(clipModel.EntryType, title.Trim());
+            string newFilePath = Path.Combine(Path.GetDirectoryName(clipModel.FilePath), fileName);
+
+            if (FileManager.FileExists(newFilePath))
+            {
+                InformationManager.ShowMessageBox(string.Format("{0}: {1}", Strings.RenameFolder, newFilePath), owner, MessageBoxIcon.Warning);
+                return false;
+            }
+
+            try
+            {
+                File.Move(clipModel.FilePath, newFilePath);
+                clipModel.UpdateFilePath(newFilePath);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Log.Error($"{nameof(ManagerWindow)}.{nameof(SaveNewClipTitle)}() ==> Error: {ex.Message}", ex);
+                InformationManager.ShowMessageBox(ex.Message, owner, MessageBoxIcon.Warning);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// A clip opened from outside the history (a file given to the program) is renamed in place.
+        /// </summary>
+        public bool SaveNewAlienClipTitle(string title, ClipModel clipModel, IWin32Window owner)
+        {
+            bool saved = clipModel.Saved;
+            clipModel.Saved = true;
+            try
+            {
+                return SaveNewClipTitle(title, clipModel, owner);
+            }
+            finally
+            {
+                clipModel.Saved = saved;
+            }
+        }
+
+        /// <summary>
+        /// An editor tab dragged out of the clip editor gets a clip editor window of its own.
+        /// </summary>
+        public void CreateClipEditorWindow(TabPageEx editor)
+        {
+            var clipEditorWindow = new ClipEditorWindow(this);
+            clipEditorWindow.AddEditor(editor);
+            clipEditorWindow.Show();
         }
         #endregion
     }
