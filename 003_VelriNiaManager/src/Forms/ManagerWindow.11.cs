@@ -1137,5 +1137,85 @@ namespace VelriNia.Manager.Forms
             clipEditorWindow.Show();
         }
         #endregion
+
+        #region Pinned clips and moving clips
+        /// <summary>
+        /// Reads the pinned (favorite) clips back from their folder.
+        /// </summary>
+        private void InitFavoriteClipModels(BackgroundWorker worker)
+        {
+            FolderClipModel favoriteRootFolder = ClipboardHistoryManager.FavoriteRootFolder;
+            if (!Directory.Exists(favoriteRootFolder.FolderPath))
+            {
+                Directory.CreateDirectory(favoriteRootFolder.FolderPath);
+                return;
+            }
+
+            worker?.ReportProgress(0, favoriteRootFolder.FolderName);
+
+            var errorMessages = new List<VelriNiaMessage>();
+            var folderClip = new FolderClip(favoriteRootFolder.FolderPath, ClipFolderType.FavoriteClipFolder);
+            if (FileManager.InitClipFolder(folderClip, Strings.MemorySizeOverflowExceptionMessage, Strings.FolderTypeIsNotSupported, errorMessages))
+            {
+                favoriteRootFolder.Clips.Clear();
+                MapToClipboardHistory(folderClip, favoriteRootFolder, errorMessages);
+            }
+
+            foreach (VelriNiaMessage message in errorMessages)
+            {
+                Log.Warning($"{nameof(ManagerWindow)}.{nameof(InitFavoriteClipModels)}: {message.FullMessage}");
+            }
+        }
+
+        /// <summary>
+        /// Copies (or moves) the clips' files into the receiving folder and its model. Returns the
+        /// folders whose counters must be refreshed; folders that no longer exist go to missingFolders.
+        /// </summary>
+        private List<FolderClipModel> MovingClipModels(FolderClipModel folderClipModelSender, FolderClipModel folderClipModelReceiver, List<ClipModel> clipModels, bool deleteOriginalClips, ref List<string> missingFolders)
+        {
+            var changedFolders = new List<FolderClipModel> { folderClipModelReceiver };
+            if (!FileManager.DirectoryExists(folderClipModelReceiver.FolderPath))
+            {
+                (missingFolders ??= new List<string>()).Add(folderClipModelReceiver.FolderPath);
+                return changedFolders;
+            }
+
+            foreach (ClipModel clipModel in clipModels)
+            {
+                if (clipModel.FilePath == null || !FileManager.FileExists(clipModel.FilePath))
+                {
+                    continue;
+                }
+
+                string fileName = clipModel.Saved
+                    ? Path.GetFileName(clipModel.FilePath)
+                    : FileManager.PrepareFileName(clipModel.GetTitle(false), 50) + FileManager.GetExtension(clipModel.FilePath);
+                string targetFilePath = Path.Combine(folderClipModelReceiver.FolderPath, fileName);
+                if (FileManager.FileExists(targetFilePath))
+                {
+                    continue;
+                }
+
+                File.Copy(clipModel.FilePath, targetFilePath);
+                Clip clip = FileManager.GetClip(targetFilePath, true);
+                if (clip != null)
+                {
+                    ClipboardHistoryManager.AddClipModel(folderClipModelReceiver, clipModel.Data, clip);
+                }
+
+                if (deleteOriginalClips)
+                {
+                    ClipboardHistoryManager.DeleteClipModel(clipModel);
+                }
+            }
+
+            if (deleteOriginalClips)
+            {
+                changedFolders.Add(folderClipModelSender);
+            }
+
+            return changedFolders;
+        }
+        #endregion
     }
 }

@@ -81,6 +81,12 @@ namespace VelriNia.Manager.Forms
         public bool IsFirstDownloadLatestClips { get; private set; }
         public bool IsInitialized { get; private set; }
         public bool AlwaysOnTopState { get; private set; }
+
+        /// <summary>The contour detection the region capture uses (0 off, 1 or 2); set from the debug menu.</summary>
+        public int ContourDetectionVersion { get; set; } = 2;
+
+        /// <summary>Whether a detected contour gets the capture margin around it.</summary>
+        public bool ApplyMargins2Contour { get; set; } = true;
         #endregion
 
         public ManagerWindow()
