@@ -376,6 +376,8 @@ namespace VelriNia.Manager.Forms
 
     protected override void WndProc(ref Message m)
     {
+      DebugLogger.Instance.Log(m);
+
       // After a crash, all custom handling is skipped and every message goes straight to the base
       // handler.
       if (!(Program.ApplicationCrash))
