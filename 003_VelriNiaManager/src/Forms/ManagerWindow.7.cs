@@ -300,7 +300,7 @@ namespace VelriNia.Manager.Forms
 
       if (WinApiManager.IsInternetAvailable())
       {
-        TranslatorManager.TranslatedData translatedData = TranslatorManager.Translate(sourceText: sourceText, sourceLanguage: null, targetLanguage: language, saveUsage: true);
+        TranslatorManager.TranslatedData translatedData = TranslatorManager.Translate(text: sourceText, sourceLanguage: null, targetLanguage: language, saveUsage: true);
 
         if (translatedData.Status == HttpStatusCode.OK)
         {
@@ -376,6 +376,8 @@ namespace VelriNia.Manager.Forms
 
     protected override void WndProc(ref Message m)
     {
+      DebugLogger.Instance.Log(m);
+
       // After a crash, all custom handling is skipped and every message goes straight to the base
       // handler.
       if (!(Program.ApplicationCrash))
@@ -431,7 +433,7 @@ namespace VelriNia.Manager.Forms
                 WindowState = FormWindowState.Normal;
               }
 
-              WindowsAPICodePackManager.SetIconicPreviewThumbnail(clientAreaWidth: this.ClientRectangle.Width, clientAreaHeight: this.ClientRectangle.Height);
+              WindowsAPICodePackManager.SetIconicPreviewThumbnail(previewThumbnailWidth: this.ClientRectangle.Width, previewThumbnailHeight: this.ClientRectangle.Height);
             }
             else
             {
@@ -708,7 +710,7 @@ namespace VelriNia.Manager.Forms
 
           // The clip is moved to the top with a 450 argument, and the simulated Ctrl+V follows 500
           // ms later.
-          this.PutSelectedClipModelToTop(item, null, 450);
+          this.PutSelectedClipModelToTop(item, null, 450, Settings.Instance.HideWindowAfterClipWasSelected);
 
           // While this flag is false, WndProc ignores every global hotkey and
           // HandleClipboardChanges treats all clipboard updates as unhandled. It is restored only

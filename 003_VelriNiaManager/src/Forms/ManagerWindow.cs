@@ -81,6 +81,12 @@ namespace VelriNia.Manager.Forms
         public bool IsFirstDownloadLatestClips { get; private set; }
         public bool IsInitialized { get; private set; }
         public bool AlwaysOnTopState { get; private set; }
+
+        /// <summary>The contour detection the region capture uses (0 off, 1 or 2); set from the debug menu.</summary>
+        public int ContourDetectionVersion { get; set; } = 2;
+
+        /// <summary>Whether a detected contour gets the capture margin around it.</summary>
+        public bool ApplyMargins2Contour { get; set; } = true;
         #endregion
 
         public ManagerWindow()
@@ -329,8 +335,8 @@ namespace VelriNia.Manager.Forms
                 clip.DateTime,
                 clip.UniqueHash is null ? null : string.Copy(clip.UniqueHash),
                 entryObject,
-                isHighlighted: false,
-                isSaved: saved,
+                modified: false,
+                saved: saved,
                 folderClipModel);
         }
 
@@ -756,8 +762,8 @@ namespace VelriNia.Manager.Forms
                                                     clip.DateTime,
                                                     clip.UniqueHash,
                                                     clip.EntryObject,
-                                                    isHighlighted: false,
-                                                    isSaved: true,
+                                                    modified: false,
+                                                    saved: true,
                                                     null)
                                                 {
                                                     IsAlien = clipModel.IsAlien
