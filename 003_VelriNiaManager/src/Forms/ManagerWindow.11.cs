@@ -278,9 +278,14 @@ namespace VelriNia.Manager.Forms
 
             FormHelper.ExecuteOnMainThread(this, () =>
             {
-                if (collectionsStatus != CollectionsStatus.Unchanged && treeViewFilter.SelectedNode?.Tag is FolderClipModel folderClipModel && folderClipModel.IsLatestClipFolder)
+                if (collectionsStatus != CollectionsStatus.Unchanged)
                 {
-                    ReloadListViewClipboardData(folderClipModel);
+                    FolderClipModel latestRootFolder = ClipboardHistoryManager.LatestRootFolder;
+                    ChangeClipsCounter(latestRootFolder);
+                    if (listViewClipboardDataStore.CurrentFolderClipModel == null || listViewClipboardDataStore.CurrentFolderClipModel.IsLatestClipFolder)
+                    {
+                        ReloadListViewClipboardData(latestRootFolder);
+                    }
                 }
 
                 notifyIcon.SetData(clipModel.GetTitle(true), NotifyIconStatus.Normal);
@@ -409,6 +414,7 @@ namespace VelriNia.Manager.Forms
             int[] selectedIndices = keepSelection ? listViewClipboardDataStore.SelectedIndices.Cast<int>().ToArray() : new int[0];
 
             listViewClipboardDataStore.BeginUpdate();
+            listViewClipboardDataStore.CurrentFolderClipModel = folderClipModel;
             listViewClipboardDataStore.Items.Clear();
             foreach (ClipModel clipModel in folderClipModel.Clips)
             {
@@ -428,9 +434,16 @@ namespace VelriNia.Manager.Forms
             ChangeClipsCounter(folderClipModel);
         }
 
+        /// <summary>
+        /// The folder's node in the tree shows its number of clips.
+        /// </summary>
         private void ChangeClipsCounter(FolderClipModel folderClipModel)
         {
-            InitializeStatusBar(string.Format("{0}: {1}", folderClipModel.FolderName, folderClipModel.Clips.Count));
+            TreeNode treeNode = treeViewFilter.GetTreeNode(folderClipModel);
+            if (treeNode != null)
+            {
+                treeViewFilter.InitNode(treeNode, Settings.CreateTreeNodeText(folderClipModel.FolderName, folderClipModel.Clips.Count));
+            }
         }
 
         /// <summary>
