@@ -414,11 +414,21 @@ namespace VelriNia.Manager.Forms
             int[] selectedIndices = keepSelection ? listViewClipboardDataStore.SelectedIndices.Cast<int>().ToArray() : new int[0];
 
             listViewClipboardDataStore.BeginUpdate();
+            if (listViewClipboardDataStore.Columns.Count == 0)
+            {
+                // The columns in the order the column click sorts by: title, type, date, size.
+                listViewClipboardDataStore.Columns.Add(Strings.ColumnNameTitle, 300);
+                listViewClipboardDataStore.Columns.Add(Strings.ColumnNameType, 100);
+                listViewClipboardDataStore.Columns.Add(Strings.ColumnNameDateTime, 140);
+                listViewClipboardDataStore.Columns.Add(Strings.ColumnNameFileSize, 80);
+            }
+
             listViewClipboardDataStore.CurrentFolderClipModel = folderClipModel;
             listViewClipboardDataStore.Items.Clear();
             foreach (ClipModel clipModel in folderClipModel.Clips)
             {
                 var item = new ListViewItem(clipModel.GetTitle(Settings.Instance.DisplayFileExtensions)) { Tag = clipModel };
+                item.SubItems.Add(clipModel.EntryType.GetLocalizedName());
                 item.SubItems.Add(Settings.Instance.UseFriendlyTimeInGrid ? clipModel.DateTime.ToString("g") : clipModel.DateTime.ToString());
                 item.SubItems.Add(FileManager.BytesToString(clipModel.FileSize));
                 listViewClipboardDataStore.Items.Add(item);
