@@ -278,9 +278,14 @@ namespace VelriNia.Manager.Forms
 
             FormHelper.ExecuteOnMainThread(this, () =>
             {
-                if (collectionsStatus != CollectionsStatus.Unchanged && treeViewFilter.SelectedNode?.Tag is FolderClipModel folderClipModel && folderClipModel.IsLatestClipFolder)
+                if (collectionsStatus != CollectionsStatus.Unchanged)
                 {
-                    ReloadListViewClipboardData(folderClipModel);
+                    FolderClipModel latestRootFolder = ClipboardHistoryManager.LatestRootFolder;
+                    ChangeClipsCounter(latestRootFolder);
+                    if (listViewClipboardDataStore.CurrentFolderClipModel == null || listViewClipboardDataStore.CurrentFolderClipModel.IsLatestClipFolder)
+                    {
+                        ReloadListViewClipboardData(latestRootFolder);
+                    }
                 }
 
                 notifyIcon.SetData(clipModel.GetTitle(true), NotifyIconStatus.Normal);
@@ -409,10 +414,21 @@ namespace VelriNia.Manager.Forms
             int[] selectedIndices = keepSelection ? listViewClipboardDataStore.SelectedIndices.Cast<int>().ToArray() : new int[0];
 
             listViewClipboardDataStore.BeginUpdate();
+            if (listViewClipboardDataStore.Columns.Count == 0)
+            {
+                // The columns in the order the column click sorts by: title, type, date, size.
+                listViewClipboardDataStore.Columns.Add(Strings.ColumnNameTitle, 300);
+                listViewClipboardDataStore.Columns.Add(Strings.ColumnNameType, 100);
+                listViewClipboardDataStore.Columns.Add(Strings.ColumnNameDateTime, 140);
+                listViewClipboardDataStore.Columns.Add(Strings.ColumnNameFileSize, 80);
+            }
+
+            listViewClipboardDataStore.CurrentFolderClipModel = folderClipModel;
             listViewClipboardDataStore.Items.Clear();
             foreach (ClipModel clipModel in folderClipModel.Clips)
             {
                 var item = new ListViewItem(clipModel.GetTitle(Settings.Instance.DisplayFileExtensions)) { Tag = clipModel };
+                item.SubItems.Add(clipModel.EntryType.GetLocalizedName());
                 item.SubItems.Add(Settings.Instance.UseFriendlyTimeInGrid ? clipModel.DateTime.ToString("g") : clipModel.DateTime.ToString());
                 item.SubItems.Add(FileManager.BytesToString(clipModel.FileSize));
                 listViewClipboardDataStore.Items.Add(item);
@@ -428,9 +444,16 @@ namespace VelriNia.Manager.Forms
             ChangeClipsCounter(folderClipModel);
         }
 
+        /// <summary>
+        /// The folder's node in the tree shows its number of clips.
+        /// </summary>
         private void ChangeClipsCounter(FolderClipModel folderClipModel)
         {
-            InitializeStatusBar(string.Format("{0}: {1}", folderClipModel.FolderName, folderClipModel.Clips.Count));
+            TreeNode treeNode = treeViewFilter.GetTreeNode(folderClipModel);
+            if (treeNode != null)
+            {
+                treeViewFilter.InitNode(treeNode, Settings.CreateTreeNodeText(folderClipModel.FolderName, folderClipModel.Clips.Count));
+            }
         }
 
         /// <summary>
