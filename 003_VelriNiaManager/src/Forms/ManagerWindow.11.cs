@@ -30,7 +30,35 @@ namespace VelriNia.Manager.Forms
     {
         private ClipEditorWindow _clipEditorWindow;
 
+        /// <summary>
+        /// Downloads the content of an empty Google Drive document clip. Google Drive cannot be
+        /// reached (see GoogleDriveManager), so the request fails and the clip stays empty.
+        /// </summary>
+        private bool LoadGoogleDriveDocument(ref ClipModel clipModel, bool showError)
+        {
+            if (showError)
+                Log.Warning("ManagerWindow.LoadGoogleDriveDocument: " + GoogleDriveManager.NotAvailableMessage);
+            return false;
+        }
+
         #region Start-up
+        /// <summary>
+        /// Puts the menus' texts in the current UI language. At start-up the stored language is
+        /// made the thread's language first; the settings dialog has set it already.
+        /// </summary>
+        internal void ApplyCurrentLocalization(bool atStartup)
+        {
+            if (atStartup)
+                ThreadManager.SetCultureInfoForCurrentThread(Settings.Instance.LanguageCode);
+            MainMenuWindowItemLocalization();
+            MainMenuEditItemLocalization();
+            MainMenuViewItemLocalization();
+            MainMenuOptionsItemLocalization();
+            MainMenuVersionItemLocalization();
+            MainMenuContributeItemLocalization();
+            MainMenuHelpItemLocalization();
+        }
+
         private void ManagerWindow_Load(object sender, EventArgs e)
         {
             InitializeMembers();
@@ -44,14 +72,7 @@ namespace VelriNia.Manager.Forms
             InitGifAnimatorManager();
 
             // The stored UI language is applied on every start (the first run sets it in Program).
-            ThreadManager.SetCultureInfoForCurrentThread(Settings.Instance.LanguageCode);
-            MainMenuWindowItemLocalization();
-            MainMenuEditItemLocalization();
-            MainMenuViewItemLocalization();
-            MainMenuOptionsItemLocalization();
-            MainMenuVersionItemLocalization();
-            MainMenuContributeItemLocalization();
-            MainMenuHelpItemLocalization();
+            ApplyCurrentLocalization(true);
 
             InitScalingManager();
             InitializeSettings();

@@ -818,7 +818,7 @@ namespace VelriNia.Manager.Forms
             {
                 // A false result from AddRootFolder repeats the dialog. A null result ends without
                 // change, and a true result loads the new folder.
-                resul = ConfigurationWindow.AddRootFolder(this, currentRootFolderPaths, ref newRootFolderPath);
+                resul = ConfigurationWindow.AddRootFolder(this, currentRootFolderPaths, out newRootFolderPath);
             } while (resul.HasValue && !resul.Value);
 
             if (resul.HasValue && resul.Value) LoadRootFolderAsync(newRootFolderPath);
