@@ -20,30 +20,10 @@ namespace VelriNia.Tests
     /// Settings are kept under a registry key of the test's own under HKEY_CURRENT_USER (see
     /// SettingsTests), and the folders the settings name point into a temp folder.
     /// </summary>
-    public class ConfigurationTests : IDisposable
+    public class ConfigurationTests : SettingsStoreTestBase
     {
-        private static readonly FieldInfo RegistrySubKeyField = typeof(Settings).GetField("RegistrySubKey", BindingFlags.NonPublic | BindingFlags.Static);
-        private static readonly FieldInfo InstanceField = typeof(Settings).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
-
-        private readonly string _originalSubKey;
-        private readonly string _testSubKey = @"Software\VelriNia.Tests." + Guid.NewGuid().ToString("N");
-        private readonly string _tempFolder = Path.Combine(Path.GetTempPath(), "VelriNiaConfigurationTests" + Guid.NewGuid().ToString("N"));
-
-        public ConfigurationTests()
+        public ConfigurationTests() : base("VelriNiaConfigurationTests")
         {
-            _originalSubKey = (string)RegistrySubKeyField.GetValue(null);
-            RegistrySubKeyField.SetValue(null, _testSubKey);
-            InstanceField.SetValue(null, null);
-            Directory.CreateDirectory(_tempFolder);
-        }
-
-        public void Dispose()
-        {
-            Registry.CurrentUser.DeleteSubKeyTree(_testSubKey, false);
-            RegistrySubKeyField.SetValue(null, _originalSubKey);
-            InstanceField.SetValue(null, null);
-            VersionsManager.InitializeVersion();
-            Directory.Delete(_tempFolder, true);
         }
 
         /// <summary>
@@ -136,7 +116,7 @@ namespace VelriNia.Tests
 
             Assert.Equal(DialogResult.Yes, result);
             Assert.Equal("Ctrl + Alt + J", shown);
-            InstanceField.SetValue(null, null);
+            Reload();
             Assert.Equal("Ctrl+Alt+J", Settings.Instance.GlobalContextMenuKeys.GetHotKeysAsString(true));
             Assert.True(Settings.Instance.GlobalContextMenuKeys.Enabled);
         }
@@ -156,7 +136,7 @@ namespace VelriNia.Tests
 
             Assert.Equal(DialogResult.Cancel, result);
             Assert.Equal(before, Settings.Instance.GlobalContextMenuKeys.GetHotKeysAsString(true));
-            InstanceField.SetValue(null, null);
+            Reload();
             Assert.Equal(before, Settings.Instance.GlobalContextMenuKeys.GetHotKeysAsString(true));
         }
 
@@ -177,7 +157,7 @@ namespace VelriNia.Tests
 
             Assert.Equal(DialogResult.Yes, result);
             Assert.Equal("Ctrl + Alt + V", shown);
-            InstanceField.SetValue(null, null);
+            Reload();
             Assert.Equal("Ctrl+Alt+V", Settings.Instance.GlobalContextMenuKeys.GetHotKeysAsString(true));
         }
 

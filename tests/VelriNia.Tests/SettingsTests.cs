@@ -23,37 +23,12 @@ namespace VelriNia.Tests
     /// own under HKEY_CURRENT_USER (the key the settings code keeps in RegistrySubKey), starts from
     /// a fresh store, and deletes the key and restores the free edition afterwards.
     /// </summary>
-    public class SettingsTests : IDisposable
+    public class SettingsTests : SettingsStoreTestBase
     {
-        private static readonly FieldInfo RegistrySubKeyField = typeof(Settings).GetField("RegistrySubKey", BindingFlags.NonPublic | BindingFlags.Static);
-        private static readonly FieldInfo InstanceField = typeof(Settings).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
-
-        private readonly string _originalSubKey;
-        private readonly string _testSubKey = @"Software\VelriNia.Tests." + Guid.NewGuid().ToString("N");
-        private readonly string _tempFolder = Path.Combine(Path.GetTempPath(), "VelriNiaSettingsTests" + Guid.NewGuid().ToString("N"));
-
-        public SettingsTests()
+        public SettingsTests() : base("VelriNiaSettingsTests")
         {
-            _originalSubKey = (string)RegistrySubKeyField.GetValue(null);
-            RegistrySubKeyField.SetValue(null, _testSubKey);
-            Reload();
             VersionsManager.InitializeVersion();
-            Directory.CreateDirectory(_tempFolder);
         }
-
-        public void Dispose()
-        {
-            Registry.CurrentUser.DeleteSubKeyTree(_testSubKey, false);
-            RegistrySubKeyField.SetValue(null, _originalSubKey);
-            Reload();
-            VersionsManager.InitializeVersion();
-            Directory.Delete(_tempFolder, true);
-        }
-
-        /// <summary>
-        /// The next Settings.Instance is read from the store again, as at the next start.
-        /// </summary>
-        private static void Reload() => InstanceField.SetValue(null, null);
 
         [Fact]
         public void ChangedSettingsAreReadBackAfterReload()
@@ -292,5 +267,42 @@ namespace VelriNia.Tests
                 Thread.CurrentThread.CurrentUICulture = uiCulture;
             }
         }
+    }
+    /// <summary>
+    /// Points the settings store at a registry key of the test's own under HKEY_CURRENT_USER (the
+    /// key the settings code keeps in RegistrySubKey) and a temp folder, starting from a fresh
+    /// store; afterwards deletes both and restores the program's key and the free edition.
+    /// </summary>
+    public abstract class SettingsStoreTestBase : IDisposable
+    {
+        private static readonly FieldInfo RegistrySubKeyField = typeof(Settings).GetField("RegistrySubKey", BindingFlags.NonPublic | BindingFlags.Static);
+        private static readonly FieldInfo InstanceField = typeof(Settings).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
+
+        private readonly string _originalSubKey;
+        protected readonly string _testSubKey = @"Software\VelriNia.Tests." + Guid.NewGuid().ToString("N");
+        protected readonly string _tempFolder;
+
+        protected SettingsStoreTestBase(string tempFolderPrefix)
+        {
+            _tempFolder = Path.Combine(Path.GetTempPath(), tempFolderPrefix + Guid.NewGuid().ToString("N"));
+            _originalSubKey = (string)RegistrySubKeyField.GetValue(null);
+            RegistrySubKeyField.SetValue(null, _testSubKey);
+            Reload();
+            Directory.CreateDirectory(_tempFolder);
+        }
+
+        public void Dispose()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(_testSubKey, false);
+            RegistrySubKeyField.SetValue(null, _originalSubKey);
+            Reload();
+            VersionsManager.InitializeVersion();
+            Directory.Delete(_tempFolder, true);
+        }
+
+        /// <summary>
+        /// The next Settings.Instance is read from the store again, as at the next start.
+        /// </summary>
+        protected static void Reload() => InstanceField.SetValue(null, null);
     }
 }
