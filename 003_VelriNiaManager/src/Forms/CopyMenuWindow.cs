@@ -13,41 +13,18 @@ namespace VelriNia.Manager.Forms
     /// menu (CopyMenu) for the copied data at CopyMenuPopupScreenLocation, or at the mouse pointer,
     /// and closes itself when the menu closes.
     /// </summary>
-    public class CopyMenuWindow : Form
+    public class CopyMenuWindow : MenuHostWindow
     {
         public CopyMenuWindow(List<ClipboardDataModel> clipboardDataModels)
         {
-            FormBorderStyle = FormBorderStyle.None;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.Manual;
-            Size = new Size(1, 1);
-            Location = CopyMenuPopupScreenLocation = Cursor.Position;
-            Opacity = 0;
-            TopMost = true;
-
-            CopyMenu = new CopyMenuPopup(ContextMenuType.GlobalCopyMenu, clipboardDataModels);
-            CopyMenu.Closed += (s, e) => Close();
+            CopyMenuPopupScreenLocation = Location;
+            CopyMenu = Host(new CopyMenuPopup(ContextMenuType.GlobalCopyMenu, clipboardDataModels));
         }
 
         public CopyMenuPopup CopyMenu { get; }
 
         public Point CopyMenuPopupScreenLocation { get; set; }
 
-        protected override void OnShown(EventArgs e)
-        {
-            base.OnShown(e);
-            Activate();
-            CopyMenu.Show(CopyMenuPopupScreenLocation);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                CopyMenu.Dispose();
-            }
-
-            base.Dispose(disposing);
-        }
+        protected override Point MenuLocation => CopyMenuPopupScreenLocation;
     }
 }

@@ -11,40 +11,14 @@ namespace VelriNia.Manager.Forms
     /// translation languages (TranslateMenu) at the mouse pointer; picking one raises
     /// TranslateMenuActionClick with the language and the copied text.
     /// </summary>
-    public class TranslateMenuWindow : Form
+    public class TranslateMenuWindow : MenuHostWindow
     {
         public TranslateMenuWindow(string sourceText)
         {
-            FormBorderStyle = FormBorderStyle.None;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.Manual;
-            Size = new Size(1, 1);
-            Location = Cursor.Position;
-            Opacity = 0;
-            TopMost = true;
-
-            TranslateMenu = new TranslateMenuPopup(sourceText);
-            TranslateMenu.Closed += (s, e) => Close();
+            TranslateMenu = Host(new TranslateMenuPopup(sourceText));
         }
 
         public TranslateMenuPopup TranslateMenu { get; }
-
-        protected override void OnShown(EventArgs e)
-        {
-            base.OnShown(e);
-            Activate();
-            TranslateMenu.Show(Cursor.Position);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                TranslateMenu.Dispose();
-            }
-
-            base.Dispose(disposing);
-        }
     }
 
     /// <summary>
